@@ -1,7 +1,5 @@
 using System.Runtime.InteropServices;
 using _UnityCS;
-using AOT;
-using MidiJack;
 using UnityEngine;
 using UnityEngine.UI;
 

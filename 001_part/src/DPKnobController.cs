@@ -1,4 +1,5 @@
 using System;
+using _UnityCS;
 using DG.Tweening;
 using UnityEngine;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using _UnityCS;
-using Amplifiers;
-using cakeslice;
-using Effects;
 using Newtonsoft.Json;
 using TMPro;
 using UnityEngine;

@@ -1,4 +1,5 @@
 using System;
+using _UnityCS;
 using DG.Tweening;
 using UnityEngine;
 
@@ -45,7 +46,7 @@ public class DPSliderController : BaseProcessorController
 
         var handleUIPosValue =
             normalizeValue(sliderValue, MinValue, MaxValue, handleYMinValue, handleYMaxValue);
-        handle.SetLocalPosY(handleUIPosValue);
+        handle._SetLocalPosY(handleUIPosValue);
     }
 
     public void setProgressBarHighlightScale(float value)
@@ -74,7 +75,7 @@ public class DPSliderController : BaseProcessorController
 
         // The clamp keeps the handle in its track, which also keeps Value within
         // MinValue..MaxValue.
-        handle.SetLocalPosY(Mathf.Clamp(ScreenPos.y + diff, handleYMinValue, handleYMaxValue));
+        handle._SetLocalPosY(Mathf.Clamp(ScreenPos.y + diff, handleYMinValue, handleYMaxValue));
 
         var localPosition = handle.localPosition.y;
         var nV = normalizeValue(localPosition, handleYMinValue, handleYMaxValue, MinValue, MaxValue);

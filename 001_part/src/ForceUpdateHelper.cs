@@ -13,6 +13,39 @@ public class ForceUpdateHelper : Singleton<ForceUpdateHelper>
         _currentVersion = DPUtils.inst.GetProductIdAsInt();
     }
 
+    /// <summary>
+    /// Called after a remote fetch. When the fetched settings turn the forced update on and name a
+    /// Windows version above this one, a popup with the fetched title and message is shown; its
+    /// button opens the download page and leaves the popup open.
+    /// </summary>
+    public void Check()
+    {
+        RemoteConfigHelper.AppAttributes attributes = Singleton<RemoteConfigHelper>.Instance.appAttributes;
+
+        // This helper may have been created by the fetch callback itself, before its Start ran.
+        if (_currentVersion == 0)
+        {
+            _currentVersion = DPUtils.inst.GetProductIdAsInt();
+        }
+
+        if (!attributes.isForceUpdateEnabled || attributes.windowsVersion <= _currentVersion)
+        {
+            return;
+        }
+
+        Managers.DVM.CreatePopup();
+        if (Managers.DVM.popupsList.Count > 0)
+        {
+            DPPopup popup = Managers.DVM.popupsList[0].GetComponent<DPPopup>();
+            popup.SetTitle(attributes.forceUpdatePopupTitle);
+            popup.SetMessage(attributes.forceUpdatePopupMessage);
+            popup.SetButton("Update");
+            popup.SetOnClickListener(openStore);
+            popup.Show();
+            Managers.DVM.popupsList.Remove(popup.gameObject);
+        }
+    }
+
     public void openStore()
     {
         string url = "https://get.jaldevel.com/download";

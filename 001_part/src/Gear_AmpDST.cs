@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using Valteren.Managers;
 
 /// <summary>
 /// Knob controllers report their position as an int that setControllerValue casts to this enum, so

@@ -1,4 +1,3 @@
-using Valteren.Managers;
 
 /// <summary>
 /// Indices from the knob events and the literals in SetValuesToNative map onto this order: 0 Gain,

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Valteren.Managers;
 
 /// <summary>
 /// Bass is 0 here, not Gain. The knob events and the literals in SetValuesToNative use 0 Bass, 1

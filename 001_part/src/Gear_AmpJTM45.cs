@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using Valteren.Managers;
 
 /// <summary>
 /// The int each knob sends and the literals in SetValuesToNative follow this order: 0 NormalVolume,

@@ -1,6 +1,21 @@
 using UnityEngine;
 
 /// <summary>
+/// SetValuesToNative sends literal indexes, so the order is fixed: 0 PreGain, 1 Low, 2 Mid, 3 High,
+/// 4 PostGain, 5 Resonance, 6 Presence.
+/// </summary>
+public enum eAmpP5550_KnobTypes
+{
+    PreGain,
+    Low,
+    Mid,
+    High,
+    PostGain,
+    Resonance,
+    Presence
+}
+
+/// <summary>
 /// Panel for the P5550 amp. Each knob edit is pushed to the native engine and mirrored into model,
 /// so model always holds the last value sent for every knob.
 /// </summary>

@@ -1,6 +1,20 @@
 using UnityEngine;
 
 /// <summary>
+/// SetValuesToNative sends literal indexes, so the order is fixed: 0 Gain, 1 Bass, 2 Middle,
+/// 3 Treble, 4 Volume, 5 Presence.
+/// </summary>
+public enum eAmpRecto_KnobTypes
+{
+    Gain,
+    Bass,
+    Middle,
+    Treble,
+    Volume,
+    Presence
+}
+
+/// <summary>
 /// Panel for the Recto amp, six knobs. Each knob edit is sent to the native engine and copied into
 /// model.
 /// </summary>

@@ -1,6 +1,20 @@
 using UnityEngine;
 
 /// <summary>
+/// SetValuesToNative sends literal indexes, so the order is fixed: 0 Gain, 1 Bass, 2 Middle,
+/// 3 Treble, 4 Presence, 5 Volume.
+/// </summary>
+public enum eAmpSLO100_KnobTypes
+{
+    Gain,
+    Bass,
+    Middle,
+    Treble,
+    Presence,
+    Volume
+}
+
+/// <summary>
 /// Panel for the SLO100 amp, six knobs. Each knob edit goes to the native engine and into model.
 /// </summary>
 public class Gear_AmpSLO100 : DPBaseProcessorUI

@@ -3,6 +3,17 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
+/// Each knob sends the int of its member: 0 Volume, 1 Bass, 2 Middle, 3 Treble.
+/// </summary>
+public enum eAmpSvt_KnobTypes
+{
+    Volume,
+    Bass,
+    Middle,
+    Treble
+}
+
+/// <summary>
 /// Panel for the SVT amp head: four tone knobs and three switches, each change sent to the native
 /// engine and mirrored into model.
 /// </summary>

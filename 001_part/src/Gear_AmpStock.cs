@@ -1,6 +1,19 @@
 using UnityEngine;
 
 /// <summary>
+/// SetValuesToNative sends literal indexes, so the order is fixed: 0 Preamp, 1 Treble, 2 Middle,
+/// 3 Bass, 4 Master.
+/// </summary>
+public enum eAmpStock_KnobTypes
+{
+    Preamp,
+    Treble,
+    Middle,
+    Bass,
+    Master
+}
+
+/// <summary>
 /// Panel for the stock amp, five knobs. Knob edits go to the native engine and into model.
 /// </summary>
 public class Gear_AmpStock : DPBaseProcessorUI

@@ -3,6 +3,18 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
+/// Each knob sends the int of its member: 0 Volume, 1 Treble, 2 Middle, 3 Bass, 4 Gain.
+/// </summary>
+public enum eAmpTangerine_KnobTypes
+{
+    Volume,
+    Treble,
+    Middle,
+    Bass,
+    Gain
+}
+
+/// <summary>
 /// Panel for the Tangerine amp head: five knobs and no switches, each change sent to the native
 /// engine and kept in model.
 /// </summary>

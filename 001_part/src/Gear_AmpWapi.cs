@@ -3,6 +3,21 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
+/// Each knob sends the int of its member: 0 Fuzz, 1 Gain, 2 Bass, 3 Middle, 4 Treble, 5 Presence,
+/// 6 Volume. The fuzz switch is not a knob and has no member.
+/// </summary>
+public enum eAmpWapi_KnobTypes
+{
+    Fuzz,
+    Gain,
+    Bass,
+    Middle,
+    Treble,
+    Presence,
+    Volume
+}
+
+/// <summary>
 /// Panel for the Wapi amp head: one fuzz switch plus seven knobs, all passed to the native engine
 /// and kept in model.
 /// </summary>

@@ -2,6 +2,15 @@ using UnityEngine;
 using UnityEngine.Events;
 
 /// <summary>
+/// Order must match the knob index ints: Level 0, Wah 1.
+/// </summary>
+public enum eGear_AutoWahKnobTypes
+{
+    Level,
+    Wah
+}
+
+/// <summary>
 /// Auto-wah pedal UI with on/off, Level and Wah knobs. Each change goes to the engine and into the
 /// model.
 /// </summary>

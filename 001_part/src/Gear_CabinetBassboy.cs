@@ -1,4 +1,3 @@
-using DistrhoPlugin;// Gear_CabinetBassboyModel,DPBaseProcessorUI,DPUtils
 using UnityEngine;
 
 /// <summary>

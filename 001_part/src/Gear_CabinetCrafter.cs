@@ -1,4 +1,3 @@
-using DistrhoPlugin;// Gear_CabinetCrafterModel,DPBaseProcessorUI,DPUtils
 using UnityEngine;
 
 /// <summary>

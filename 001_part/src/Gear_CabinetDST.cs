@@ -1,4 +1,3 @@
-using DistrhoPlugin;// Gear_CabinetDSTModel,DPBaseProcessorUI, DPUtils
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using DistrhoPlugin;// Gear_CabinetFoxModel,DPBaseProcessorUI,DPUtils
 using UnityEngine;
 
 /// <summary>

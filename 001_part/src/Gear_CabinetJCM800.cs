@@ -1,4 +1,3 @@
-using DistrhoPlugin;// Gear_CabinetJCM800Model,DPBaseProcessorUI,DPUtils
 using UnityEngine;
 
 /// <summary>

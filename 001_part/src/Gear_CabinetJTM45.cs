@@ -1,4 +1,3 @@
-using DistrhoPlugin;// Gear_CabinetJTM45Model,DPBaseProcessorUI,DPUtils
 using UnityEngine;//Debug
 
 /// <summary>

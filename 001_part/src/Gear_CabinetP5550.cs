@@ -1,4 +1,3 @@
-using DistrhoPlugin;// Gear_CabinetP5550Model,DPBaseProcessorUI,DPUtils
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using DistrhoPlugin;// Gear_CabinetRectoModel,DPUtils,DPBaseProcessorUI
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using DistrhoPlugin;// Gear_CabinetSLO100Model,DPBaseProcessorUI,DPUtils
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using DistrhoPlugin;// Gear_CabinetSVTModel,DPUtils,DPBaseProcessorUI
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using DistrhoPlugin;// Gear_CabinetStockModel,DPBaseProcessorUI,DPUtils
 using UnityEngine;
 
 /// <summary>

@@ -2,6 +2,16 @@ using UnityEngine;
 using UnityEngine.Events;
 
 /// <summary>
+/// Order must match the knob index ints: Depth 0, Mix 1, Speed 2.
+/// </summary>
+public enum eGear_ChorusKnobTypes
+{
+    Depth,
+    Mix,
+    Speed
+}
+
+/// <summary>
 /// Chorus pedal UI with on/off and Depth, Mix and Speed knobs. Each change is passed to the engine
 /// and stored in the model.
 /// </summary>

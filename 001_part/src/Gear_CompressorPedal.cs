@@ -2,6 +2,18 @@ using UnityEngine;
 using UnityEngine.Events;
 
 /// <summary>
+/// Order must match the knob index ints: Threshold 0, MakeupGain 1, Release 2, Attack 3, Ratio 4.
+/// </summary>
+public enum eGear_CompressorKnobTypes
+{
+    Threshold,
+    MakeupGain,
+    Release,
+    Attack,
+    Ratio
+}
+
+/// <summary>
 /// Compressor pedal UI with on/off, five knobs, and on and off lamp sprites.
 /// </summary>
 public class Gear_CompressorPedal : DPBaseProcessorUI

@@ -2,6 +2,16 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
+/// Order must match the knob index ints: DelayTime 0, Feedback 1, Mix 2.
+/// </summary>
+public enum eGear_DelayKnobTypes
+{
+    DelayTime,
+    Feedback,
+    Mix
+}
+
+/// <summary>
 /// Links a delay pedal screen to the native engine and keeps its settings in model, which the knob
 /// callbacks update together with the engine.
 /// </summary>

@@ -2,6 +2,15 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
+/// Order must match the knob index ints: Depth 0, Speed 1.
+/// </summary>
+public enum eGear_DizzyLobsterKnobTypes
+{
+    Depth,
+    Speed
+}
+
+/// <summary>
 /// Links a modulation pedal screen to the native engine, mirroring knob and switch changes into
 /// model.
 /// </summary>

@@ -2,6 +2,16 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
+/// Order must match the knob index ints: Sustain 0, Level 1, Tone 2.
+/// </summary>
+public enum eGear_DrMuffKnobTypes
+{
+    Sustain,
+    Level,
+    Tone
+}
+
+/// <summary>
 /// Links a fuzz pedal screen to the native engine; the wrappers call the engine's DrMuffin
 /// functions under DrMuff names.
 /// </summary>

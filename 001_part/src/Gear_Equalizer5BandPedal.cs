@@ -2,6 +2,20 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
+/// Order must match the slider index ints: Volume 0, then the bands from 80 Hz (1) up to
+/// 6600 Hz (5).
+/// </summary>
+public enum eGear_EqualizerSliderTypes
+{
+    Volume,
+    Band80,
+    Band240,
+    Band750,
+    Band2200,
+    Band6600
+}
+
+/// <summary>
 /// Links a five-band equalizer screen plus a volume slider to the native engine, mirroring changes
 /// into model.
 /// </summary>

@@ -2,6 +2,16 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
+/// Order must match the knob index ints: Depth 0, Level 1, Rate 2.
+/// </summary>
+public enum eGear_FlangumXKnobTypes
+{
+    Depth,
+    Level,
+    Rate
+}
+
+/// <summary>
 /// Links a flanger pedal screen to the native engine, mirroring knob and switch changes into model.
 /// </summary>
 public class Gear_FlangumXPedal : DPBaseProcessorUI

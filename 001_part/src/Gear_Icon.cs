@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using _UnityCS;
 using UnityEngine;
 using DG.Tweening;
 

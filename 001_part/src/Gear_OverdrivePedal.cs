@@ -5,6 +5,15 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
+/// Order must match the knob index ints: Distortion 0, Level 1, Tone 2.
+/// </summary>
+public enum eGear_OverdriveKnobTypes {
+    Distortion,
+    Level,
+    Tone,
+}
+
+/// <summary>
 /// Overdrive pedal panel. Knob turns and the on/off switch go straight to the native engine and are
 /// mirrored into model; preset loads push values the other way, into the controls first and then
 /// into the engine.

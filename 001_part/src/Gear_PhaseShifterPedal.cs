@@ -6,6 +6,15 @@ using UnityEngine.EventSystems;
 
 
 /// <summary>
+/// Order must match the knob index ints: Depth 0, Level 1, Rate 2.
+/// </summary>
+public enum eGear_PhaseShifterKnobTypes {
+    Depth,
+    Level,
+    Rate,
+}
+
+/// <summary>
 /// Phaser panel; same flow as the other pedals: control events go to the engine and model, preset
 /// loads go to the controls and then the engine.
 /// </summary>

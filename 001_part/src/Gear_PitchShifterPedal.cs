@@ -5,6 +5,13 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
+/// Only the mix knob goes through this enum (index 0); the shift control has its own handler.
+/// </summary>
+public enum eGear_PitchShifterKnobTypes {
+    Mix,
+}
+
+/// <summary>
 /// Pitch shifter panel: one mix knob plus a shift selector whose text also shows the mix value.
 /// </summary>
 public class Gear_PitchShifterPedal : DPBaseProcessorUI {

@@ -5,6 +5,15 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
+/// Order must match the knob index ints: Damp 0, WetDry 1, RoomSize 2.
+/// </summary>
+public enum eGear_ReverbKnobTypes {
+    Damp,
+    WetDry,
+    RoomSize,
+}
+
+/// <summary>
 /// Reverb panel with damp, wet/dry and room size knobs; knob events update the engine and model,
 /// and preset loads update the controls and then the engine.
 /// </summary>

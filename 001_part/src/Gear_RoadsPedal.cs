@@ -4,6 +4,16 @@ using UnityEngine.UI;
 using TMPro;
 
 /// <summary>
+/// Order must match the knob index ints: Damp 0, Mix 1, RoomSize 2, Freq 3.
+/// </summary>
+public enum eGear_RoadsKnobTypes {
+    Damp,
+    Mix,
+    RoomSize,
+    Freq,
+}
+
+/// <summary>
 /// Second reverb panel: four knobs plus a stereo switch that maps to the engine's invert setting.
 /// </summary>
 public class Gear_RoadsPedal : DPBaseProcessorUI {

@@ -1,5 +1,12 @@
 using UnityEngine;
-using SimpleJSON;
+
+/// <summary>
+/// Only the gain slider goes through this enum (index 0); the looper state has its own handler.
+/// </summary>
+public enum eGear_SingleLooperKnobTypes
+{
+	Gain
+}
 
 /// <summary>
 /// Pedal view for the single looper: the slider drives gain and the state switch drives the looper

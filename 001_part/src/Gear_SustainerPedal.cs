@@ -1,5 +1,12 @@
 using UnityEngine;
-using SimpleJSON;
+
+/// <summary>
+/// The single sustain knob sends index 0.
+/// </summary>
+public enum eGear_SustainerKnobTypes
+{
+	Sustain
+}
 
 /// <summary>
 /// Pedal view for the sustainer: one on/off switch and one sustain knob, mirrored to the native

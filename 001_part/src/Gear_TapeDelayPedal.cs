@@ -1,5 +1,15 @@
 using UnityEngine;
-using SimpleJSON;
+
+/// <summary>
+/// Order must match the knob index ints: TapeSpeed 0, DelayGain 1, Feedback 2, TapeAge 3.
+/// </summary>
+public enum eGear_TapeDelayKnobTypes
+{
+	TapeSpeed,
+	DelayGain,
+	Feedback,
+	TapeAge
+}
 
 /// <summary>
 /// Pedal view for the tape delay: on/off plus four knobs (tape speed, delay gain, feedback, tape

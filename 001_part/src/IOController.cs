@@ -1,3 +1,4 @@
+using _UnityCS;
 using UnityEngine;
 
 /// <summary>

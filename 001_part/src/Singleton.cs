@@ -1,5 +1,4 @@
 using _UnityCS;
-using _UnityHelper;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.UI;

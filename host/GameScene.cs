@@ -1,0 +1,465 @@
+// The one scene the scripts expect, built in code as the Unity player would load it: every manager,
+// each gear panel and chain icon as a prefab, the windows, texts, dropdowns and buttons that the
+// managers' fields name, each button wired to the handler the scene calls. Art and sounds are
+// blank placeholders.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.UI.Extensions;
+
+public static class GameScene
+{
+    /// <summary>Holds the prefabs: inactive, so they receive no messages; their clones do.</summary>
+    public static GameObject Prefabs;
+    public static Camera UICamera;
+
+    static GameObject Obj(string name, Transform parent = null, float x = 0, float y = 0, float z = 0, bool active = true)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent, false);
+        go.transform.localPosition = new Vector3(x, y, z);
+        go.SetActive(active);
+        return go;
+    }
+
+    static T Add<T>(GameObject go) where T : Component { return go.AddComponent<T>(); }
+
+    static T Child<T>(string name, Transform parent, float x = 0, float y = 0, bool active = true) where T : Component
+    {
+        return Add<T>(Obj(name, parent, x, y, 0, active));
+    }
+
+    static SpriteRenderer Sprite(string name, Transform parent, bool active = true) { return Child<SpriteRenderer>(name, parent, 0, 0, active); }
+
+    static BoxCollider Collider(GameObject go, float w = 1, float h = 1, bool trigger = false)
+    {
+        var c = Add<BoxCollider>(go);
+        c.size = new Vector3(w, h, 1);
+        c.isTrigger = trigger;
+        return c;
+    }
+
+    /// <summary>A 2D Toolkit button: its click goes to a method of the target, with the item as argument.</summary>
+    static tk2dUIItem Item(string name, Transform parent, Component target, string method, int index = 0, bool active = true)
+    {
+        var item = Child<tk2dUIItem>(name, parent, 0, 0, active);
+        item.sendMessageTarget = target != null ? target.gameObject : null;
+        item.SendMessageOnClickMethodName = method ?? "";
+        item.IndexID = index;
+        Collider(item.gameObject);
+        return item;
+    }
+
+    static Button UIButton(string name, Transform parent, Component target = null, string method = null, bool active = true)
+    {
+        var b = Child<Button>(name, parent, 0, 0, active);
+        if (target != null) b.onClick.AddPersistentListener(target, method);
+        return b;
+    }
+
+    static IEnumerable<Type> PanelTypes()
+    {
+        return typeof(DPBaseProcessorUI).Assembly.GetTypes()
+            .Where(t => t.IsSubclassOf(typeof(DPBaseProcessorUI)) && !typeof(DPBaseIcon).IsAssignableFrom(t) && !t.IsAbstract)
+            .OrderBy(t => t.Name);
+    }
+
+    /// <summary>The processor id of each panel: the id whose preset model its Start casts baseModel to.</summary>
+    public static ProcessorIDs IdOf(Type panel)
+    {
+        var modelType = panel.GetField("model").FieldType;
+        foreach (ProcessorIDs id in Enum.GetValues(typeof(ProcessorIDs)))
+        {
+            var m = new DPPresetManager().getGearById(id);
+            if (m != null && m.GetType() == modelType && !Ambiguous(id)) return id;
+        }
+        throw new InvalidOperationException("no id for " + panel.Name);
+    }
+
+    // Two ids share a model type; the panel stands for the first of each pair.
+    static bool Ambiguous(ProcessorIDs id) { return id == ProcessorIDs.ID_METALHEAD || id == ProcessorIDs.ID_AND_AMP_2; }
+
+    /// <summary>A gear panel prefab with its controls as child objects.</summary>
+    static DPBaseProcessorUI Panel(Type type, Transform parent)
+    {
+        var go = Obj(type.Name, parent);
+        var panel = (DPBaseProcessorUI)go.AddComponent(type);
+        panel._tr = go.transform; panel._go = go.transform;
+        panel.ProcessorID = IdOf(type);
+        ControlIndexes.ByPanel.TryGetValue(type.Name, out var indexes);
+        float x = -4;
+        foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+        {
+            if (!typeof(BaseProcessorController).IsAssignableFrom(f.FieldType)) continue;
+            var ctl = (BaseProcessorController)Obj(f.Name, go.transform, x, 0).AddComponent(f.FieldType);
+            x += 1.2f;
+            Collider(ctl.gameObject, 1, 1);
+            ctl.activeBgSpriteRenderer = Sprite("activeBg", ctl.transform);
+            if (indexes != null && indexes.TryGetValue(f.Name, out var index)) ctl.controllerEnumIndex = index;
+            var handle = Obj("handle", ctl.transform).transform;
+            switch (ctl)
+            {
+                case DPKnobController k: k.handle = handle; break;
+                case DPSliderController s:
+                    s.handle = handle;
+                    s.progressBarHighlight = Child<tk2dClippedSprite>("progress", ctl.transform);
+                    break;
+                case DPOnOffController o:
+                    o.onSprite = Sprite("on", ctl.transform);
+                    o.offSprite = Sprite("off", ctl.transform);
+                    break;
+                case DPShiftController sh:
+                    sh.upActiveSprite = Sprite("up", ctl.transform);
+                    sh.downActiveSprite = Sprite("down", ctl.transform);
+                    sh.tmShiftValue = Child<TextMeshPro>("shiftValue", ctl.transform);
+                    sh.tmMixKnobValue = Child<TextMeshPro>("mixValue", ctl.transform);
+                    break;
+                case DPStateSwitchController st:
+                    st.ListOfStateSprites = Enum.GetNames(typeof(eLooperStates)).Select(n => Sprite("state" + n, ctl.transform)).ToList();
+                    st.counterText = Child<TextMeshPro>("counter", ctl.transform, 0, 0, false);
+                    st.counterText.text = "3";
+                    st.counterBG = Sprite("counterBG", ctl.transform, false);
+                    break;
+            }
+            f.SetValue(panel, ctl);
+        }
+        foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.FieldType == typeof(SpriteRenderer)))
+            f.SetValue(panel, Sprite(f.Name, go.transform));
+        return panel;
+    }
+
+    static Gear_Icon Icon(ProcessorIDs id, Transform parent)
+    {
+        var go = Obj("Icon_" + id, parent, 0, 0);
+        Add<SpriteRenderer>(go);
+        Collider(go, 0.9f, 0.9f);
+        var icon = Add<Gear_Icon>(go);
+        icon._tr = go.transform; icon._go = go.transform;
+        icon.ProcessorID = id;
+        icon.ActiveBG = Sprite("ActiveBG", go.transform);
+        return icon;
+    }
+
+    static Color C(int i) { return new Color(i / 32f, 1f - i / 32f, (i * 7 % 32) / 32f, 1f); }
+
+    /// <summary>Builds the scene and wakes it, as a scene load does; the first frame runs Start.</summary>
+    public static void Build()
+    {
+        Scene.Reset();
+        PlayerPrefs.Reload();
+        Screen.width = 1280; Screen.height = 720;
+        Scene.BeginLoad();
+
+        Prefabs = Obj("Prefabs", null, 0, 0, 0, false);
+
+        var utils = Add<DPUtils>(Obj("DPUtils"));
+        utils.initialAmpScaleForMac = 1f;
+        var colors = Add<DPUIColors>(Obj("DPUIColors"));
+        int ci = 0;
+        foreach (var f in typeof(DPUIColors).GetFields().Where(f => f.FieldType == typeof(Color))) f.SetValue(colors, C(ci++));
+
+        var camGo = Obj("UICamera", null, 0, 0, -100);
+        camGo.tag = "MainCamera";
+        UICamera = Add<Camera>(camGo);
+        var tkCam = Add<tk2dCamera>(camGo);
+
+        var dpm = Add<DPManager>(Obj("DPManager"));
+        dpm.UICamera = tkCam;
+        dpm.productVersion = "1.0.0"; dpm.windowsVersion = "1.0.0"; dpm.macVersion = "1.0.0";
+
+        Add<DPAudioManager>(Obj("DPAudioManager"));
+        Add<DPCommunicationManager>(Obj("DPCommunicationManager"));
+
+        // Views
+        var viewMgr = Add<DPViewManager>(Obj("DPViewManager"));
+        var popup = Add<DPPopup>(Obj("Popup", Prefabs.transform));
+        popup.popupWindow = Obj("popupWindow", popup.transform);
+        popup.popupPanel = Obj("popupPanel", popup.popupWindow.transform);
+        popup.actionButton = UIButton("actionButton", popup.popupPanel.transform);
+        popup.popupTitle = Child<Text>("title", popup.popupPanel.transform);
+        popup.popupMessage = Child<Text>("message", popup.popupPanel.transform);
+        popup.popupButtonText = Child<Text>("buttonText", popup.actionButton.transform);
+        viewMgr.popup = popup;
+        viewMgr.popupsList = new List<GameObject>();
+
+        var window = Obj("Window");
+        var main = Obj("MainView", window.transform);
+
+        // Presets and quick preset slots
+        var presetMgr = Add<DPPresetManager>(Obj("DPPresetManager"));
+        presetMgr._tr = presetMgr.transform; presetMgr._go = presetMgr.transform;
+        var quick = Add<QuickPresetController>(Obj("QuickPresetController"));
+        var quickHolder = Obj("QuickPresets", main.transform, -6, 4.5f);
+        presetMgr.QuickPresetsTexts = new List<TextMeshPro>();
+        for (int i = 0; i < DPPresetManager.MAX_PRESET; i++)
+        {
+            var item = Item(i.ToString(), quickHolder.transform, quick, "OnTriggerPreset", i);
+            item.transform.localPosition = new Vector3(i * 1.2f, 0, 0);
+            presetMgr.QuickPresetsTexts.Add(Child<TextMeshPro>("label", item.transform));
+            presetMgr.QuickPresetsTexts[i].text = "P" + (i + 1);
+        }
+
+        // Chain, its icons and the gear panels
+        var removeView = Obj("ChainRemoveView", main.transform, 0, -2, 0, false);
+        var removeTrigger = Add<RemoveTriggerController>(Obj("RemoveTriggerController", main.transform));
+        removeTrigger.chainRemoveView = removeView;
+        removeTrigger.removeTriggerBG = Sprite("removeBG", removeView.transform);
+        removeTrigger.trashOnSpriteRenderer = Sprite("trashOn", removeView.transform);
+        removeTrigger.trashOffSpriteRenderer = Sprite("trashOff", removeView.transform);
+        var trash = Obj("RemoveZone", main.transform, 0, -2);
+        Collider(trash, 6, 2, true);
+        removeTrigger.removeDetectionController = Add<RemoveDetectionController>(trash);
+
+        var scrollArea = Obj("ScrollableArea_Horizontal", main.transform, -4, 3.5f);
+        var chainContent = Obj("Content", scrollArea.transform);
+        var chainContainer = Obj("ChainContainer", chainContent.transform);
+        var chainScroll = Add<tk2dUIScrollableArea>(scrollArea);
+        chainScroll.scrollAxes = tk2dUIScrollableArea.Axes.XAxis;
+        chainScroll.contentContainer = chainContent.transform;
+        var chainScrollbar = Child<tk2dUIScrollbar>("Scrollbar", scrollArea.transform);
+        Add<ScrollAreaHelper>(Obj("ScrollAreaHelper")).minChainSizeForScrollable = 6;
+
+        var chain = Add<DPChainManager>(Obj("DPChainManager"));
+        chain.Window = Obj("GearWindow", main.transform, 0, -1);
+        chain.quickPresetsHolder = quickHolder;
+        chain.TOP_VIEW = Obj("TopView", main.transform).transform;
+        chain.chainScrollableAreaContent = chainContent.transform;
+        chain.ChainViewScrollableAreaContainer = chainContainer.transform;
+        chain.UICam = UICamera;
+        chain.addChainItemButton = Item("AddChainItemButton", main.transform, null, null).gameObject;
+        chain.addChainItemButton.transform.localPosition = new Vector3(5.5f, 4.4f, 0);
+        chain.removeTriggerController = removeTrigger;
+        chain.Tk2dUIScrollableAreaChainView = chainScroll;
+        chain.Tk2dUIScrollbarChainView = chainScrollbar;
+        chain.chainGearPrefabsCreated = new List<Gear_Icon>();
+        chain.createdGearList = new List<DPBaseProcessorUI>();
+        chain.activatedGearList = new List<DPBaseProcessorUI>();
+        chain.chainGearPrefabs = new List<Gear_Icon>();
+        chain.GearUIPrefabs = new List<DPBaseProcessorUI>();
+        var panelTypes = PanelTypes().ToList();
+        foreach (var t in panelTypes)
+        {
+            var id = IdOf(t);
+            var icon = Icon(id, Prefabs.transform);
+            icon.transform.position = new Vector3(0, 0, 0);
+            chain.chainGearPrefabs.Add(icon);
+            chain.GearUIPrefabs.Add(Panel(t, Prefabs.transform));
+        }
+        Add<DPGearManager>(Obj("DPGearManager"));
+
+        // Backstage (gear store)
+        var backstage = Add<DPBackstageManager>(Obj("DPBackstageManager"));
+        backstage._tr = backstage.transform; backstage._go = backstage.transform;
+        var bsWindow = Obj("BackstageWindow", window.transform, 0, 0, -10, false);
+        backstage.backstageWindowGo = bsWindow;
+        viewMgr.backstageViewWindowGo = bsWindow;
+        backstage.selectedSectionIcon = Obj("SelectedSectionIcon", bsWindow.transform).transform;
+        backstage.tmRightTopSectionTitle = Child<TextMeshPro>("SectionTitle", bsWindow.transform);
+        backstage.tmSectionTextList = new List<TextMeshPro>();
+        backstage.SectionSelectionButtonsTrList = new List<Transform>();
+        var sections = Obj("Sections", bsWindow.transform, -6, 0);
+        foreach (eBackstageSection s in Enum.GetValues(typeof(eBackstageSection)))
+        {
+            var b = Item("Section_" + s, sections.transform, backstage, "OnSelectBackstageSection", (int)s);
+            b.transform.localPosition = new Vector3(0, -(int)s * 0.8f, 0);
+            backstage.SectionSelectionButtonsTrList.Add(b.transform);
+            var text = Child<TextMeshPro>("text", b.transform);
+            text.text = s.ToString();
+            backstage.tmSectionTextList.Add(text);
+        }
+        var bsScroll = Obj("ScrollableArea_Vertical", bsWindow.transform);
+        var bsContent = Obj("Content", bsScroll.transform);
+        backstage.ScrollableAreaContentTransform = bsContent.transform;
+        backstage.ScrollableAreaVertical = Add<tk2dUIScrollableArea>(bsScroll);
+        backstage.ScrollableAreaVertical.contentContainer = bsContent.transform;
+        backstage.ScrollableAreaVertical.VisibleAreaLength = 10;
+        backstage.ScrollableAreaVertical.ContentLength = 136;
+        backstage.BackstageItems = new List<BackstageItem>();
+        int n = 0;
+        foreach (var t in panelTypes)
+        {
+            var id = IdOf(t);
+            var go = Obj("Backstage_" + id, bsContent.transform, 0, -n++ * 2);
+            var item = Add<BackstageItem>(go);
+            item._tr = go.transform; item._go = go.transform;
+            item.processorID = id;
+            item.playPreviewButton = Item("PlayPreview", go.transform, item, "OnPlayPreviewButtonClick").gameObject;
+            item.stopPreviewButton = Item("StopPreview", go.transform, item, "OnStopPreviewButtonClick", 0, false).gameObject;
+            item.unlockButton = Item("Unlock", go.transform, item, "OnUnlockButtonClick", 0, false).gameObject;
+            item.addButton = Item("Add", go.transform, item, "OnAddItemToChainButtonClick").gameObject;
+            item.addedButton = Obj("Added", go.transform, 0, 0, 0, false);
+            item.audioSource = Add<AudioSource>(go);
+            item.audioSource.clip = AudioClip.Create("preview_" + id, 4410, 2, 44100, false);
+            backstage.BackstageItems.Add(item);
+        }
+        chain.addChainItemButton.GetComponent<tk2dUIItem>().sendMessageTarget = backstage.gameObject;
+        chain.addChainItemButton.GetComponent<tk2dUIItem>().SendMessageOnClickMethodName = "OnBackStageOpenView";
+
+        // Intro and onboarding
+        var intro = Add<DPIntroManager>(Obj("DPIntroManager"));
+        intro._tr = intro.transform; intro._go = intro.transform;
+        var introParent = Obj("IntroObjects", null, 0, 0, -50);
+        intro.parentOfIntroObjects = introParent;
+        intro.IntroBG = Sprite("IntroBG", introParent.transform);
+        intro.introLogo = Sprite("IntroLogo", introParent.transform);
+        intro.DpIntroManSpriteRenderers = Enumerable.Range(0, 4).Select(i => Sprite("IntroSprite" + i, introParent.transform)).ToList();
+        intro.mainCamera = UICamera;
+        intro.durationOfSteps = 0.1f;
+        var onboarding = Obj("Onboarding", null, 0, 0, 2, false);
+        intro.onboardingView = onboarding;
+        var ob = Add<OnboardingViewController>(onboarding);
+        ob.introView = Obj("IntroView", onboarding.transform);
+        ob.mainOnboardingView = Obj("MainOnboardingView", onboarding.transform);
+        ob.pager = Obj("Pager", ob.mainOnboardingView.transform, 0, 0, 0, false);
+        ob.getStartedButton = UIButton("GetStarted", ob.introView.transform).gameObject;
+        ob.imReadyButton = UIButton("ImReady", ob.pager.transform).gameObject;
+        ob.scrollSnap = Add<ScrollSnap>(ob.pager);
+        ob.scrollSnap.pageCount = 4;
+        ob.answerButtons = Enumerable.Range(0, 3).Select(i => UIButton("Answer" + i, ob.pager.transform)).ToArray();
+        ob.genreButtons = Enumerable.Range(0, 3).Select(i =>
+        {
+            var tg = Child<Toggle>("Genre" + i, ob.pager.transform);
+            Add<UnityEngine.UI.Extensions.Gradient>(tg.gameObject);
+            return tg;
+        }).ToArray();
+        ob.mainCamera = UICamera;
+
+        // Level meters
+        var io = Add<IOController>(Obj("IOController", main.transform));
+        io._tr = io.transform; io._go = io.transform;
+        io.IOBARS = Obj("IOBARS", io.transform);
+        io.progressBarInput = Child<tk2dClippedSprite>("InputBar", io.IOBARS.transform);
+        io.progressBarOutput = Child<tk2dClippedSprite>("OutputBar", io.IOBARS.transform);
+
+        // Virtual guitarist
+        var vgWrapper = Obj("VirtualGuitaristWrapper", main.transform);
+        var vg = Add<VirtualGuitaristManager>(Obj("VirtualGuitaristManager", vgWrapper.transform));
+        vg.playButton = Item("PlayButton", vgWrapper.transform, vg, "SetVisibilityOfTheTypes");
+        Add<SpriteRenderer>(vg.playButton.gameObject);
+        vg.playIcon = new UnityEngine.Sprite { name = "play" };
+        vg.pauseIcon = new UnityEngine.Sprite { name = "pause" };
+        var vgTypes = Obj("Types", vgWrapper.transform, 0, 0, 0, false);
+        vg.types = Enumerable.Range(0, 4).Select(i => Item("Type" + i, vgTypes.transform, vg, "VirtualGuitaristButtonClicked", i)).ToArray();
+
+        // Account, purchase, settings
+        var auth = Add<DPAuthenticationManager>(Obj("DPAuthenticationManager"));
+        var loginWindow = Obj("LoginWindow", window.transform, 0, 0, -20, false);
+        var registerWindow = Obj("RegisterWindow", window.transform, 0, 0, -20, false);
+        auth.LoginViewWindow = loginWindow;
+        auth.RegisterViewWindow = registerWindow;
+        auth.FailedRegisterText = Obj("FailedRegisterText", registerWindow.transform, 0, 0, 0, false);
+        auth.LoginButton = Obj("LoginButton", main.transform);
+        var login = Add<LoginManager>(Obj("LoginManager"));
+        login.LoginViewWindow = loginWindow;
+        login.RegisterViewWindow = registerWindow;
+        login.FailedLoginText = Child<TextMeshPro>("FailedLoginText", loginWindow.transform, 0, 0, false);
+        login.Email = Child<TMP_InputField>("Email", loginWindow.transform);
+        login.Password = Child<TMP_InputField>("Password", loginWindow.transform);
+        login.LoginButton = UIButton("LoginButton", loginWindow.transform, login, "loginButtonClicked").gameObject;
+        login.RegisterNowButton = UIButton("RegisterNowButton", loginWindow.transform, login, "openRegisterClicked").gameObject;
+        login.CloseButton = UIButton("CloseButton", loginWindow.transform, login, "closeButtonClicked").gameObject;
+        login.LoginCircle = Obj("LoginCircle", loginWindow.transform, 0, 0, 0, false);
+        Add<ProgressCircle>(login.LoginCircle).gameObject.AddComponent<RectTransform>();
+        var register = Add<RegisterManager>(Obj("RegisterManager"));
+        register.RegisterViewWindow = registerWindow;
+        register.FailedRegisterText = auth.FailedRegisterText;
+        register.Name = Child<TMP_InputField>("Name", registerWindow.transform);
+        register.Email = Child<TMP_InputField>("Email", registerWindow.transform);
+        register.Password = Child<TMP_InputField>("Password", registerWindow.transform);
+        register.RegisterButton = UIButton("RegisterButton", registerWindow.transform, register, "registerButtonClicked").gameObject;
+        register.CloseButton = UIButton("CloseButton", registerWindow.transform, register, "closeButtonClicked").gameObject;
+        register.LoginCircle = Obj("LoginCircle", registerWindow.transform, 0, 0, 0, false);
+        Add<DPBaseUser>(Obj("DPBaseUser"));
+
+        var purchase = Add<DPPurchaseManager>(Obj("DPPurchaseManager"));
+        var iap = Obj("IAPWindow", window.transform, 0, 0, -30, false);
+        purchase.iapViewWindow = iap;
+        purchase.viewBlocker = Obj("ViewBlocker", window.transform, 0, 0, -25, false);
+        purchase.lifetimePriceText = Child<Text>("LifetimePrice", iap.transform);
+        purchase.monthlyPriceText = Child<Text>("MonthlyPrice", iap.transform);
+        purchase.yearlyPriceText = Child<Text>("YearlyPrice", iap.transform);
+        purchase.monthlyButton = UIButton("MonthlyButton", iap.transform, purchase, "OnMonthlySubscribeButtonClick").gameObject;
+        purchase.annualButton = UIButton("AnnualButton", iap.transform, purchase, "OnYearlySubscribeButtonClick").gameObject;
+        UIButton("LifetimeButton", iap.transform, purchase, "OnLifetimePurchaseButtonClick");
+        UIButton("MaybeLaterButton", iap.transform, purchase, "OnMaybeLaterButtonClick");
+        purchase.reviewersScrollSnap = Child<ScrollSnap>("Reviewers", iap.transform);
+        purchase.reviewersScrollSnap.pageCount = 3;
+
+        var settings = Add<DPSettingsManager>(Obj("DPSettingsManager"));
+        var settingsWindow = Obj("AudioSettingsWindow", window.transform, 0, 0, -30, false);
+        settings.audioSettingsWindow = settingsWindow;
+        TMP_Dropdown Dropdown(string name, string handler)
+        {
+            var d = Child<TMP_Dropdown>(name, settingsWindow.transform);
+            d.onValueChanged.AddPersistentListener(settings, handler);
+            Add<BaseSettingsItem>(d.gameObject).textLines = new List<string> { name + " help" };
+            return d;
+        }
+        settings.audioDeviceTypeDropdown = Dropdown("DriverDropdown", "OnDeviceTypeValueChanged");
+        settings.audioDeviceDropdown = Dropdown("DeviceDropdown", "OnDeviceValueChanged");
+        settings.bufferSizeDropdown = Dropdown("BufferSizeDropdown", "OnBufferSizeValueChanged");
+        settings.sampleRateDropdown = Dropdown("SampleRateDropdown", "OnSampleRateValueChanged");
+        settings.inputChannelDropdown = Dropdown("InputChannelDropdown", "OnInputChannelValueChanged");
+        settings.feedbackText = Child<Text>("FeedbackText", settingsWindow.transform);
+        settings.helpBox = Obj("HelpBox", settingsWindow.transform, 0, 0, 0, false);
+        settings.helpBoxText = Child<TextMeshProUGUI>("HelpBoxText", settings.helpBox.transform);
+        settings.closeButton = UIButton("CloseButton", settingsWindow.transform);
+        settings.driverSettingsButton = UIButton("DriverSettingsButton", settingsWindow.transform, null, null, false);
+
+        Add<PurchaseHelper>(Obj("PurchaseHelper"));
+        Add<RemoteConfigHelper>(Obj("RemoteConfigHelper"));
+        Add<ForceUpdateHelper>(Obj("ForceUpdateHelper"));
+
+        var side = Add<DPUISideViewManager>(Obj("DPUISideViewManager", main.transform));
+        side.loginButton = auth.LoginButton;
+        side.closeVST_UI_Button = UIButton("CloseWindowButton", side.transform, side, "OnCloseClick").gameObject;
+        side.vSTText = Obj("VSTText", side.transform, 0, 0, 0, false);
+        side.goPremiumButton = UIButton("GoPremiumButton", side.transform, backstage, "openInAppPurchase").gameObject;
+        side.premiumStatusText = Child<TextMeshPro>("PremiumStatus", side.transform);
+
+        // How to connect, about
+        var howTo = Add<DPHowToConnectManager>(Obj("DPHowToConnectManager"));
+        var howToView = Obj("HowToConnectView", window.transform, 0, 0, -30, false);
+        viewMgr.howToConnectView = howToView;
+        howTo.howToConnectMainView = Obj("MainView", howToView.transform);
+        howTo.audioOutputView = Obj("AudioOutputView", howToView.transform);
+        howTo.usbConnectionView = Obj("UsbConnectionView", howToView.transform);
+        howTo.analogConnectionView = Obj("AnalogConnectionView", howToView.transform);
+        howTo.howToConnectUsbView = Obj("HowToConnectUsbView", howToView.transform);
+        howTo.howToConnectAnalogView = Obj("HowToConnectAnalogView", howToView.transform);
+        howTo.resizableHelper = Obj("ResizableHelper", howToView.transform, 0, 0, 0, false);
+        foreach (eHowToConnectViews v in Enum.GetValues(typeof(eHowToConnectViews)))
+            Item("Close_" + v, howToView.transform, howTo, "onCloseButtonClick", (int)v);
+        var about = Add<DPAboutUsManager>(Obj("DPAboutUsManager"));
+        about.aboutUsViewWindow = Obj("AboutUsView", window.transform, 0, -20, -30);
+        about.version = Child<TextMeshPro>("Version", about.aboutUsViewWindow.transform);
+
+        // Layout
+        var anchors = Add<PGAnchorManager>(Obj("PGAnchorManager"));
+        float w = 9, h = 5;
+        anchors.UpperLeft = Obj("UpperLeft", anchors.transform, -w, h).transform;
+        anchors.UpperCenter = Obj("UpperCenter", anchors.transform, 0, h).transform;
+        anchors.UpperRight = Obj("UpperRight", anchors.transform, w, h).transform;
+        anchors.MiddleLeft = Obj("MiddleLeft", anchors.transform, -w, 0).transform;
+        anchors.MiddleCenter = Obj("MiddleCenter", anchors.transform, 0, 0).transform;
+        anchors.MiddleRight = Obj("MiddleRight", anchors.transform, w, 0).transform;
+        anchors.LowerLeft = Obj("LowerLeft", anchors.transform, -w, -h).transform;
+        anchors.LowerCenter = Obj("LowerCenter", anchors.transform, 0, -h).transform;
+        anchors.LowerRight = Obj("LowerRight", anchors.transform, w, -h).transform;
+        Add<DPAnchorManager>(Obj("DPAnchorManager"));
+        Add<PGTaskManager>(Obj("PGTaskManager"));
+
+        // Menu, user reporting
+        Add<DPAppMenuManager>(Obj("DPAppMenuManager"));
+        var report = UIButton("UserReportButton", main.transform);
+        var monitor = Add<FramerateMonitor>(Obj("FramerateMonitor"));
+        report.onClick.AddPersistentListener(monitor, "Trigger");
+        Add<UserReportingConfigureOnly>(Obj("UserReporting"));
+
+        Scene.EndLoad();
+    }
+}

@@ -1,0 +1,516 @@
+// Stand-in for the Unity engine's object model: objects, game objects, components, transforms,
+// message methods called by name, Instantiate with reference remapping, and the player loop.
+// Not Unity itself; just enough of its rules for the project's scripts to run.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        [NonSerialized] internal bool destroyed;
+        [NonSerialized] internal int instanceId = ++nextId;
+        static int nextId;
+        [NonSerialized] string objName = "";
+
+        public virtual string name { get { return objName; } set { objName = value; } }
+        public int GetInstanceID() { return instanceId; }
+
+        static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
+        public static bool operator ==(Object a, Object b)
+        {
+            bool an = IsNull(a), bn = IsNull(b);
+            if (an || bn) return an && bn;
+            return ReferenceEquals(a, b);
+        }
+        public static bool operator !=(Object a, Object b) { return !(a == b); }
+        public static implicit operator bool(Object o) { return !IsNull(o); }
+        public override bool Equals(object other) { return other is Object o ? this == o : other == null && IsNull(this); }
+        public override int GetHashCode() { return instanceId; }
+        public override string ToString() { return name + " (" + GetType().Name + ")"; }
+
+        public static void Destroy(Object obj, float t = 0f) { Scene.Destroy(obj); }
+        public static void DestroyImmediate(Object obj) { Scene.Destroy(obj); }
+        public static void DontDestroyOnLoad(Object target) { }
+
+        public static T Instantiate<T>(T original) where T : Object { return (T)Scene.Clone(original, null, null, null); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Scene.Clone(original, position, rotation, null); }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Scene.Clone(original, null, null, parent); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Scene.Clone(original, position, rotation, parent); }
+
+        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
+        public static Object FindObjectOfType(Type type) { return Scene.ActiveComponents(type).FirstOrDefault(); }
+        public static T[] FindObjectsOfType<T>() where T : Object { return Scene.ActiveComponents(typeof(T)).Cast<T>().ToArray(); }
+    }
+
+    public sealed class GameObject : Object
+    {
+        [NonSerialized] internal List<Component> components = new List<Component>();
+        [NonSerialized] internal bool active = true;
+        [NonSerialized] public string tag = "Untagged";
+        [NonSerialized] public int layer;
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name, params Type[] components)
+        {
+            this.name = name;
+            Transform tr = components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
+            Attach(tr);
+            Scene.objects.Add(this);
+            foreach (var t in components) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
+        }
+
+        internal void Attach(Component c) { c.go = this; components.Add(c); }
+
+        public Transform transform { get { return (Transform)components[0]; } }
+        public GameObject gameObject { get { return this; } }
+        public bool activeSelf { get { return active; } }
+        public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+        public bool CompareTag(string t) { return tag == t; }
+
+        public void SetActive(bool value)
+        {
+            if (active == value) return;
+            var before = Scene.Collect(this, c => c is Behaviour b && b.IsLive);
+            active = value;
+            var after = Scene.Collect(this, c => c is Behaviour b && b.IsLive);
+            foreach (var c in before.Except(after)) Scene.Call(c, "OnDisable");
+            Scene.WakeHierarchy(this);
+        }
+
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+        public Component AddComponent(Type type)
+        {
+            if (typeof(Transform).IsAssignableFrom(type))
+            {
+                var old = transform;
+                var tr = (Transform)Activator.CreateInstance(type);
+                tr.go = this; tr.CopyFrom(old); components[0] = tr;
+                return tr;
+            }
+            var c = (Component)Activator.CreateInstance(type);
+            Attach(c);
+            Scene.Wake(c);
+            return c;
+        }
+
+        public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+        public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
+        public T[] GetComponents<T>() { return components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray(); }
+        public T GetComponentInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        {
+            return Scene.Collect(this, c => c is T && (includeInactive || c.gameObject.activeInHierarchy)).Cast<T>().ToArray();
+        }
+        public T GetComponentInParent<T>()
+        {
+            for (var t = transform; t != null; t = t.parent) { var c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
+            return default(T);
+        }
+
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            foreach (var c in components.ToList()) Scene.Call(c, methodName, value, value != null);
+        }
+        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+
+        /// <summary>Finds an active object by name, or by a "/"-separated path from a root.</summary>
+        public static GameObject Find(string name)
+        {
+            if (name.Contains("/"))
+            {
+                var parts = name.Trim('/').Split('/');
+                foreach (var root in Scene.objects.Where(o => !o.destroyed && o.transform.parent == null && o.name == parts[0]))
+                {
+                    var t = root.transform;
+                    for (int i = 1; i < parts.Length && t != null; i++) t = t.Find(parts[i]);
+                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                }
+                return null;
+            }
+            return Scene.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+        }
+    }
+
+    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+    public class Component : Object
+    {
+        [NonSerialized] internal GameObject go;
+        public GameObject gameObject { get { return go; } }
+        public Transform transform { get { return go.transform; } }
+        public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
+        public string tag { get { return go.tag; } set { go.tag = value; } }
+        public bool CompareTag(string t) { return go.tag == t; }
+        public T GetComponent<T>() { return go.GetComponent<T>(); }
+        public Component GetComponent(Type type) { return go.GetComponent(type); }
+        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
+        public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
+        public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
+        public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
+    }
+
+    public class Behaviour : Component
+    {
+        [NonSerialized] internal bool awoken, started;
+        [NonSerialized] bool isEnabled = true;
+        public bool enabled
+        {
+            get { return isEnabled; }
+            set
+            {
+                if (isEnabled == value) return;
+                bool wasLive = IsLive;
+                isEnabled = value;
+                if (wasLive && !IsLive) Scene.Call(this, "OnDisable");
+                else if (!wasLive && IsLive && awoken) Scene.Call(this, "OnEnable");
+            }
+        }
+        public bool isActiveAndEnabled { get { return IsLive; } }
+        internal bool IsLive { get { return isEnabled && !destroyed && go != null && go.activeInHierarchy; } }
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        public Coroutine StartCoroutine(IEnumerator routine) { return Scene.StartCoroutine(this, routine); }
+        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
+        public void StopCoroutine(IEnumerator routine) { Scene.coroutines.Where(c => c.root == routine).ToList().ForEach(c => c.done = true); }
+        public void StopAllCoroutines() { Scene.coroutines.Where(c => c.owner == this).ToList().ForEach(c => c.done = true); }
+        public void Invoke(string methodName, float time) { StartCoroutine(Scene.Delayed(time, () => Scene.Call(this, methodName))); }
+        public static void print(object message) { Debug.Log(message); }
+    }
+
+    public class YieldInstruction { }
+    public class WaitForSeconds : YieldInstruction
+    {
+        internal float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+    public class WaitForEndOfFrame : YieldInstruction { }
+    public abstract class CustomYieldInstruction : IEnumerator
+    {
+        public abstract bool keepWaiting { get; }
+        public object Current { get { return null; } }
+        public bool MoveNext() { return keepWaiting; }
+        public void Reset() { }
+    }
+    public class WaitUntil : CustomYieldInstruction
+    {
+        readonly Func<bool> predicate;
+        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
+        public override bool keepWaiting { get { return !predicate(); } }
+    }
+    public class AsyncOperation : YieldInstruction
+    {
+        public virtual bool isDone { get; protected set; }
+        public event Action<AsyncOperation> completed;
+        protected void RaiseCompleted() { completed?.Invoke(this); }
+    }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal MonoBehaviour owner;
+        internal IEnumerator root;
+        internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal object waitingFor;
+        internal float resumeAt;
+        internal bool done;
+    }
+
+    /// <summary>
+    /// The running scene: every object, the message calls, coroutines and the player loop the host
+    /// steps.
+    /// </summary>
+    public static class Scene
+    {
+        internal static List<GameObject> objects = new List<GameObject>();
+        internal static List<Coroutine> coroutines = new List<Coroutine>();
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly List<Action> updaters = new List<Action>();
+        static bool loading;
+        static int lastTouchFrame = -1;
+
+        /// <summary>Objects built between BeginLoad and EndLoad wake together, as a loaded scene does.</summary>
+        public static void BeginLoad() { loading = true; }
+        public static void EndLoad()
+        {
+            loading = false;
+            foreach (var o in objects.ToList()) if (o.transform.parent == null) WakeHierarchy(o);
+        }
+
+        /// <summary>Forgets every object, coroutine and frame; used before a new scene is built.</summary>
+        public static void Reset()
+        {
+            objects.Clear(); coroutines.Clear();
+            Time.Reset(); Input.Reset(); Physics.Reset();
+            Application.quitRequested = false;
+            DG.Tweening.DOTween.KillAll();
+        }
+
+        /// <summary>Every object, prefabs and inactive ones included (for the host's lookups).</summary>
+        public static IEnumerable<GameObject> All() { return objects.Where(o => !o.destroyed).ToList(); }
+
+        /// <summary>Runs each frame after Update (tweens, services).</summary>
+        public static void AddUpdater(Action a) { if (!updaters.Contains(a)) updaters.Add(a); }
+
+        internal static IEnumerable<Component> ActiveComponents(Type type)
+        {
+            return objects.Where(o => !o.destroyed && o.activeInHierarchy)
+                .SelectMany(o => o.components).Where(c => !c.destroyed && type.IsInstanceOfType(c));
+        }
+
+        internal static List<Component> Collect(GameObject root, Func<Component, bool> pred)
+        {
+            var list = new List<Component>();
+            void Walk(Transform t)
+            {
+                list.AddRange(t.gameObject.components.Where(c => !c.destroyed && pred(c)));
+                foreach (var ch in t.children.ToList()) Walk(ch);
+            }
+            Walk(root.transform);
+            return list;
+        }
+
+        internal static void Wake(Component c)
+        {
+            if (loading || !(c is Behaviour b) || b.awoken || !c.gameObject.activeInHierarchy) return;
+            b.awoken = true;
+            Call(c, "Awake");
+            if (b.IsLive) Call(c, "OnEnable");
+        }
+
+        internal static void WakeHierarchy(GameObject go)
+        {
+            if (loading || !go.activeInHierarchy) return;
+            foreach (var c in go.components.ToList())
+            {
+                if (c is Behaviour b && !b.awoken) Wake(c);
+                else if (c is Behaviour b2 && b2.IsLive && b2.awoken) Call(c, "OnEnable");
+            }
+            foreach (var ch in go.transform.children.ToList()) WakeHierarchy(ch.gameObject);
+        }
+
+        static MethodInfo Find(Type type, string name)
+        {
+            var key = (type, name);
+            if (methods.TryGetValue(key, out var m)) return m;
+            for (var t = type; t != null && m == null; t = t.BaseType)
+                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(x => x.Name == name && x.GetParameters().Length <= 1 && !x.IsGenericMethod)
+                    .OrderBy(x => x.GetParameters().Length).FirstOrDefault();
+            methods[key] = m;
+            return m;
+        }
+
+        /// <summary>Calls a message method by name, as the engine does; false when it has none.</summary>
+        public static bool Call(Component c, string name, object arg = null, bool withArg = false)
+        {
+            if (c == null || c.destroyed) return false;
+            var m = Find(c.GetType(), name);
+            if (m == null) return false;
+            var ps = m.GetParameters();
+            if (ps.Length == 1 && !withArg && arg == null && ps[0].ParameterType.IsValueType) return false;
+            var result = m.Invoke(c, ps.Length == 0 ? null : new[] { arg });
+            if (result is IEnumerator e && c is MonoBehaviour mb) StartCoroutine(mb, e);
+            return true;
+        }
+
+        internal static void Destroy(Object obj)
+        {
+            if (obj == null) return;
+            if (obj is GameObject go)
+            {
+                foreach (var ch in go.transform.children.ToList()) Destroy(ch.gameObject);
+                foreach (var c in go.components.ToList()) { if (c is Behaviour b && b.awoken) Call(c, "OnDestroy"); c.destroyed = true; }
+                go.transform.SetParent(null, true);
+                go.destroyed = true;
+                objects.Remove(go);
+            }
+            else if (obj is Component c)
+            {
+                if (c is Behaviour b && b.awoken) Call(c, "OnDestroy");
+                c.destroyed = true;
+                c.go.components.Remove(c);
+            }
+            else obj.destroyed = true;
+        }
+
+        // ---------------------------------------------------------------- Instantiate
+        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        {
+            GameObject srcGo = original is GameObject g ? g : ((Component)original).gameObject;
+            var map = new Dictionary<Object, Object>();
+            var copy = CopyTree(srcGo, map);
+            foreach (var pair in map.ToList())
+                if (pair.Key is Component sc && !(sc is Transform)) CopyFields(sc, (Component)pair.Value, map);
+                else if (pair.Key is Transform st) ((Transform)pair.Value).CopyFrom(st);
+            if (parent != null) copy.transform.SetParent(parent, false);
+            if (position.HasValue) copy.transform.position = position.Value;
+            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+            WakeHierarchy(copy);
+            return map[original];
+        }
+
+        static GameObject CopyTree(GameObject src, Dictionary<Object, Object> map)
+        {
+            var dst = new GameObject(src.name + (src.transform.parent == null || !map.Any() ? "(Clone)" : ""));
+            dst.tag = src.tag; dst.layer = src.layer; dst.active = src.active;
+            map[src] = dst;
+            if (src.transform.GetType() != typeof(Transform)) dst.AddComponent(src.transform.GetType());
+            map[src.transform] = dst.transform;
+            foreach (var c in src.components.Skip(1))
+            {
+                var nc = (Component)Activator.CreateInstance(c.GetType());
+                dst.Attach(nc);
+                map[c] = nc;
+            }
+            foreach (var ch in src.transform.children)
+            {
+                var cc = CopyTree(ch.gameObject, map);
+                cc.transform.parentTr = dst.transform;
+                dst.transform.children.Add(cc.transform);
+            }
+            return dst;
+        }
+
+        static bool Serialized(FieldInfo f)
+        {
+            if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) return false;
+            if (typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
+            if (f.DeclaringType.Assembly == typeof(Object).Assembly) return true;
+            return f.IsPublic || f.GetCustomAttribute<SerializeField>() != null;
+        }
+
+        internal static void CopyFields(object src, object dst, Dictionary<Object, Object> map)
+        {
+            for (var t = src.GetType(); t != null && t != typeof(Object); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (Serialized(f)) f.SetValue(dst, CopyValue(f.GetValue(src), map));
+        }
+
+        static object CopyValue(object v, Dictionary<Object, Object> map)
+        {
+            if (v == null) return null;
+            if (v is Object o) return map.TryGetValue(o, out var m) ? m : o;
+            var type = v.GetType();
+            if (type.IsPrimitive || type.IsEnum || v is string) return v;
+            if (v is Array arr)
+            {
+                var na = Array.CreateInstance(type.GetElementType(), arr.Length);
+                for (int i = 0; i < arr.Length; i++) na.SetValue(CopyValue(arr.GetValue(i), map), i);
+                return na;
+            }
+            if (v is IList list && type.IsGenericType)
+            {
+                var nl = (IList)Activator.CreateInstance(type);
+                foreach (var x in list) nl.Add(CopyValue(x, map));
+                return nl;
+            }
+            if (type.Assembly == typeof(Object).Assembly && type.IsClass && type.GetConstructor(Type.EmptyTypes) != null)
+            {
+                var n = Activator.CreateInstance(type);
+                CopyFields(v, n, map);
+                return n;
+            }
+            return v;
+        }
+
+        // ---------------------------------------------------------------- coroutines
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+        {
+            var co = new Coroutine { owner = owner, root = routine };
+            co.stack.Push(routine);
+            coroutines.Add(co);
+            Advance(co);
+            return co;
+        }
+
+        internal static IEnumerator Delayed(float t, Action a) { yield return new WaitForSeconds(t); a(); }
+
+        static bool Waiting(Coroutine co)
+        {
+            switch (co.waitingFor)
+            {
+                case null: return false;
+                case WaitForSeconds _: return Time.time < co.resumeAt;
+                case Coroutine other: return !other.done;
+                case AsyncOperation op: return !op.isDone;
+                case CustomYieldInstruction cy: return cy.keepWaiting;
+                case WaitForEndOfFrame _: return false;
+                default: return false;
+            }
+        }
+
+        static void Advance(Coroutine co)
+        {
+            while (!co.done)
+            {
+                if (co.owner == null || !co.owner.gameObject.activeInHierarchy) { co.done = true; break; }
+                var e = co.stack.Peek();
+                if (!e.MoveNext())
+                {
+                    co.stack.Pop();
+                    if (co.stack.Count == 0) co.done = true;
+                    continue;
+                }
+                var y = e.Current;
+                if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { co.stack.Push(nested); continue; }
+                co.waitingFor = y;
+                if (y is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;
+                return;
+            }
+            coroutines.Remove(co);
+        }
+
+        // ---------------------------------------------------------------- player loop
+        static IEnumerable<Behaviour> LiveBehaviours()
+        {
+            return objects.ToList().Where(o => !o.destroyed && o.activeInHierarchy)
+                .SelectMany(o => o.components.ToList()).OfType<Behaviour>().Where(b => b.IsLive && b.awoken);
+        }
+
+        /// <summary>One frame: Start, FixedUpdate, physics, mouse, Update, coroutines, tweens, LateUpdate.</summary>
+        public static void Step(float deltaTime)
+        {
+            Time.Advance(deltaTime);
+            foreach (var b in LiveBehaviours().Where(b => !b.started).ToList())
+                if (b.IsLive && !b.started) { b.started = true; Call(b, "Start"); }
+            foreach (var b in LiveBehaviours().ToList()) if (b.IsLive) Call(b, "FixedUpdate");
+            Physics.Simulate();
+            DeliverMouse();
+            foreach (var b in LiveBehaviours().ToList()) if (b.IsLive && b.started) Call(b, "Update");
+            foreach (var co in coroutines.ToList())
+                if (!co.done && !Waiting(co)) { co.waitingFor = null; Advance(co); }
+                else if (co.done) coroutines.Remove(co);
+            foreach (var u in updaters.ToList()) u();
+            foreach (var b in LiveBehaviours().ToList()) if (b.IsLive && b.started) Call(b, "LateUpdate");
+            Input.EndFrame();
+        }
+
+        static void DeliverMouse()
+        {
+            var target = Input.mouseTarget;
+            if (target == null || lastTouchFrame == Time.frameCount) return;
+            lastTouchFrame = Time.frameCount;
+            if (Input.GetMouseButtonDown(0)) Send(target, "OnMouseDown");
+            else if (Input.GetMouseButtonUp(0)) { Send(target, "OnMouseUp"); Send(target, "OnMouseUpAsButton"); Input.mouseTarget = null; }
+            else if (Input.GetMouseButton(0)) Send(target, "OnMouseDrag");
+        }
+
+        static void Send(GameObject go, string name)
+        {
+            foreach (var c in go.components.ToList()) if (c is Behaviour b && b.IsLive) Call(c, name);
+        }
+
+        /// <summary>Runs OnApplicationQuit on every live behaviour, as the player does before it exits.</summary>
+        public static void Quit()
+        {
+            foreach (var b in LiveBehaviours().ToList()) Call(b, "OnApplicationQuit");
+            PlayerPrefs.Save();
+        }
+    }
+}

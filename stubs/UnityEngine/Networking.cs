@@ -1,0 +1,166 @@
+// Stand-in for UnityEngine.Networking.UnityWebRequest (form POST only) and UnityEngine.WWWForm:
+// a real HTTP POST made with System.Net on a background thread; result, error and
+// downloadHandler.text are given as Unity gives them.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+
+namespace UnityEngine
+{
+    /// <summary>Form fields, sent url-encoded (application/x-www-form-urlencoded).</summary>
+    public class WWWForm
+    {
+        readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+
+        public void AddField(string fieldName, string value) => fields.Add(new KeyValuePair<string, string>(fieldName, value ?? ""));
+
+        public Dictionary<string, string> headers => new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } };
+
+        public byte[] data => Encoding.UTF8.GetBytes(string.Join("&",
+            fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value))));
+    }
+}
+
+namespace UnityEngine.Networking
+{
+    public class DownloadHandler
+    {
+        public byte[] data { get; internal set; } = new byte[0];
+        public string text => Encoding.UTF8.GetString(data);
+    }
+
+    public class UnityWebRequestAsyncOperation : AsyncOperation
+    {
+        internal UnityWebRequestAsyncOperation(UnityWebRequest request) { webRequest = request; }
+        public UnityWebRequest webRequest { get; }
+        public override bool isDone => webRequest.isDone;
+
+        // completed is raised on the player loop (main thread) once the request has ended.
+        static readonly List<UnityWebRequestAsyncOperation> inFlight = new List<UnityWebRequestAsyncOperation>();
+
+        internal void Track()
+        {
+            lock (inFlight) inFlight.Add(this);
+            Scene.AddUpdater(RaiseFinished);
+        }
+
+        static void RaiseFinished()
+        {
+            var finished = new List<UnityWebRequestAsyncOperation>();
+            lock (inFlight) inFlight.RemoveAll(o => { bool d = o.isDone; if (d) finished.Add(o); return d; });
+            foreach (var o in finished) o.RaiseCompleted();
+        }
+    }
+
+    public class UnityWebRequest : IDisposable
+    {
+        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
+
+        readonly byte[] body;
+        readonly string contentType;
+        volatile bool done;
+        volatile HttpWebRequest pending;
+        UnityWebRequestAsyncOperation operation;
+
+        UnityWebRequest(string url, string method, byte[] body, string contentType)
+        {
+            this.url = url; this.method = method; this.body = body; this.contentType = contentType;
+        }
+
+        public static UnityWebRequest Post(string uri, WWWForm formData)
+        {
+            formData = formData ?? new WWWForm();
+            return new UnityWebRequest(uri, "POST", formData.data, formData.headers["Content-Type"]);
+        }
+
+        public string url { get; }
+        public string method { get; }
+        public bool isDone => done;
+        public Result result { get; private set; } = Result.InProgress;
+        /// <summary>Null on success; "HTTP/1.1 500 Internal Server Error" for an HTTP error status.</summary>
+        public string error { get; private set; }
+        public long responseCode { get; private set; }
+        public DownloadHandler downloadHandler { get; } = new DownloadHandler();
+
+        /// <summary>Starts the request on a background thread; the operation is done when it ends.</summary>
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            if (operation != null) throw new InvalidOperationException("UnityWebRequest has already been sent; its request cannot be sent again");
+            operation = new UnityWebRequestAsyncOperation(this);
+            operation.Track();
+            new Thread(Run) { IsBackground = true, Name = "UnityWebRequest " + url }.Start();
+            return operation;
+        }
+
+        void Run()
+        {
+            try { Exchange(); }
+            catch (Exception e)
+            {
+                result = Result.ConnectionError;
+                error = ConnectionMessage(e);
+            }
+            finally
+            {
+                pending = null;
+                done = true;
+            }
+        }
+
+        void Exchange()
+        {
+            HttpWebResponse response;
+            try
+            {
+                var request = (HttpWebRequest)WebRequest.Create(url);
+                request.Method = method;
+                request.ContentType = contentType;
+                request.ContentLength = body.Length;
+                request.ServicePoint.Expect100Continue = false;
+                pending = request;
+                using (Stream s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException e) when (e.Response is HttpWebResponse r) { response = r; }
+            using (response) Read(response);
+        }
+
+        void Read(HttpWebResponse response)
+        {
+            responseCode = (long)response.StatusCode;
+            using (var ms = new MemoryStream())
+            {
+                response.GetResponseStream().CopyTo(ms);
+                downloadHandler.data = ms.ToArray();
+            }
+            if (responseCode >= 400)
+            {
+                result = Result.ProtocolError;
+                error = "HTTP/" + response.ProtocolVersion + " " + responseCode + " " + response.StatusDescription;
+            }
+            else result = Result.Success;
+        }
+
+        static string ConnectionMessage(Exception e)
+        {
+            switch ((e as WebException)?.Status)
+            {
+                case WebExceptionStatus.ConnectFailure: return "Cannot connect to destination host";
+                case WebExceptionStatus.NameResolutionFailure: return "Cannot resolve destination host";
+                case WebExceptionStatus.Timeout: return "Request timeout";
+                case WebExceptionStatus.RequestCanceled: return "Request aborted";
+                default: return e.Message;
+            }
+        }
+
+        /// <summary>Aborts a request still in progress.</summary>
+        public void Dispose()
+        {
+            pending?.Abort();
+        }
+    }
+}

@@ -1,0 +1,171 @@
+// Stand-in for Unity IAP (UnityEngine.Purchasing): a store that initialises with the configured
+// products, answers every purchase unpaid (OnPurchaseFailed) and restores nothing. Only a test may
+// make it pay, by setting StandardPurchasingModule.TestPaysNextPurchase. As the real store does,
+// it answers the listener later: after the caller returns, at the end of the frame.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.Purchasing.Extension;
+
+namespace UnityEngine.Purchasing.Extension
+{
+    public interface IPurchasingModule { }
+    public interface IStoreExtension { }
+}
+
+namespace UnityEngine.Purchasing
+{
+    public enum ProductType { Consumable, NonConsumable, Subscription }
+    public enum PurchaseProcessingResult { Complete, Pending }
+    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
+    public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
+
+    public interface IStoreListener
+    {
+        void OnInitialized(IStoreController controller, IExtensionProvider extensions);
+        void OnInitializeFailed(InitializationFailureReason error);
+        PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs purchaseEvent);
+        void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason);
+    }
+
+    public interface IStoreController
+    {
+        ProductCollection products { get; }
+        void InitiatePurchase(Product product);
+    }
+
+    public interface IExtensionProvider { T GetExtension<T>() where T : IStoreExtension; }
+
+    public interface IAppleExtensions : IStoreExtension
+    {
+        void RestoreTransactions(Action<bool> callback);
+        void RegisterPurchaseDeferredListener(Action<Product> callback);
+    }
+
+    public class ProductDefinition
+    {
+        public ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
+        public string id { get; }
+        public ProductType type { get; }
+    }
+
+    /// <summary>The stand-in store knows no prices: the strings are empty.</summary>
+    public class ProductMetadata
+    {
+        public string localizedPriceString { get; } = "";
+        public string localizedTitle { get; } = "";
+    }
+
+    public class Product
+    {
+        internal Product(ProductDefinition definition) { this.definition = definition; }
+        public ProductDefinition definition { get; }
+        public ProductMetadata metadata { get; } = new ProductMetadata();
+        public bool availableToPurchase => true;
+        public bool hasReceipt => false;
+    }
+
+    public class ProductCollection
+    {
+        internal ProductCollection(Product[] all) { this.all = all; }
+        public Product[] all { get; }
+        public Product WithID(string id) => all.FirstOrDefault(p => p.definition.id == id);
+    }
+
+    public class PurchaseEventArgs
+    {
+        internal PurchaseEventArgs(Product product) { purchasedProduct = product; }
+        public Product purchasedProduct { get; }
+    }
+
+    public class StandardPurchasingModule : IPurchasingModule
+    {
+        static readonly StandardPurchasingModule instance = new StandardPurchasingModule();
+        public static StandardPurchasingModule Instance() => instance;
+
+        /// <summary>TEST HOOK, set only by tests: the next purchase is paid (ProcessPurchase is
+        /// called) instead of failing. It is cleared when that purchase starts.</summary>
+        public static bool TestPaysNextPurchase;
+    }
+
+    public class ConfigurationBuilder
+    {
+        internal readonly List<ProductDefinition> definitions = new List<ProductDefinition>();
+        ConfigurationBuilder() { }
+        public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest) => new ConfigurationBuilder();
+
+        public ConfigurationBuilder AddProduct(string id, ProductType type)
+        {
+            definitions.RemoveAll(d => d.id == id);
+            definitions.Add(new ProductDefinition(id, type));
+            return this;
+        }
+    }
+
+    public static class UnityPurchasing
+    {
+        /// <summary>Answers OnInitialized at the end of the frame with the configured products.</summary>
+        public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
+        {
+            var store = new StandInStore(listener, builder.definitions.Select(d => new Product(d)).ToArray());
+            IAPUtil.Defer(() =>
+            {
+                Debug.Log("purchasing: initialised with " + store.products.all.Length + " product(s)");
+                listener.OnInitialized(store, store);
+            });
+        }
+    }
+
+    class StandInStore : IStoreController, IExtensionProvider, IAppleExtensions
+    {
+        readonly IStoreListener listener;
+        public StandInStore(IStoreListener listener, Product[] products) { this.listener = listener; this.products = new ProductCollection(products); }
+        public ProductCollection products { get; }
+
+        public T GetExtension<T>() where T : IStoreExtension => this is T t ? t : default(T);
+
+        public void InitiatePurchase(Product product)
+        {
+            bool pays = StandardPurchasingModule.TestPaysNextPurchase;
+            StandardPurchasingModule.TestPaysNextPurchase = false;
+            bool known = product != null && products.all.Contains(product);
+            IAPUtil.Defer(() =>
+            {
+                if (known && pays)
+                {
+                    Debug.Log("purchasing: " + product.definition.id + " paid (test hook)");
+                    listener.ProcessPurchase(new PurchaseEventArgs(product));
+                    return;
+                }
+                var reason = known ? PurchaseFailureReason.PurchasingUnavailable : PurchaseFailureReason.ProductUnavailable;
+                Debug.Log("purchasing: " + (product?.definition.id ?? "null") + " not paid (" + reason + ")");
+                listener.OnPurchaseFailed(product, reason);
+            });
+        }
+
+        /// <summary>Nothing is restored: the callback answers false at the end of the frame.</summary>
+        public void RestoreTransactions(Action<bool> callback)
+        {
+            IAPUtil.Defer(() => { Debug.Log("purchasing: nothing to restore"); callback?.Invoke(false); });
+        }
+
+        public void RegisterPurchaseDeferredListener(Action<Product> callback) { }
+    }
+
+    /// <summary>Runs the store's answers after the caller returns, at the end of the frame.</summary>
+    static class IAPUtil
+    {
+        static readonly Queue<Action> queue = new Queue<Action>();
+
+        internal static void Defer(Action a)
+        {
+            Scene.AddUpdater(Run);
+            queue.Enqueue(a);
+        }
+
+        static void Run()
+        {
+            for (int n = queue.Count; n > 0; n--) queue.Dequeue()();
+        }
+    }
+}

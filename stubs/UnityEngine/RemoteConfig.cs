@@ -1,0 +1,79 @@
+// Stand-in for Unity Remote Config (Unity.RemoteConfig): no server; a fetch reads the flat JSON
+// object (key -> value) in the file named by the setting REMOTE_CONFIG and answers with origin
+// Remote; with no setting or no such file it answers from defaults (origin Default).
+using System;
+using System.Globalization;
+using System.IO;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+
+namespace Unity.RemoteConfig
+{
+    public enum ConfigOrigin { Default, Cached, Remote }
+    public enum ConfigRequestStatus { None, Failed, Success, Pending }
+
+    public struct ConfigResponse
+    {
+        public ConfigOrigin requestOrigin;
+        public ConfigRequestStatus status;
+    }
+
+    /// <summary>Values of the last fetch; getters answer the given default for a missing key.</summary>
+    public class RuntimeConfig
+    {
+        JObject values = new JObject();
+        internal void Set(JObject v) { values = v ?? new JObject(); }
+
+        public bool HasKey(string key) => values[key] != null;
+        public int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue, t => Convert.ToInt32(Convert.ToDouble(t, CultureInfo.InvariantCulture)));
+        public float GetFloat(string key, float defaultValue = 0f) => Get(key, defaultValue, t => Convert.ToSingle(t, CultureInfo.InvariantCulture));
+        public bool GetBool(string key, bool defaultValue = false) => Get(key, defaultValue, t => bool.Parse(t));
+        public string GetString(string key, string defaultValue = "") => Get(key, defaultValue, t => t);
+
+        T Get<T>(string key, T defaultValue, Func<string, T> parse)
+        {
+            JToken t = values[key];
+            if (t == null || t.Type == JTokenType.Null) return defaultValue;
+            string s = t.Type == JTokenType.String ? (string)t : t.ToString(Formatting.None);
+            try { return parse(s); } catch (FormatException) { return defaultValue; } catch (OverflowException) { return defaultValue; }
+        }
+    }
+
+    public static class ConfigManager
+    {
+        public static event Action<ConfigResponse> FetchCompleted;
+        public static RuntimeConfig appConfig { get; } = new RuntimeConfig();
+        public static string environmentID { get; private set; }
+
+        public static void SetEnvironmentID(string environmentID) { ConfigManager.environmentID = environmentID; }
+
+        /// <summary>Fetches at once and raises FetchCompleted before returning.</summary>
+        public static void FetchConfigs<TUser, TApp>(TUser userAttributes, TApp appAttributes) where TUser : struct where TApp : struct
+        {
+            var response = new ConfigResponse { requestOrigin = ConfigOrigin.Default, status = ConfigRequestStatus.Success };
+            string path = Environment.GetEnvironmentVariable("REMOTE_CONFIG");
+            if (!string.IsNullOrEmpty(path) && File.Exists(path))
+            {
+                try
+                {
+                    using (var reader = new JsonTextReader(new StringReader(File.ReadAllText(path))) { DateParseHandling = DateParseHandling.None })
+                        appConfig.Set(JObject.Load(reader));
+                    response.requestOrigin = ConfigOrigin.Remote;
+                }
+                catch (Exception e) when (e is JsonException || e is IOException || e is UnauthorizedAccessException)
+                {
+                    Debug.Log("remote config: cannot read " + path + ": " + e.Message);
+                    appConfig.Set(null);
+                    response.status = ConfigRequestStatus.Failed;
+                }
+            }
+            else
+            {
+                appConfig.Set(null);
+            }
+            Debug.Log("remote config: fetched, origin " + response.requestOrigin);
+            FetchCompleted?.Invoke(response);
+        }
+    }
+}

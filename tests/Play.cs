@@ -1,0 +1,43 @@
+// Test helpers: a fresh scene in this process (the host's own builder and loop, fixed frame time),
+// or the host program itself in a child process, driven through stdin.
+using System;
+using System.Diagnostics;
+using System.IO;
+using UnityEngine;
+
+static class Play
+{
+    /// <summary>A PlayerPrefs file of its own for a test; pass it again for a "next run".</summary>
+    public static string NewPrefs() { return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt"); }
+
+    /// <summary>Loads the scene with this prefs file and runs its first frames.</summary>
+    public static Host Start(string prefs, int frames = 2)
+    {
+        Environment.SetEnvironmentVariable("UNITY_PREFS", prefs);
+        var host = new Host { RealTime = false };
+        host.Start();
+        host.Frames(frames);
+        return host;
+    }
+
+    /// <summary>Runs Host.exe with the arguments and stdin lines; returns what it printed.</summary>
+    public static string Run(string prefs, string args, params string[] input)
+    {
+        var dir = Path.GetDirectoryName(typeof(Host).Assembly.Location);
+        var psi = new ProcessStartInfo("mono", "Host.exe " + args)
+        {
+            WorkingDirectory = dir, UseShellExecute = false,
+            RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
+        };
+        psi.EnvironmentVariables["UNITY_PREFS"] = prefs;
+        using (var p = Process.Start(psi))
+        {
+            var err = p.StandardError.ReadToEndAsync();
+            foreach (var line in input) p.StandardInput.WriteLine(line);
+            p.StandardInput.Close();
+            var output = p.StandardOutput.ReadToEnd();
+            if (!p.WaitForExit(60000)) p.Kill();
+            return output + err.Result;
+        }
+    }
+}
