@@ -54,6 +54,14 @@ public static class GameScene
         return item;
     }
 
+    /// <summary>Makes the object itself a 2D Toolkit button that calls its own method.</summary>
+    static void Clickable(Component c, string method)
+    {
+        var item = Add<tk2dUIItem>(c.gameObject);
+        item.sendMessageTarget = c.gameObject;
+        item.SendMessageOnClickMethodName = method;
+    }
+
     static Button UIButton(string name, Transform parent, Component target = null, string method = null, bool active = true)
     {
         var b = Child<Button>(name, parent, 0, 0, active);
@@ -68,20 +76,11 @@ public static class GameScene
             .OrderBy(t => t.Name);
     }
 
-    /// <summary>The processor id of each panel: the id whose preset model its Start casts baseModel to.</summary>
+    /// <summary>The processor id of each panel: the id its preset model carries.</summary>
     public static ProcessorIDs IdOf(Type panel)
     {
-        var modelType = panel.GetField("model").FieldType;
-        foreach (ProcessorIDs id in Enum.GetValues(typeof(ProcessorIDs)))
-        {
-            var m = new DPPresetManager().getGearById(id);
-            if (m != null && m.GetType() == modelType && !Ambiguous(id)) return id;
-        }
-        throw new InvalidOperationException("no id for " + panel.Name);
+        return ((DPBaseProcessor)Activator.CreateInstance(panel.GetField("model").FieldType)).id;
     }
-
-    // Two ids share a model type; the panel stands for the first of each pair.
-    static bool Ambiguous(ProcessorIDs id) { return id == ProcessorIDs.ID_METALHEAD || id == ProcessorIDs.ID_AND_AMP_2; }
 
     /// <summary>A gear panel prefab with its controls as child objects.</summary>
     static DPBaseProcessorUI Panel(Type type, Transform parent)
@@ -111,10 +110,12 @@ public static class GameScene
                 case DPOnOffController o:
                     o.onSprite = Sprite("on", ctl.transform);
                     o.offSprite = Sprite("off", ctl.transform);
+                    Clickable(ctl, "OnChangeOffClick");
                     break;
                 case DPShiftController sh:
-                    sh.upActiveSprite = Sprite("up", ctl.transform);
-                    sh.downActiveSprite = Sprite("down", ctl.transform);
+                    sh.minShiftValue = -12; sh.maxShiftValue = 12;
+                    sh.upActiveSprite = Sprite("up", Item("ShiftUp", ctl.transform, sh, "OnShiftUp").transform);
+                    sh.downActiveSprite = Sprite("down", Item("ShiftDown", ctl.transform, sh, "ONShiftDown").transform);
                     sh.tmShiftValue = Child<TextMeshPro>("shiftValue", ctl.transform);
                     sh.tmMixKnobValue = Child<TextMeshPro>("mixValue", ctl.transform);
                     break;
@@ -123,6 +124,8 @@ public static class GameScene
                     st.counterText = Child<TextMeshPro>("counter", ctl.transform, 0, 0, false);
                     st.counterText.text = "3";
                     st.counterBG = Sprite("counterBG", ctl.transform, false);
+                    Clickable(st, "onStateSwitchButtonClicked");
+                    Item("Reset", ctl.transform, st, "onResetClicked");
                     break;
             }
             f.SetValue(panel, ctl);

@@ -78,7 +78,7 @@ public class Host
         {
             var t = o.transform;
             for (int i = parts.Length - 1; i >= 0; i--, t = t.parent)
-                if (t == null || t.name != parts[i]) return false;
+                if (t == null || (t.name != parts[i] && t.name != parts[i] + "(Clone)")) return false;
             return true;
         }
         var all = Scene.All().Where(Matches).ToList();

@@ -7,6 +7,9 @@ using UnityEngine;
 
 static class Play
 {
+    /// <summary>Where the account server is; a closed local port unless a test starts the stand-in.</summary>
+    public static string AccountServer = "http://127.0.0.1:9/";
+
     /// <summary>A PlayerPrefs file of its own for a test; pass it again for a "next run".</summary>
     public static string NewPrefs() { return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt"); }
 
@@ -14,6 +17,7 @@ static class Play
     public static Host Start(string prefs, int frames = 2)
     {
         Environment.SetEnvironmentVariable("UNITY_PREFS", prefs);
+        Environment.SetEnvironmentVariable("ACCOUNT_SERVER_URL", AccountServer);
         var host = new Host { RealTime = false };
         host.Start();
         host.Frames(frames);
@@ -30,6 +34,7 @@ static class Play
             RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
         };
         psi.EnvironmentVariables["UNITY_PREFS"] = prefs;
+        psi.EnvironmentVariables["ACCOUNT_SERVER_URL"] = AccountServer;
         using (var p = Process.Start(psi))
         {
             var err = p.StandardError.ReadToEndAsync();

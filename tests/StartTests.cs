@@ -38,11 +38,58 @@ public class StartTests
     [Fact]
     public void StartSendsTheChainToTheEngineAndQuitTearsItDown()
     {
-        var output = Play.Run(Play.NewPrefs(), "", "wait 1", "quit");
+        var prefs = Play.NewPrefs();
+        var output = Play.Run(prefs, "", "wait 1", "quit");
 
         Assert.Contains("engine: chain = [0,13,38,63]", output);
         Assert.Contains("ipc: [{\"id\":0,", output);
         int destroyed = output.IndexOf("engine: DestroyLibrary"), closed = output.IndexOf("analytics: standalone_closed"), ipc = output.IndexOf("ipc: disconnected");
         Assert.True(destroyed > 0 && closed > destroyed && ipc > closed, output);
+        Assert.Contains("saved_preset\t[[{", System.IO.File.ReadAllText(prefs));
+    }
+}
+
+[Collection("scene")]
+public class FirstRunTests
+{
+    [Fact]
+    public void OnboardingLeadsToThePurchaseWindowOnceAndANextRunSkipsIt()
+    {
+        var prefs = Play.NewPrefs();
+        var host = Play.Start(prefs);
+        host.Wait(2f);
+        var onboarding = Host.Find("Onboarding");
+        Assert.True(onboarding.activeSelf);
+        Assert.Equal(1, PlayerPrefs.GetInt("is_onboarding_shown"));
+
+        host.Click(Host.Find("GetStarted"));
+        Assert.True(Host.Find("Pager").activeSelf);
+        Assert.False(Host.Find("IntroView").activeSelf);
+        host.Click(Host.Find("Answer0"));
+        Assert.Equal(1, Host.Find("Pager").GetComponent<UnityEngine.UI.Extensions.ScrollSnap>().CurrentPage());
+
+        host.Click(Host.Find("ImReady"));
+        Assert.False(Host.Find("MainOnboardingView").activeSelf);
+        Assert.True(Host.Find("IAPWindow").activeSelf);
+        Assert.True(Managers.AUM.GetDevicesCount() > 0);
+        host.Quit();
+
+        host = Play.Start(prefs);
+        host.Wait(2f);
+        Assert.False(Host.Find("Onboarding").activeSelf);
+        Assert.False(Host.Find("IAPWindow").activeSelf);
+    }
+
+    [Fact]
+    public void PluginModeSkipsOnboardingAndHidesMetersAndGuitarist()
+    {
+        var output = Play.Run(Play.NewPrefs(), "PLUGIN_MODE", "wait 2", "show Onboarding", "show IOBARS", "show VirtualGuitaristWrapper", "quit");
+
+        Assert.Contains("analytics: plugin_opened", output);
+        Assert.Contains("Onboarding active=False", output);
+        Assert.Contains("IOBARS active=False", output);
+        Assert.Contains("VirtualGuitaristWrapper active=False", output);
+        Assert.Contains("menu: vst = 1", output);
+        Assert.Contains("analytics: plugin_closed", output);
     }
 }

@@ -15,7 +15,7 @@ public class DPCommunicationManager : MonoBehaviour {
 
     void Awake() {
         inst                = this;
-        baseURL             = "https://functions.dandelion.example/";
+        baseURL             = Environment.GetEnvironmentVariable("ACCOUNT_SERVER_URL") ?? "https://functions.dandelion.example/";
         appID               = "1234567890";
         responseAttributes  = new Dictionary<string, string>();
 

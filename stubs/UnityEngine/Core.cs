@@ -232,7 +232,6 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static readonly List<Action> updaters = new List<Action>();
         static bool loading;
-        static int lastTouchFrame = -1;
 
         /// <summary>Objects built between BeginLoad and EndLoad wake together, as a loaded scene does.</summary>
         public static void BeginLoad() { loading = true; }
@@ -245,6 +244,7 @@ namespace UnityEngine
         /// <summary>Forgets every object, coroutine and frame; used before a new scene is built.</summary>
         public static void Reset()
         {
+            foreach (var o in objects) { o.destroyed = true; o.components.ForEach(c => c.destroyed = true); }
             objects.Clear(); coroutines.Clear();
             Time.Reset(); Input.Reset(); Physics.Reset();
             Application.quitRequested = false;
@@ -494,8 +494,7 @@ namespace UnityEngine
         static void DeliverMouse()
         {
             var target = Input.mouseTarget;
-            if (target == null || lastTouchFrame == Time.frameCount) return;
-            lastTouchFrame = Time.frameCount;
+            if (target == null) return;
             if (Input.GetMouseButtonDown(0)) Send(target, "OnMouseDown");
             else if (Input.GetMouseButtonUp(0)) { Send(target, "OnMouseUp"); Send(target, "OnMouseUpAsButton"); Input.mouseTarget = null; }
             else if (Input.GetMouseButton(0)) Send(target, "OnMouseDrag");
