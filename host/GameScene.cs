@@ -223,8 +223,9 @@ public static class GameScene
         var chainScroll = Add<tk2dUIScrollableArea>(scrollArea);
         chainScroll.scrollAxes = tk2dUIScrollableArea.Axes.XAxis;
         chainScroll.contentContainer = chainContent.transform;
-        var chainScrollbar = Child<tk2dUIScrollbar>("Scrollbar", scrollArea.transform);
-        Add<ScrollAreaHelper>(Obj("ScrollAreaHelper")).minChainSizeForScrollable = 6;
+        chainScroll.allowScrollWheel = false;
+        var chainScrollbar = Child<tk2dUIScrollbar>("Scrollbar", scrollArea.transform, 0, 0, false);
+        Add<ScrollAreaHelper>(Obj("ScrollAreaHelper")).minChainSizeForScrollable = 5;
 
         var chain = Add<DPChainManager>(Obj("DPChainManager"));
         chain.Window = Obj("GearWindow", main.transform, 0, -1);
@@ -260,6 +261,7 @@ public static class GameScene
         var bsWindow = Obj("BackstageWindow", window.transform, 0, 0, -10, false);
         backstage.backstageWindowGo = bsWindow;
         viewMgr.backstageViewWindowGo = bsWindow;
+        viewMgr.activeViewReferenceGo = bsWindow;
         backstage.selectedSectionIcon = Obj("SelectedSectionIcon", bsWindow.transform).transform;
         backstage.tmRightTopSectionTitle = Child<TextMeshPro>("SectionTitle", bsWindow.transform);
         backstage.tmSectionTextList = new List<TextMeshPro>();

@@ -195,7 +195,7 @@ public class Host
     public static string Describe(GameObject go)
     {
         var sb = new System.Text.StringBuilder();
-        sb.AppendFormat("{0} active={1} pos={2} local={3}", go.name, go.activeInHierarchy, go.transform.position, go.transform.localPosition);
+        sb.AppendFormat("{0} active={1} self={2} pos={3} local={4}", go.name, go.activeInHierarchy, go.activeSelf, go.transform.position, go.transform.localPosition);
         if (go.transform.localEulerAngles.z != 0) sb.AppendFormat(" angleZ={0:F1}", go.transform.localEulerAngles.z);
         foreach (var c in go.GetComponents<Component>().Where(c => !(c is Transform)))
         {

@@ -138,13 +138,6 @@ public partial class DPChainManager : MonoBehaviour {
 
             Nodes[idX].Index = idX;
 
-            // The hit range is inset from the node's edges (0.1 at the left, 0.1 short of the
-            // right), so a dragged node must pass well into a neighbour before counting as over
-            // it.
-            Nodes[idX].minX  = Nodes[idX].Left + 0.1f;
-            Nodes[idX].maxX  = Nodes[idX].Left + (Nodes[idX].GetNodeSize() - 0.2f);
-
-
             // A full resign clears each node's drag index; a dynamic resign during a drag keeps it
             // and leaves the pressed node where the finger is.
             if (!dynamicCall) {
@@ -159,6 +152,12 @@ public partial class DPChainManager : MonoBehaviour {
             // Every placed node snaps back to the chain row height, undoing any vertical drag
             // offset.
             Nodes[idX].LocalMoveY(-0.91f);
+
+            // The hit range is inset from the node's edges (0.1 at the left, 0.1 short of the
+            // right), so a dragged node must pass well into a neighbour before counting as over
+            // it. It is taken from the placed position, so it holds after a rebuild too.
+            Nodes[idX].minX  = Nodes[idX].Left + 0.1f;
+            Nodes[idX].maxX  = Nodes[idX].Left + (Nodes[idX].GetNodeSize() - 0.2f);
 
         }
 

@@ -58,6 +58,7 @@ public class DPViewManager : MonoBehaviour {
                 setState(activeViewReferenceGo, false);
                 break;
             }
+            case eViewState.BackstageView:
             case eViewState.AcousticGuitar:
             case eViewState.ClassicGuitar:
             case eViewState.ElectricBass:

@@ -200,18 +200,18 @@ public class Gear_Icon : DPBaseIcon
     void CheckDirection()
     {
         // Direction uses the change since the last check, not since the press. initPos resets on
-        // each step over 0.1, for example 2.0 to 1.8 gives d of 0.2 and direction Right.
+        // each step over 0.1, for example 2.0 to 1.8 gives d of 0.2 and direction Left.
         d = (initPos - Left);
         MoveDistance = Mathf.Abs(d);
         if (MoveDistance > 0.1f)
         {
             if (d > 0)
             {
-                moveDirection = eNodeMoveDirection.Right; // at R side
+                moveDirection = eNodeMoveDirection.Left; //at L side
             }
             else
             {
-                moveDirection = eNodeMoveDirection.Left; //at L side
+                moveDirection = eNodeMoveDirection.Right; // at R side
             }
             initPos = Left;
             NodeBaseState = eNodeBaseStates.Active;

@@ -1,0 +1,82 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[Collection("scene")]
+public class BackstageTests
+{
+    static string Prefs() { var p = Play.NewPrefs(); System.IO.File.WriteAllText(p, "is_onboarding_shown\t1\n"); return p; }
+    static GameObject Item(ProcessorIDs id, string part) { return Host.Find("Backstage_" + id + "/" + part); }
+
+    [Fact]
+    public void OpensOnBScrollsToAChosenSectionAndClosesOnEscape()
+    {
+        var host = Play.Start(Prefs());
+        host.Execute("key B");
+        Assert.True(Managers.BSM.backstageWindowGo.activeSelf);
+
+        host.Click(Host.Find("Section_Reverb"));
+        host.Wait(1f);
+        Assert.Equal(0.6785714f * 126, Managers.BSM.ScrollableAreaContentTransform.localPosition.y, 2);
+        Assert.Equal("Reverb", Managers.BSM.tmRightTopSectionTitle.text);
+        Assert.Equal(Managers.COLORS.UI_BACKSTAGE_SELECTED_TEXT, Managers.BSM.tmSectionTextList[(int)eBackstageSection.Reverb].color);
+        Assert.Equal(Managers.COLORS.UI_BACKSTAGE_NOTSELECTED_TEXT, Managers.BSM.tmSectionTextList[0].color);
+
+        host.Execute("key Escape");
+        Assert.False(Managers.BSM.backstageWindowGo.activeSelf);
+    }
+
+    [Fact]
+    public void AddsAGearAtTheEndUnlessItIsOnTheChainOrTheChainIsFull()
+    {
+        var host = Play.Start(Prefs());
+        host.Click(Item(ProcessorIDs.ID_REVERB, "Add"));
+        Assert.Equal(ProcessorIDs.ID_REVERB, Managers.CHM.Nodes.Last().ProcessorID);
+        Assert.True(Item(ProcessorIDs.ID_REVERB, "Added").activeSelf);
+        Assert.False(Item(ProcessorIDs.ID_REVERB, "Add").activeSelf);
+        var reverb = (Gear_ReverbPedal)Managers.CHM.activatedGearList.Last();
+        Assert.Equal(((Gear_ReverbPedalModel)Managers.PRE.getGearById(ProcessorIDs.ID_REVERB)).roomSize, reverb.knobRoomSize.Value);
+        Assert.Contains("\"id\":56", UnityEngine.PlayerPrefs.GetString("saved_preset"));
+
+        host.Click(Item(ProcessorIDs.ID_REVERB, "Add"));
+        Assert.Equal(5, Managers.CHM.Nodes.Count);
+
+        foreach (var id in new[] { ProcessorIDs.ID_CHORUS, ProcessorIDs.ID_OCTAVER, ProcessorIDs.ID_OVERDRIVE, ProcessorIDs.ID_DR_MUFF })
+            host.Click(Item(id, "Add"));
+        Assert.Equal(8, Managers.CHM.Nodes.Count);
+        Assert.DoesNotContain(Managers.CHM.Nodes, n => n.ProcessorID == ProcessorIDs.ID_DR_MUFF);
+        Assert.False(Managers.CHM.addChainItemButton.activeSelf);
+    }
+
+    [Fact]
+    public void GearOutsideTheFreeListIsLockedAndUnlockOpensThePurchaseWindow()
+    {
+        var host = Play.Start(Prefs());
+        foreach (var item in Managers.BSM.BackstageItems)
+            Assert.Equal(!PurchaseHelper.freeGears.Contains((int)item.processorID), item.unlockButton.activeSelf);
+
+        host.Click(Item(ProcessorIDs.ID_CHORUS, "Unlock"));
+        Assert.True(Host.Find("IAPWindow").activeSelf);
+    }
+
+    [Fact]
+    public void PreviewSendsTheMonoMixAndOnlyOnePlaysAtATime()
+    {
+        var host = Play.Start(Prefs());
+        var clip = Item(ProcessorIDs.ID_REVERB, "PlayPreview").transform.parent.GetComponent<AudioSource>().clip;
+        clip.SetData(Enumerable.Range(0, clip.samples * 2).Select(i => i % 2 == 0 ? 0.5f : 0.25f).ToArray(), 0);
+
+        host.Click(Item(ProcessorIDs.ID_REVERB, "PlayPreview"));
+        Assert.Equal(20 * System.Math.Log10(0.375), Managers.AUM.GetCurrentAudioOutputLevel(), 1);
+        Assert.True(Item(ProcessorIDs.ID_REVERB, "StopPreview").activeSelf);
+
+        host.Click(Item(ProcessorIDs.ID_DELAY, "PlayPreview"));
+        Assert.False(Item(ProcessorIDs.ID_REVERB, "StopPreview").activeSelf);
+        Assert.True(Item(ProcessorIDs.ID_DELAY, "StopPreview").activeSelf);
+        Assert.Equal(-100f, Managers.AUM.GetCurrentAudioOutputLevel());
+
+        host.Click(Item(ProcessorIDs.ID_DELAY, "StopPreview"));
+        Assert.True(Item(ProcessorIDs.ID_DELAY, "PlayPreview").activeSelf);
+        Assert.False(Item(ProcessorIDs.ID_DELAY, "StopPreview").activeSelf);
+    }
+}
