@@ -180,7 +180,7 @@ public static class GameScene
         // Views
         var viewMgr = Add<DPViewManager>(Obj("DPViewManager"));
         var popup = Add<DPPopup>(Obj("Popup", Prefabs.transform));
-        popup.popupWindow = Obj("popupWindow", popup.transform);
+        popup.popupWindow = Obj("popupWindow", popup.transform, 0, 0, 0, false);
         popup.popupPanel = Obj("popupPanel", popup.popupWindow.transform);
         popup.actionButton = UIButton("actionButton", popup.popupPanel.transform);
         popup.popupTitle = Child<Text>("title", popup.popupPanel.transform);
@@ -361,12 +361,13 @@ public static class GameScene
         var login = Add<LoginManager>(Obj("LoginManager"));
         login.LoginViewWindow = loginWindow;
         login.RegisterViewWindow = registerWindow;
-        login.FailedLoginText = Child<TextMeshPro>("FailedLoginText", loginWindow.transform, 0, 0, false);
+        login.FailedLoginText = Child<TextMeshPro>("FailedLoginText", loginWindow.transform);
         login.Email = Child<TMP_InputField>("Email", loginWindow.transform);
         login.Password = Child<TMP_InputField>("Password", loginWindow.transform);
         login.LoginButton = UIButton("LoginButton", loginWindow.transform, login, "loginButtonClicked").gameObject;
         login.RegisterNowButton = UIButton("RegisterNowButton", loginWindow.transform, login, "openRegisterClicked").gameObject;
         login.CloseButton = UIButton("CloseButton", loginWindow.transform, login, "closeButtonClicked").gameObject;
+        UIButton("ForgotPasswordButton", loginWindow.transform, login, "forgotPasswordClicked");
         login.LoginCircle = Obj("LoginCircle", loginWindow.transform, 0, 0, 0, false);
         Add<ProgressCircle>(login.LoginCircle).gameObject.AddComponent<RectTransform>();
         var register = Add<RegisterManager>(Obj("RegisterManager"));
@@ -439,9 +440,14 @@ public static class GameScene
         howTo.resizableHelper = Obj("ResizableHelper", howToView.transform, 0, 0, 0, false);
         foreach (eHowToConnectViews v in Enum.GetValues(typeof(eHowToConnectViews)))
             Item("Close_" + v, howToView.transform, howTo, "onCloseButtonClick", (int)v);
+        foreach (var m in typeof(DPHowToConnectManager).GetMethods().Where(m => m.DeclaringType == typeof(DPHowToConnectManager) && m.Name.StartsWith("on") && m.GetParameters().Length == 0))
+            Item(m.Name, howToView.transform, howTo, m.Name);
+        Item("HowToConnectButton", main.transform, viewMgr, "OpenHowToConnectView");
         var about = Add<DPAboutUsManager>(Obj("DPAboutUsManager"));
-        about.aboutUsViewWindow = Obj("AboutUsView", window.transform, 0, -20, -30);
+        about.aboutUsViewWindow = Obj("AboutUsView", window.transform, 0, 0, -30);
         about.version = Child<TextMeshPro>("Version", about.aboutUsViewWindow.transform);
+        foreach (var m in typeof(DPAboutUsManager).GetMethods().Where(m => m.DeclaringType == typeof(DPAboutUsManager) && m.Name.StartsWith("On")))
+            Item(m.Name, about.aboutUsViewWindow.transform, about, m.Name);
 
         // Layout
         var anchors = Add<PGAnchorManager>(Obj("PGAnchorManager"));

@@ -24,6 +24,12 @@ public class DPManager : MonoBehaviour {
 
     }
 
+    // The remote config fetch and the store are started once the scene is up.
+    void Start() {
+        Singleton<RemoteConfigHelper>.Instance.InitRemoteConfig();
+        Singleton<PurchaseHelper>.Instance.InitializePurchasing();
+    }
+
 
     /// <summary>
     /// Order matters: the native library is torn down first and its failure is only logged, so
