@@ -347,8 +347,9 @@ public static class GameScene
         Add<SpriteRenderer>(vg.playButton.gameObject);
         vg.playIcon = new UnityEngine.Sprite { name = "play" };
         vg.pauseIcon = new UnityEngine.Sprite { name = "pause" };
-        var vgTypes = Obj("Types", vgWrapper.transform, 0, 0, 0, false);
+        var vgTypes = Obj("Types", vgWrapper.transform);
         vg.types = Enumerable.Range(0, 4).Select(i => Item("Type" + i, vgTypes.transform, vg, "VirtualGuitaristButtonClicked", i)).ToArray();
+        foreach (var t in vg.types) t.transform.localPosition = new Vector3(t.IndexID, 2.15f, 0);
 
         // Account, purchase, settings
         var auth = Add<DPAuthenticationManager>(Obj("DPAuthenticationManager"));
@@ -431,12 +432,12 @@ public static class GameScene
         var howTo = Add<DPHowToConnectManager>(Obj("DPHowToConnectManager"));
         var howToView = Obj("HowToConnectView", window.transform, 0, 0, -30, false);
         viewMgr.howToConnectView = howToView;
-        howTo.howToConnectMainView = Obj("MainView", howToView.transform);
-        howTo.audioOutputView = Obj("AudioOutputView", howToView.transform);
-        howTo.usbConnectionView = Obj("UsbConnectionView", howToView.transform);
-        howTo.analogConnectionView = Obj("AnalogConnectionView", howToView.transform);
+        howTo.howToConnectMainView = Obj("MainView", howToView.transform, 0, howTo.closedViewPosition);
+        howTo.audioOutputView = Obj("AudioOutputView", howToView.transform, 0, howTo.closedViewPosition);
+        howTo.usbConnectionView = Obj("UsbConnectionView", howToView.transform, 0, howTo.closedViewPosition);
+        howTo.analogConnectionView = Obj("AnalogConnectionView", howToView.transform, 0, howTo.closedViewPosition);
         howTo.howToConnectUsbView = Obj("HowToConnectUsbView", howToView.transform);
-        howTo.howToConnectAnalogView = Obj("HowToConnectAnalogView", howToView.transform);
+        howTo.howToConnectAnalogView = Obj("HowToConnectAnalogView", howToView.transform, 0, 0, 0, false);
         howTo.resizableHelper = Obj("ResizableHelper", howToView.transform, 0, 0, 0, false);
         foreach (eHowToConnectViews v in Enum.GetValues(typeof(eHowToConnectViews)))
             Item("Close_" + v, howToView.transform, howTo, "onCloseButtonClick", (int)v);
@@ -461,8 +462,46 @@ public static class GameScene
         anchors.LowerLeft = Obj("LowerLeft", anchors.transform, -w, -h).transform;
         anchors.LowerCenter = Obj("LowerCenter", anchors.transform, 0, -h).transform;
         anchors.LowerRight = Obj("LowerRight", anchors.transform, w, -h).transform;
-        Add<DPAnchorManager>(Obj("DPAnchorManager"));
+        var anchorMgr = Add<DPAnchorManager>(Obj("DPAnchorManager"));
         Add<PGTaskManager>(Obj("PGTaskManager"));
+        var layout = Obj("Layout", main.transform);
+        PGAnchor Anchor(string name, eAnchorTypes type, float delay = 0)
+        {
+            var a = Child<PGAnchor>(name, layout.transform);
+            a.refTransform = type; a.Axis = eAnchorAxis.XAndY; a.LocalPosition = false;
+            a.UpdateOnStart = true; a.UpdateDelay = delay;
+            return a;
+        }
+        anchorMgr.upperLeft = Anchor("AnchorUpperLeft", eAnchorTypes.UpperLeft);
+        anchorMgr.lowerRight = Anchor("AnchorLowerRight", eAnchorTypes.LowerRight, 0.5f);
+        anchorMgr.lowerRight.updateAktif = false;
+        var between = Child<PGTransformAnchor>("BetweenAnchors", layout.transform);
+        between.DinamicAssigned = true; between.LocalPosition = false; between.Anchor = eAnchorAxis.XAndY;
+        between.ancTransform1 = eAnchorTypes.UpperLeft; between.ancTransform2 = eAnchorTypes.LowerRight;
+        var container = Child<PGItemContainer>("ItemContainer", layout.transform);
+        container.axis = eAnchorAxis.X_Only;
+        container.Items = Enumerable.Range(0, 4).Select(i => Obj("ContainerItem" + i, container.transform).transform).ToList();
+
+        // Drag widgets: chord blocks, a knob and a pair of drag objects
+        var widgets = Obj("DragWidgets", null, 0, -20);
+        var sequencer = Child<PGChordSequencer>("ChordSequencer", widgets.transform);
+        sequencer.Window = Obj("ChordWindow", sequencer.transform);
+        sequencer.tkCam = tkCam; sequencer.UICam = UICamera;
+        for (int i = 0; i < 3; i++)
+        {
+            var node = Child<PGNodeBase>("Chord" + i, sequencer.Window.transform, i, 0);
+            node.tr = node.transform;
+            Collider(node.gameObject, 0.9f, 0.9f);
+            sequencer.Nodes.Add(node);
+        }
+        var pgKnob = Child<PGKnobControl>("PGKnob", widgets.transform, 0, 2);
+        pgKnob.handle = Obj("handle", pgKnob.transform).transform;
+        Collider(pgKnob.gameObject);
+        var dragA = Child<TestDrag>("DragA", widgets.transform, -2, -2);
+        var dragB = Child<TestDrag>("DragB", widgets.transform, 2, -2);
+        dragA.other = dragB.transform; dragB.other = dragA.transform;
+        Collider(dragA.gameObject); Collider(dragB.gameObject);
+        Add<TestDragList>(widgets).Objects = new List<TestDrag> { dragA, dragB };
 
         // Menu, user reporting
         Add<DPAppMenuManager>(Obj("DPAppMenuManager"));

@@ -47,10 +47,15 @@ public class Host
         Frame();
     }
 
+    DateTime lastFrame = DateTime.UtcNow;
+
+    /// <summary>One frame; in real time its delta is the time since the last one, as in the player.</summary>
     public void Frame()
     {
         var begin = DateTime.UtcNow;
-        Scene.Step(FrameTime);
+        float delta = RealTime ? Math.Min(0.333f, Math.Max(FrameTime, (float)(begin - lastFrame).TotalSeconds)) : FrameTime;
+        lastFrame = begin;
+        Scene.Step(delta);
         if (Application.quitRequested && !Quitted) Quit();
         if (RealTime)
         {
@@ -60,7 +65,11 @@ public class Host
     }
 
     public void Frames(int n) { for (int i = 0; i < n && !Quitted; i++) Frame(); }
-    public void Wait(float seconds) { Frames((int)Math.Ceiling(seconds / FrameTime)); }
+    public void Wait(float seconds)
+    {
+        float end = Time.time + seconds - FrameTime / 2;
+        while (Time.time < end && !Quitted) Frame();
+    }
 
     public void Quit()
     {

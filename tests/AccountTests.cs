@@ -41,7 +41,6 @@ public class AccountTests : IClassFixture<AccountServer>
 {
     [DllImport("WinAppMenuJaldevel")] static extern int IsMenuItemEnabled(string menu, string item);
 
-    static string Prefs() { var p = Play.NewPrefs(); File.WriteAllText(p, "is_onboarding_shown\t1\n"); return p; }
 
     /// <summary>Runs the frames until the account server's answer has been handled.</summary>
     static void Answer(Host host, Func<bool> done)
@@ -74,7 +73,7 @@ public class AccountTests : IClassFixture<AccountServer>
     [Fact]
     public void RegisterThenLogInWithWrongAndRightPasswordAndLogOut()
     {
-        var host = Play.Start(Prefs());
+        var host = Play.Start(Play.OnboardedPrefs());
         var email = Email();
         Register(host, email, "secret");
         Assert.False(Host.Find("RegisterWindow").activeSelf);
@@ -110,7 +109,7 @@ public class AccountTests : IClassFixture<AccountServer>
     [Fact]
     public void TheSavedSessionLogsInAtTheNextStartAndAStaleOneDoesNot()
     {
-        var prefs = Prefs();
+        var prefs = Play.OnboardedPrefs();
         var host = Play.Start(prefs);
         var email = Email();
         Register(host, email, "secret");
@@ -131,7 +130,7 @@ public class AccountTests : IClassFixture<AccountServer>
     [Fact]
     public void PurchaseWindowShowsServerPricesSlidesReviewersAndCloses()
     {
-        var host = Play.Start(Prefs());
+        var host = Play.Start(Play.OnboardedPrefs());
         var output = new StringWriter();
         var stdout = Console.Out;
         Console.SetOut(output);

@@ -5,13 +5,12 @@ using Xunit;
 [Collection("scene")]
 public class BackstageTests
 {
-    static string Prefs() { var p = Play.NewPrefs(); System.IO.File.WriteAllText(p, "is_onboarding_shown\t1\n"); return p; }
     static GameObject Item(ProcessorIDs id, string part) { return Host.Find("Backstage_" + id + "/" + part); }
 
     [Fact]
     public void OpensOnBScrollsToAChosenSectionAndClosesOnEscape()
     {
-        var host = Play.Start(Prefs());
+        var host = Play.Start(Play.OnboardedPrefs());
         host.Execute("key B");
         Assert.True(Managers.BSM.backstageWindowGo.activeSelf);
 
@@ -29,7 +28,7 @@ public class BackstageTests
     [Fact]
     public void AddsAGearAtTheEndUnlessItIsOnTheChainOrTheChainIsFull()
     {
-        var host = Play.Start(Prefs());
+        var host = Play.Start(Play.OnboardedPrefs());
         host.Click(Item(ProcessorIDs.ID_REVERB, "Add"));
         Assert.Equal(ProcessorIDs.ID_REVERB, Managers.CHM.Nodes.Last().ProcessorID);
         Assert.True(Item(ProcessorIDs.ID_REVERB, "Added").activeSelf);
@@ -51,7 +50,7 @@ public class BackstageTests
     [Fact]
     public void GearOutsideTheFreeListIsLockedAndUnlockOpensThePurchaseWindow()
     {
-        var host = Play.Start(Prefs());
+        var host = Play.Start(Play.OnboardedPrefs());
         foreach (var item in Managers.BSM.BackstageItems)
             Assert.Equal(!PurchaseHelper.freeGears.Contains((int)item.processorID), item.unlockButton.activeSelf);
 
@@ -62,7 +61,7 @@ public class BackstageTests
     [Fact]
     public void PreviewSendsTheMonoMixAndOnlyOnePlaysAtATime()
     {
-        var host = Play.Start(Prefs());
+        var host = Play.Start(Play.OnboardedPrefs());
         var clip = Item(ProcessorIDs.ID_REVERB, "PlayPreview").transform.parent.GetComponent<AudioSource>().clip;
         clip.SetData(Enumerable.Range(0, clip.samples * 2).Select(i => i % 2 == 0 ? 0.5f : 0.25f).ToArray(), 0);
 

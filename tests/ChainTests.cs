@@ -14,14 +14,13 @@ public class ChainTests
         return slots[slot].Select(g => (ProcessorIDs)System.Convert.ToInt32(g["id"])).ToArray();
     }
     static GameObject Icon(ProcessorIDs id) { return Host.Find("Icon_" + id); }
-    static string Prefs() { var p = Play.NewPrefs(); System.IO.File.WriteAllText(p, "is_onboarding_shown\t1\n"); return p; }
 
     static readonly ProcessorIDs[] BuiltIn = { ProcessorIDs.ID_STOCKAMP, ProcessorIDs.ID_DELAY, ProcessorIDs.ID_SINGLE_LOOPER, ProcessorIDs.ID_CAB_STOCK };
 
     [Fact]
     public void QuickPresetSlotRebuildsTheChainAndIsRememberedForTheNextStart()
     {
-        var prefs = Prefs();
+        var prefs = Play.OnboardedPrefs();
         var host = Play.Start(prefs);
         host.Click(Host.Find("QuickPresets/2"));
         Assert.Empty(Managers.CHM.Nodes);
@@ -41,7 +40,7 @@ public class ChainTests
     [Fact]
     public void TappingAnIconPutsItsPanelOnScreen()
     {
-        var host = Play.Start(Prefs());
+        var host = Play.Start(Play.OnboardedPrefs());
         var amp = Managers.CHM.ViewActiveProcessor;
         host.Click(Icon(ProcessorIDs.ID_DELAY));
 
@@ -53,7 +52,7 @@ public class ChainTests
     [Fact]
     public void ChainEditsPersistAcrossStarts()
     {
-        var prefs = Prefs();
+        var prefs = Play.OnboardedPrefs();
         var host = Play.Start(prefs);
         var stock = Icon(ProcessorIDs.ID_STOCKAMP).transform.position;
 
@@ -94,7 +93,7 @@ public class ChainTests
     [Fact]
     public void TheEngineGetsEachNewChainOrder()
     {
-        var output = Play.Run(Prefs(), "", "wait 0.5", "drag Icon_ID_STOCKAMP -2.5 2.59", "wait 0.5", "drag Icon_ID_CAB_STOCK 0 -2", "wait 0.5", "quit");
+        var output = Play.Run(Play.OnboardedPrefs(), "", "wait 0.5", "drag Icon_ID_STOCKAMP -2.5 2.59", "wait 0.5", "drag Icon_ID_CAB_STOCK 0 -2", "wait 0.5", "quit");
         var chains = output.Split('\n').Where(l => l.StartsWith("engine: chain = ")).Select(l => l.Substring(16).Trim()).Distinct().ToArray();
         Assert.Equal(new[] { "[0,13,38,63]", "[13,38,0,63]", "[13,38,0]" }, chains);
     }
@@ -102,7 +101,7 @@ public class ChainTests
     [Fact]
     public void ChainScrollsOnlyFromItsMinimumSize()
     {
-        var host = Play.Start(Prefs());
+        var host = Play.Start(Play.OnboardedPrefs());
         int min = ScrollAreaHelper.inst.minChainSizeForScrollable;
         Assert.False(Managers.CHM.Tk2dUIScrollableAreaChainView.allowScrollWheel);
         foreach (var id in new[] { ProcessorIDs.ID_CHORUS, ProcessorIDs.ID_REVERB }.Take(min - 4))

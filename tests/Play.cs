@@ -13,6 +13,9 @@ static class Play
     /// <summary>A PlayerPrefs file of its own for a test; pass it again for a "next run".</summary>
     public static string NewPrefs() { return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt"); }
 
+    /// <summary>A PlayerPrefs file of a user who has been through onboarding.</summary>
+    public static string OnboardedPrefs() { var p = NewPrefs(); File.WriteAllText(p, "is_onboarding_shown\t1\n"); return p; }
+
     /// <summary>Loads the scene with this prefs file and runs its first frames.</summary>
     public static Host Start(string prefs, int frames = 2)
     {

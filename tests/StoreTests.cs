@@ -8,13 +8,12 @@ using Xunit;
 [Collection("scene")]
 public class StoreTests
 {
-    static string Prefs() { var p = Play.NewPrefs(); File.WriteAllText(p, "is_onboarding_shown\t1\n"); return p; }
     static string PopupTitle() { return Scene.All().Last(o => o.name == "Popup(Clone)").GetComponentsInChildren<Text>().First(t => t.name == "title").text; }
 
     [Fact]
     public void StorePurchaseFailsUnpaidUnlessATestMakesItPay()
     {
-        var host = Play.Start(Prefs());
+        var host = Play.Start(Play.OnboardedPrefs());
         Singleton<PurchaseHelper>.Instance.BuyLifetimeProduct();
         host.Frames(2);
         Assert.Equal("Purchase Failed", PopupTitle());
@@ -32,7 +31,7 @@ public class StoreTests
     [Fact]
     public void RestoreIsNotSupportedHere()
     {
-        var output = Play.Run(Prefs(), "", "wait 0.5", "menu Account \"Restore Purchase\"", "quit");
+        var output = Play.Run(Play.OnboardedPrefs(), "", "wait 0.5", "menu Account \"Restore Purchase\"", "quit");
         Assert.Equal(2, output.Split('\n').Count(l => l.StartsWith("RestorePurchases FAIL. Not supported on this platform")));
     }
 
@@ -46,19 +45,19 @@ public class StoreTests
 
         System.Environment.SetEnvironmentVariable("REMOTE_CONFIG", config);
         string output;
-        try { output = Play.Run(Prefs(), "", show); }
+        try { output = Play.Run(Play.OnboardedPrefs(), "", show); }
         finally { System.Environment.SetEnvironmentVariable("REMOTE_CONFIG", null); }
         Assert.Contains("text=Update needed", output);
         Assert.Contains("text=Please update", output);
         Assert.Contains("open url: https://example.org/download", output);
 
-        Assert.DoesNotContain("text=Update needed", Play.Run(Prefs(), "", show));
+        Assert.DoesNotContain("text=Update needed", Play.Run(Play.OnboardedPrefs(), "", show));
     }
 
     [Fact]
     public void LinksOpenTheirAddresses()
     {
-        var output = Play.Run(Prefs(), "", "wait 0.5", "menu Account \"Reset Password\"", "menu Account Account", "menu Help \"Terms of Services\"",
+        var output = Play.Run(Play.OnboardedPrefs(), "", "wait 0.5", "menu Account \"Reset Password\"", "menu Account Account", "menu Help \"Terms of Services\"",
             "menu Help \"Privacy Policy\"", "menu Account Login", "click ForgotPasswordButton", "click OnInstagramClicked", "click OnWebsiteClicked",
             "click onTcHeliconPurchaseButtonClick", "click onBandLabPurchaseButtonClick", "click onPurchaseAudioOutputButtonClick", "quit");
         var urls = output.Split('\n').Where(l => l.StartsWith("open url: ")).Select(l => l.Substring(10).Trim()).ToArray();
