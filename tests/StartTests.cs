@@ -83,13 +83,14 @@ public class FirstRunTests
     [Fact]
     public void PluginModeSkipsOnboardingAndHidesMetersAndGuitarist()
     {
-        var output = Play.Run(Play.NewPrefs(), "PLUGIN_MODE", "wait 2", "show Onboarding", "show IOBARS", "show VirtualGuitaristWrapper", "quit");
+        var output = Play.Run(Play.NewPrefs(), "PLUGIN_MODE", "wait 2", "show Onboarding", "show IOBARS", "show VirtualGuitaristWrapper", "menu Settings \"Audio Settings\"", "quit");
 
         Assert.Contains("analytics: plugin_opened", output);
         Assert.Contains("Onboarding active=False", output);
         Assert.Contains("IOBARS active=False", output);
         Assert.Contains("VirtualGuitaristWrapper active=False", output);
         Assert.Contains("menu: vst = 1", output);
+        Assert.Contains("menu: Settings/Audio Settings missing", output);
         Assert.Contains("analytics: plugin_closed", output);
     }
 }

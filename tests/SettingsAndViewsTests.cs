@@ -1,0 +1,157 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+[Collection("scene")]
+public class SettingsAndViewsTests
+{
+    [Fact]
+    public void AudioSettingsListTheEngineAndAChoiceIsAppliedShownAndRememberedForTheNextStart()
+    {
+        var prefs = Play.OnboardedPrefs();
+        var host = Play.Start(prefs);
+        host.Execute("menu Settings \"Audio Settings\"");
+        var settings = Managers.SETT;
+        Assert.True(settings.audioSettingsWindow.activeSelf);
+        Assert.Equal(Managers.AUM.GetDeviceTypesCount(), settings.audioDeviceTypeDropdown.options.Count);
+        Assert.Equal(Managers.AUM.GetActiveInputDeviceType(), settings.audioDeviceTypeDropdown.options[settings.audioDeviceTypeDropdown.value].text);
+        Assert.Equal(Managers.AUM.GetBufferSize().ToString(), settings.bufferSizeDropdown.options[settings.bufferSizeDropdown.value].text);
+        Assert.True(settings.driverSettingsButton.gameObject.activeSelf);
+
+        host.Execute("select DriverDropdown 1");
+        var driver = settings.audioDeviceTypeDropdown.options[1].text;
+        Assert.Equal(driver, Managers.AUM.GetActiveInputDeviceType());
+        Assert.StartsWith("Driver changed", settings.feedbackText.text);
+        host.Execute("select SampleRateDropdown 3");
+        int rate = int.Parse(settings.sampleRateDropdown.options[3].text);
+        Assert.Equal(rate, Managers.AUM.GetSampleRate());
+        host.Wait(3.1f);
+        Assert.Equal("", settings.feedbackText.text);
+
+        var item = settings.bufferSizeDropdown.GetComponent<BaseSettingsItem>();
+        item.OnPointerEnter(new PointerEventData());
+        Assert.True(settings.helpBox.activeSelf);
+        Assert.Contains("BufferSizeDropdown help", settings.helpBoxText.text);
+        item.OnPointerExit(new PointerEventData());
+        Assert.False(settings.helpBox.activeSelf);
+
+        host.Execute("key Escape");
+        Assert.False(settings.audioSettingsWindow.activeSelf);
+        Managers.AUM.SetDeviceTypeWithName(settings.audioDeviceTypeDropdown.options[0].text);
+        host.Quit();
+
+        host = Play.Start(prefs);
+        host.Wait(1.2f);
+        Assert.Equal(driver, Managers.AUM.GetActiveInputDeviceType());
+        Assert.Equal(rate, Managers.AUM.GetSampleRate());
+    }
+
+    [Fact]
+    public void VirtualGuitaristStartsStopsAndSwitchesByType()
+    {
+        var host = Play.Start(Play.OnboardedPrefs());
+        host.Click(Host.Find("PlayButton"));
+        host.Wait(1f);
+        Assert.All(Managers.VGM.types, t => Assert.Equal(-2.15f, t.transform.localPosition.y, 2));
+
+        host.Click(Host.Find("Type1"));
+        Assert.Equal(1, Managers.AUM.IsVirtualGuitaristPlaying());
+        host.Click(Host.Find("Type1"));
+        Assert.Equal(0, Managers.AUM.IsVirtualGuitaristPlaying());
+        host.Click(Host.Find("Type1"));
+        host.Click(Host.Find("Type2"));
+        Assert.True(Managers.VGM.IsVirtualGuitaristPlaying());
+        Assert.Equal(1, Managers.AUM.IsVirtualGuitaristPlaying());
+
+        host.Click(Host.Find("Backstage_ID_REVERB/PlayPreview"));
+        Assert.False(Managers.VGM.IsVirtualGuitaristPlaying());
+        Assert.Equal(0, Managers.AUM.IsVirtualGuitaristPlaying());
+
+        host.Click(Host.Find("Type3"));
+        host.Click(Host.Find("PlayButton"));
+        Assert.Equal(0, Managers.AUM.IsVirtualGuitaristPlaying());
+    }
+
+    [Fact]
+    public void LevelMetersFollowTheEngine()
+    {
+        var host = Play.Start(Play.OnboardedPrefs());
+        var io = Host.Find("IOController").GetComponent<IOController>();
+        host.Wait(0.5f);
+        Assert.Equal(0f, io.progressBarOutput.scale.x, 2);
+
+        var clip = Host.Find("Backstage_ID_REVERB").GetComponent<AudioSource>().clip;
+        clip.SetData(Enumerable.Repeat(0.5f, clip.samples * 2).ToArray(), 0);
+        host.Click(Host.Find("Backstage_ID_REVERB/PlayPreview"));
+        host.Wait(0.5f);
+        float level = Managers.AUM.GetCurrentAudioOutputLevel();
+        Assert.Equal((level + 100) * 2 / 200 * io.progressBarMax, io.progressBarOutput.scale.x, 2);
+        Assert.True(io.progressBarOutput.scale.x > io.progressBarInput.scale.x);
+    }
+
+    [Fact]
+    public void HowToConnectAndAboutViewsOpenSwitchAndClose()
+    {
+        var host = Play.Start(Play.OnboardedPrefs());
+        var howTo = Managers.HOWTOCONM;
+        host.Click(Host.Find("HowToConnectButton"));
+        host.Wait(0.5f);
+        Assert.True(Host.Find("HowToConnectView").activeSelf);
+        Assert.Equal(0f, howTo.howToConnectMainView.transform.localPosition.y, 2);
+
+        host.Click(Host.Find("onUsbSoundCardCButtonClick"));
+        host.Wait(0.5f);
+        Assert.Equal(howTo.openedViewPosition, howTo.usbConnectionView.transform.localPosition.y, 2);
+        host.Click(Host.Find("Close_usbConnector"));
+        host.Wait(0.5f);
+        Assert.Equal(howTo.closedViewPosition, howTo.usbConnectionView.transform.localPosition.y, 2);
+
+        host.Click(Host.Find("onUseJackButtonClick"));
+        Assert.True(howTo.howToConnectAnalogView.activeSelf);
+        Assert.False(howTo.howToConnectUsbView.activeSelf);
+        host.Click(Host.Find("onGotItbuttonClick"));
+        host.Wait(0.5f);
+        Assert.Equal(howTo.closedViewPosition, howTo.howToConnectMainView.transform.localPosition.y, 2);
+        Assert.False(Managers.DVM.isHowToConnectOpen);
+
+        Assert.Equal(Managers.DPM.windowsVersion, Managers.ABUS.version.text);
+        host.Click(Host.Find("OnCloseView"));
+        host.Wait(0.5f);
+        Assert.Equal(-60f, Managers.ABUS.aboutUsViewWindow.transform.localPosition.y, 2);
+    }
+
+    [Fact]
+    public void PopupsStackInFrontAndTheirButtonRunsItsActionOrHides()
+    {
+        var host = Play.Start(Play.OnboardedPrefs());
+        Managers.DVM.CreatePopup();
+        Managers.DVM.CreatePopup();
+        host.Frame();
+        var first = Managers.DVM.popupsList[0].GetComponent<DPPopup>();
+        var second = Managers.DVM.popupsList[1].GetComponent<DPPopup>();
+        Assert.True(second.transform.position.z < first.transform.position.z);
+
+        bool ran = false;
+        first.SetOnClickListener(() => ran = true);
+        first.Show();
+        host.Click(first.actionButton.gameObject);
+        Assert.True(ran);
+        second.Show();
+        host.Click(second.actionButton.gameObject);
+        Assert.False(second.popupWindow.activeSelf);
+
+        Managers.DVM.DestroyAllPopups();
+        Assert.DoesNotContain(Scene.All(), o => o.name == "Popup(Clone)");
+    }
+
+    [Fact]
+    public void WindowCloseMinimisesAndTheReportMenuSendsAReport()
+    {
+        var output = Play.Run(Play.OnboardedPrefs(), "", "wait 0.5", "click CloseWindowButton", "menu Help \"Send a Report\"", "quit");
+        Assert.Contains("window: minimised", output);
+        Assert.Contains("user reporting: configured", output);
+        Assert.Single(output.Split('\n').Where(l => l.StartsWith("user report: ")));
+    }
+}
