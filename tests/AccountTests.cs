@@ -99,11 +99,20 @@ public class AccountTests : IClassFixture<AccountServer>
         Assert.DoesNotContain(email, File.ReadAllText(PlayerPrefs.FilePath));
         Assert.True(Singleton<DPBaseUser>.Instance.SessionID.Length > 8);
 
-        host.Execute("menu Account Logout");
+        var output = new StringWriter();
+        var stdout = Console.Out;
+        Console.SetOut(output);
+        try
+        {
+            host.Execute("menu Account Logout");
+            DPAuthenticationManager.inst.Logout();
+        }
+        finally { Console.SetOut(stdout); }
         Assert.False(Singleton<DPBaseUser>.Instance.IsLoggedIn);
         Assert.Equal(0, IsMenuItemEnabled("Account", "Logout"));
         Assert.Equal(1, IsMenuItemEnabled("Account", "Login"));
         Assert.True(Managers.SVM.loginButton.activeSelf);
+        Assert.Single(output.ToString().Split('\n').Where(l => l.StartsWith("analytics: user_logged_out")));
     }
 
     [Fact]

@@ -17,7 +17,6 @@ namespace UnityEngine
         [NonSerialized] string objName = "";
 
         public virtual string name { get { return objName; } set { objName = value; } }
-        public int GetInstanceID() { return instanceId; }
 
         static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
         public static bool operator ==(Object a, Object b)
@@ -33,17 +32,12 @@ namespace UnityEngine
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
         public static void Destroy(Object obj, float t = 0f) { Scene.Destroy(obj); }
-        public static void DestroyImmediate(Object obj) { Scene.Destroy(obj); }
         public static void DontDestroyOnLoad(Object target) { }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Scene.Clone(original, null, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Scene.Clone(original, position, rotation, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Scene.Clone(original, null, null, parent); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Scene.Clone(original, position, rotation, parent); }
 
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
         public static Object FindObjectOfType(Type type) { return Scene.ActiveComponents(type).FirstOrDefault(); }
-        public static T[] FindObjectsOfType<T>() where T : Object { return Scene.ActiveComponents(typeof(T)).Cast<T>().ToArray(); }
     }
 
     public sealed class GameObject : Object
@@ -51,9 +45,7 @@ namespace UnityEngine
         [NonSerialized] internal List<Component> components = new List<Component>();
         [NonSerialized] internal bool active = true;
         [NonSerialized] public string tag = "Untagged";
-        [NonSerialized] public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -69,7 +61,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-        public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
@@ -100,22 +91,15 @@ namespace UnityEngine
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
         public T[] GetComponents<T>() { return components.Where(c => !c.destroyed && c is T).Cast<T>().ToArray(); }
-        public T GetComponentInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return Scene.Collect(this, c => c is T && (includeInactive || c.gameObject.activeInHierarchy)).Cast<T>().ToArray();
-        }
-        public T GetComponentInParent<T>()
-        {
-            for (var t = transform; t != null; t = t.parent) { var c = t.gameObject.GetComponent<T>(); if (c != null) return c; }
-            return default(T);
         }
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
             foreach (var c in components.ToList()) Scene.Call(c, methodName, value, value != null);
         }
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 
         /// <summary>Finds an active object by name, or by a "/"-separated path from a root.</summary>
         public static GameObject Find(string name)
@@ -135,7 +119,7 @@ namespace UnityEngine
         }
     }
 
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+    public enum SendMessageOptions { RequireReceiver }
 
     public class Component : Object
     {
@@ -143,15 +127,8 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
         public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
         public bool CompareTag(string t) { return go.tag == t; }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
-        public T[] GetComponents<T>() { return go.GetComponents<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-        public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
     }
 
     public class Behaviour : Component
@@ -177,10 +154,6 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) { return Scene.StartCoroutine(this, routine); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine) { Scene.coroutines.Where(c => c.root == routine).ToList().ForEach(c => c.done = true); }
-        public void StopAllCoroutines() { Scene.coroutines.Where(c => c.owner == this).ToList().ForEach(c => c.done = true); }
-        public void Invoke(string methodName, float time) { StartCoroutine(Scene.Delayed(time, () => Scene.Call(this, methodName))); }
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -190,31 +163,14 @@ namespace UnityEngine
         internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
-    public class WaitForEndOfFrame : YieldInstruction { }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
-    public class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
     public class AsyncOperation : YieldInstruction
     {
         public virtual bool isDone { get; protected set; }
-        public event Action<AsyncOperation> completed;
-        protected void RaiseCompleted() { completed?.Invoke(this); }
     }
 
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator root;
         internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingFor;
         internal float resumeAt;
@@ -358,7 +314,7 @@ namespace UnityEngine
         static GameObject CopyTree(GameObject src, Dictionary<Object, Object> map)
         {
             var dst = new GameObject(src.name + (src.transform.parent == null || !map.Any() ? "(Clone)" : ""));
-            dst.tag = src.tag; dst.layer = src.layer; dst.active = src.active;
+            dst.tag = src.tag; dst.active = src.active;
             map[src] = dst;
             if (src.transform.GetType() != typeof(Transform)) dst.AddComponent(src.transform.GetType());
             map[src.transform] = dst.transform;
@@ -422,14 +378,12 @@ namespace UnityEngine
         // ---------------------------------------------------------------- coroutines
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var co = new Coroutine { owner = owner, root = routine };
+            var co = new Coroutine { owner = owner };
             co.stack.Push(routine);
             coroutines.Add(co);
             Advance(co);
             return co;
         }
-
-        internal static IEnumerator Delayed(float t, Action a) { yield return new WaitForSeconds(t); a(); }
 
         static bool Waiting(Coroutine co)
         {
@@ -439,8 +393,6 @@ namespace UnityEngine
                 case WaitForSeconds _: return Time.time < co.resumeAt;
                 case Coroutine other: return !other.done;
                 case AsyncOperation op: return !op.isDone;
-                case CustomYieldInstruction cy: return cy.keepWaiting;
-                case WaitForEndOfFrame _: return false;
                 default: return false;
             }
         }
@@ -458,7 +410,7 @@ namespace UnityEngine
                     continue;
                 }
                 var y = e.Current;
-                if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { co.stack.Push(nested); continue; }
+                if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
                 co.waitingFor = y;
                 if (y is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;
                 return;

@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace DG.Tweening
 {
-    public enum Ease { Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic }
+    public enum Ease { Linear = 1, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic }
 
     public delegate void TweenCallback();
 
@@ -19,8 +19,6 @@ namespace DG.Tweening
         internal TweenCallback onStart, onComplete, onStepComplete;
         internal abstract float Duration { get; }
         internal float FullDuration { get { return delay + Duration; } }
-        public bool IsActive() { return !killed && !completed; }
-        public bool IsPlaying() { return IsActive(); }
 
         internal static float Eval(Ease e, float t)
         {
@@ -60,10 +58,6 @@ namespace DG.Tweening
         }
         internal abstract bool Begin();
         internal abstract void Apply(float local);
-
-        public void Kill(bool complete = false) { if (complete) Complete(); killed = true; }
-        public void Complete() { Goto(FullDuration + 1e-4f); }
-        public void Play() { }
     }
 
     public sealed class Tweener : Tween
@@ -105,19 +99,11 @@ namespace DG.Tweening
             length += t.FullDuration;
             return this;
         }
-        public Sequence AppendInterval(float interval) { length += interval; return this; }
-        public Sequence AppendCallback(TweenCallback cb)
-        {
-            var t = new Tweener(DOTween.Anchor, 0f, () => v => { });
-            t.onComplete = cb;
-            return Append(t);
-        }
     }
 
     public static class DOTween
     {
         internal static readonly List<Tween> active = new List<Tween>();
-        internal static readonly UnityEngine.Object Anchor = new UnityEngine.Object();
         static bool hooked;
 
         static void Hook()
@@ -138,8 +124,6 @@ namespace DG.Tweening
         public static Sequence Sequence() { Hook(); return new Sequence(); }
         public static void KillAll() { foreach (var t in active) t.killed = true; active.Clear(); }
         internal static Tweener To(UnityEngine.Object target, float duration, Func<Action<float>> begin) { Hook(); return new Tweener(target, duration, begin); }
-        /// <summary>Number of tweens still running (for the host's state print).</summary>
-        public static int TotalPlayingTweens() { return active.Count; }
     }
 
     public static class TweenSettingsExtensions
@@ -183,7 +167,6 @@ namespace DG.Tweening
         {
             return DOTween.To(r, d, Lerp(() => r.color.a, a => { var c = r.color; c.a = a; r.color = c; }, to));
         }
-        public static Tweener DOColor(this TMPro.TMP_Text r, Color to, float d) { return DOTween.To(r, d, Lerp(() => r.color, c => r.color = c, to)); }
         public static Tweener DOFade(this TMPro.TMP_Text r, float to, float d)
         {
             return DOTween.To(r, d, Lerp(() => r.color.a, a => { var c = r.color; c.a = a; r.color = c; }, to));

@@ -39,26 +39,11 @@ namespace UnityEngine.Networking
         public UnityWebRequest webRequest { get; }
         public override bool isDone => webRequest.isDone;
 
-        // completed is raised on the player loop (main thread) once the request has ended.
-        static readonly List<UnityWebRequestAsyncOperation> inFlight = new List<UnityWebRequestAsyncOperation>();
-
-        internal void Track()
-        {
-            lock (inFlight) inFlight.Add(this);
-            Scene.AddUpdater(RaiseFinished);
-        }
-
-        static void RaiseFinished()
-        {
-            var finished = new List<UnityWebRequestAsyncOperation>();
-            lock (inFlight) inFlight.RemoveAll(o => { bool d = o.isDone; if (d) finished.Add(o); return d; });
-            foreach (var o in finished) o.RaiseCompleted();
-        }
     }
 
     public class UnityWebRequest : IDisposable
     {
-        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
+        public enum Result { InProgress, Success, ConnectionError, ProtocolError }
 
         readonly byte[] body;
         readonly string contentType;
@@ -91,7 +76,6 @@ namespace UnityEngine.Networking
         {
             if (operation != null) throw new InvalidOperationException("UnityWebRequest has already been sent; its request cannot be sent again");
             operation = new UnityWebRequestAsyncOperation(this);
-            operation.Track();
             new Thread(Run) { IsBackground = true, Name = "UnityWebRequest " + url }.Start();
             return operation;
         }

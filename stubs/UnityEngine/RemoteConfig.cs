@@ -10,8 +10,8 @@ using UnityEngine;
 
 namespace Unity.RemoteConfig
 {
-    public enum ConfigOrigin { Default, Cached, Remote }
-    public enum ConfigRequestStatus { None, Failed, Success, Pending }
+    public enum ConfigOrigin { Default, Remote = 2 }
+    public enum ConfigRequestStatus { Failed = 1, Success }
 
     public struct ConfigResponse
     {
@@ -25,9 +25,7 @@ namespace Unity.RemoteConfig
         JObject values = new JObject();
         internal void Set(JObject v) { values = v ?? new JObject(); }
 
-        public bool HasKey(string key) => values[key] != null;
         public int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue, t => Convert.ToInt32(Convert.ToDouble(t, CultureInfo.InvariantCulture)));
-        public float GetFloat(string key, float defaultValue = 0f) => Get(key, defaultValue, t => Convert.ToSingle(t, CultureInfo.InvariantCulture));
         public bool GetBool(string key, bool defaultValue = false) => Get(key, defaultValue, t => bool.Parse(t));
         public string GetString(string key, string defaultValue = "") => Get(key, defaultValue, t => t);
 

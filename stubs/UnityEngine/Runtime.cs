@@ -12,22 +12,18 @@ namespace UnityEngine
 {
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
 
     public static class Time
     {
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get { return deltaTime; } }
         public static float realtimeSinceStartup { get { return time; } }
         public static int frameCount { get; private set; }
         internal static void Advance(float dt) { deltaTime = dt; time += dt; frameCount++; }
         internal static void Reset() { time = 0; deltaTime = 0; frameCount = 0; }
     }
 
-    public enum KeyCode { None, Return, Escape, Tab, Space, B, Mouse0 }
+    public enum KeyCode { Return = 1, Escape, Tab, B = 5 }
 
     /// <summary>Pointer and keys as the host sets them; each key press lasts one frame.</summary>
     public static class Input
@@ -43,7 +39,6 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int b) { return b == 0 && buttonUp; }
         public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
         public static bool GetKeyUp(KeyCode k) { return up.Contains(k); }
-        public static bool GetKey(KeyCode k) { return down.Contains(k); }
 
         public static void PressKey(KeyCode k) { down.Add(k); up.Add(k); }
         public static void SetMouseButton(bool pressed)
@@ -56,16 +51,13 @@ namespace UnityEngine
         internal static void Reset() { EndFrame(); button = false; mouseTarget = null; mousePosition = Vector3.zero; }
     }
 
-    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, IPhonePlayer, Android, LinuxPlayer, WindowsEditor, OSXEditor }
+    public enum RuntimePlatform { WindowsPlayer, OSXPlayer, IPhonePlayer }
 
     public static class Application
     {
         public static RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
         public static int targetFrameRate = 30;
-        public static string version = "1.0";
-        public static bool isPlaying = true;
         public static bool quitRequested;
-        public static string persistentDataPath { get { return Path.GetDirectoryName(PlayerPrefs.FilePath); } }
         public static void OpenURL(string url) { Console.WriteLine("open url: " + url); }
         public static void Quit() { quitRequested = true; }
     }
@@ -98,7 +90,6 @@ namespace UnityEngine
     {
         public static bool isDebugBuild = false;
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine("warning: " + message); }
         public static void LogError(object message) { Console.WriteLine("error: " + message); }
         public static void LogException(Exception e) { Console.WriteLine("exception: " + e); }
     }
@@ -145,15 +136,10 @@ namespace UnityEngine
 
         /// <summary>Forgets what was read, so the next access reads the file again (a new run).</summary>
         public static void Reload() { values = null; }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); }
-        public static void DeleteAll() { Values.Clear(); }
         public static void SetString(string key, string value) { Values[key] = value ?? ""; }
         public static void SetInt(string key, int value) { Values[key] = value.ToString(CultureInfo.InvariantCulture); }
-        public static void SetFloat(string key, float value) { Values[key] = value.ToString("R", CultureInfo.InvariantCulture); }
         public static string GetString(string key, string def = "") { return Values.TryGetValue(key, out var v) ? v : def; }
         public static int GetInt(string key, int def = 0) { return Values.TryGetValue(key, out var v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out var i) ? i : def; }
-        public static float GetFloat(string key, float def = 0) { return Values.TryGetValue(key, out var v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f : def; }
         public static void Save()
         {
             var dir = Path.GetDirectoryName(Path.GetFullPath(FilePath));
@@ -165,7 +151,6 @@ namespace UnityEngine
     /// <summary>An orthographic camera: screen, viewport and world points convert linearly.</summary>
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 5f;
         public float aspect { get { return (float)Screen.width / Screen.height; } }
         public static Camera main
@@ -251,12 +236,8 @@ namespace UnityEngine
     }
 
     public class Sprite : Object { }
-    public enum SpriteDrawMode { Simple, Sliced, Tiled }
-    public class Renderer : Component
-    {
-        public bool enabled = true;
-        public int sortingOrder;
-    }
+    public enum SpriteDrawMode { Simple, Sliced }
+    public class Renderer : Component { }
     public class SpriteRenderer : Renderer
     {
         public Color color = Color.white;
@@ -283,7 +264,6 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
@@ -297,5 +277,5 @@ namespace UnityEngine.Rendering
 
 namespace UnityEngine.Serialization
 {
-    [AttributeUsage(AttributeTargets.Field)] public class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string n) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class FormerlySerializedAsAttribute : Attribute { }
 }

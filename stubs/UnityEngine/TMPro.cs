@@ -18,12 +18,8 @@ namespace TMPro
 
     public class TMP_InputField : Selectable
     {
-        [Serializable] public class SubmitEvent : UnityEvent<string> { }
-        public SubmitEvent onValueChanged = new SubmitEvent();
         [SerializeField] string value = "";
-        public string text { get { return value; } set { this.value = value ?? ""; onValueChanged.Invoke(this.value); } }
-        public bool isFocused { get { return UnityEngine.UI.EventSystem.selected == gameObject; } }
-        public void ActivateInputField() { Select(); }
+        public string text { get { return value; } set { this.value = value ?? ""; } }
     }
 
     public class TMP_Dropdown : Selectable
@@ -52,7 +48,5 @@ namespace TMPro
         }
         public void ClearOptions() { options.Clear(); current = 0; }
         public void AddOptions(List<string> o) { foreach (var s in o) options.Add(new OptionData(s)); }
-        public void AddOptions(List<OptionData> o) { options.AddRange(o); }
-        public void RefreshShownValue() { }
     }
 }

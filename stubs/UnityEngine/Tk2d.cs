@@ -9,12 +9,10 @@ public class tk2dUIItem : MonoBehaviour
     public int IndexID;
     public GameObject sendMessageTarget;
     public string SendMessageOnClickMethodName = "";
-    public event System.Action OnClick;
 
-    /// <summary>A click: the click event, then the target's method with this item as argument.</summary>
+    /// <summary>A click: the target's method with this item as argument.</summary>
     public void SimulateClick()
     {
-        OnClick?.Invoke();
         if (sendMessageTarget != null && SendMessageOnClickMethodName != "")
             foreach (var c in sendMessageTarget.GetComponents<Component>())
                 Scene.Call(c, SendMessageOnClickMethodName, this, true);
@@ -30,7 +28,6 @@ public class tk2dUIScrollableArea : MonoBehaviour
     public float VisibleAreaLength;
     public bool allowScrollWheel = true;
     [SerializeField] float position;
-    public float Value { get { return position; } set { MoveToPosition(value); } }
 
     /// <summary>Places the content at a fraction (0..1) of its scroll range.</summary>
     public void MoveToPosition(float v)
@@ -52,5 +49,4 @@ public class tk2dUIScrollbar : MonoBehaviour
 public class tk2dClippedSprite : MonoBehaviour
 {
     public Vector3 scale = Vector3.one;
-    public Color color = Color.white;
 }

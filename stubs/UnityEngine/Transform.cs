@@ -25,10 +25,6 @@ namespace UnityEngine
         }
 
         public Transform parent { get { return parentTr; } set { SetParent(value, true); } }
-        public Transform root { get { return parentTr == null ? this : parentTr.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int i) { return children[i]; }
-        public int GetSiblingIndex() { return parentTr == null ? 0 : parentTr.children.IndexOf(this); }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
         public void SetParent(Transform p) { SetParent(p, true); }
@@ -76,7 +72,6 @@ namespace UnityEngine
             get { return parentTr == null ? localRotation : parentTr.rotation * localRotation; }
             set { localRotation = parentTr == null ? value : Quaternion.Inverse(parentTr.rotation) * value; }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 position
         {
             get { return parentTr == null ? localPos : parentTr.TransformPoint(localPos); }
@@ -91,18 +86,8 @@ namespace UnityEngine
             return new Vector3(v.x / s.x, v.y / s.y, v.z / s.z);
         }
 
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
-
         public void Rotate(float x, float y, float z) { localEuler = localEuler + new Vector3(x, y, z); }
-        public void Rotate(Vector3 e) { Rotate(e.x, e.y, e.z); }
-        public void Translate(Vector3 d) { position = position + d; }
     }
 
-    public class RectTransform : Transform
-    {
-        public Vector2 anchoredPosition;
-        public Vector2 sizeDelta;
-        public Rect rect { get { return new Rect(0, 0, sizeDelta.x, sizeDelta.y); } }
-    }
+    public class RectTransform : Transform { }
 }

@@ -8,7 +8,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 a);
-    public delegate void UnityAction<T0, T1, T2>(T0 a, T1 b, T2 c);
 
     /// <summary>Persistent calls (as wired in the scene) name a target and a method; runtime listeners are delegates.</summary>
     [Serializable]
@@ -33,8 +32,6 @@ namespace UnityEngine.Events
     {
         [NonSerialized] List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction a) { listeners.Add(a); }
-        public void RemoveListener(UnityAction a) { listeners.Remove(a); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { InvokePersistent(null, false); foreach (var l in listeners.ToList()) l(); }
     }
 
@@ -43,18 +40,11 @@ namespace UnityEngine.Events
     {
         [NonSerialized] List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> a) { listeners.Add(a); }
-        public void RemoveListener(UnityAction<T0> a) { listeners.Remove(a); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke(T0 a) { InvokePersistent(a, true); foreach (var l in listeners.ToList()) l(a); }
     }
 
     [Serializable]
-    public class UnityEvent<T0, T1, T2> : UnityEventBase
-    {
-        [NonSerialized] List<UnityAction<T0, T1, T2>> listeners = new List<UnityAction<T0, T1, T2>>();
-        public void AddListener(UnityAction<T0, T1, T2> a) { listeners.Add(a); }
-        public void Invoke(T0 a, T1 b, T2 c) { foreach (var l in listeners.ToList()) l(a, b, c); }
-    }
+    public class UnityEvent<T0, T1, T2> : UnityEventBase { }
 }
 
 namespace UnityEngine.EventSystems
@@ -62,8 +52,8 @@ namespace UnityEngine.EventSystems
     public class BaseEventData { }
     public class PointerEventData : BaseEventData { }
     public interface IEventSystemHandler { }
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+    public interface IPointerEnterHandler : IEventSystemHandler { }
+    public interface IPointerExitHandler : IEventSystemHandler { }
     public class UIBehaviour : MonoBehaviour { }
 }
 
@@ -73,7 +63,6 @@ namespace UnityEngine.UI
     using UnityEngine.EventSystems;
 
     public class Graphic : UIBehaviour { public Color color = Color.white; }
-    public class Image : Graphic { public Sprite sprite; }
     public class Text : Graphic { public string text = ""; }
     public class Selectable : UIBehaviour
     {
@@ -116,6 +105,5 @@ namespace UnityEngine.UI.Extensions
         public int GetTotalPageCount() { return pageCount; }
         public void ChangePage(int p) { page = Mathf.Clamp(p, 0, Math.Max(0, pageCount - 1)); }
         public void NextScreen() { ChangePage(page + 1); }
-        public void PreviousScreen() { ChangePage(page - 1); }
     }
 }
