@@ -95,6 +95,25 @@ public class PanelTests
         }
     }
 
+    [Fact]
+    public void KnobValueFollowsTheFingerAngleAndTheDeadZoneSnapsToTheNearerEnd()
+    {
+        var host = Play.Start(Play.OnboardedPrefs());
+        var knob = ((Gear_AmpStock)Managers.CHM.ViewActiveProcessor).knobTreble;
+        var at = knob.transform.position;
+        System.Func<double, float> drag = degrees =>
+        {
+            double r = degrees * Math.PI / 180;
+            host.Drag(knob.gameObject, at.x + (float)Math.Sin(r), at.y + (float)Math.Cos(r));
+            return knob.Value;
+        };
+
+        Assert.Equal((99f + 130f) / 260f * 100f, drag(90), 2);
+        Assert.Equal(knob.Value, Managers.AUM.StockAmp_getTreble(), 3);
+        Assert.Equal(0f, drag(172), 2);
+        Assert.Equal(100f, drag(-172), 2);
+    }
+
     /// <summary>A PlayerPrefs file as an earlier run left it: slot 0 holds these gears.</summary>
     static string PrefsWith(string slot0)
     {

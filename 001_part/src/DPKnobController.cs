@@ -134,13 +134,13 @@ public class DPKnobController : BaseProcessorController
     }
 
     void handleGesture(float angle) {
-        //take care of "jump" from 2*pi to 0
-        double midnithe = ((2 * Math.PI + MinAngle - MaxAngle) / 2 + MaxAngle);
+        //take care of "jump" from 360 to 0 (the angle is in degrees)
+        double midnithe = ((360 + MinAngle - MaxAngle) / 2 + MaxAngle);
         float newA = angle;
         if (newA > midnithe) {
-            newA -= 2 * (float)Math.PI;
-        } else if (newA < (midnithe - 2 * (float)Math.PI)) {
-            newA += 2 * (float)Math.PI;
+            newA -= 360;
+        } else if (newA < (midnithe - 360)) {
+            newA += 360;
         }
         float t = Mathf.Min(MaxAngle, Mathf.Max(MinAngle, newA));
         float totalAngle = (MaxAngle - MinAngle);
