@@ -14,12 +14,15 @@ public class BackstageTests
         host.Execute("key B");
         Assert.True(Managers.BSM.backstageWindowGo.activeSelf);
 
-        host.Click(Host.Find("Section_Reverb"));
-        host.Wait(1f);
-        Assert.Equal(0.6785714f * 126, Managers.BSM.ScrollableAreaContentTransform.localPosition.y, 2);
-        Assert.Equal("Reverb", Managers.BSM.tmRightTopSectionTitle.text);
-        Assert.Equal(Managers.COLORS.UI_BACKSTAGE_SELECTED_TEXT, Managers.BSM.tmSectionTextList[(int)eBackstageSection.Reverb].color);
-        Assert.Equal(Managers.COLORS.UI_BACKSTAGE_NOTSELECTED_TEXT, Managers.BSM.tmSectionTextList[0].color);
+        foreach (eBackstageSection section in System.Enum.GetValues(typeof(eBackstageSection)))
+        {
+            host.Click(Host.Find("Section_" + section));
+            host.Wait(0.5f);
+            Assert.Equal(section.ToString(), Managers.BSM.tmRightTopSectionTitle.text);
+            Assert.Equal(Managers.COLORS.UI_BACKSTAGE_SELECTED_TEXT, Managers.BSM.tmSectionTextList[(int)section].color);
+            Assert.Single(Managers.BSM.tmSectionTextList, t => t.color == Managers.COLORS.UI_BACKSTAGE_SELECTED_TEXT);
+        }
+        Assert.Equal(126f, Managers.BSM.ScrollableAreaContentTransform.localPosition.y, 2);
 
         host.Execute("key Escape");
         Assert.False(Managers.BSM.backstageWindowGo.activeSelf);
