@@ -34,7 +34,7 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t = 0f) { Scene.Destroy(obj); }
         public static void DontDestroyOnLoad(Object target) { }
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Scene.Clone(original, position, rotation, null); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Scene.Clone(original, position, rotation); }
 
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
         public static Object FindObjectOfType(Type type) { return Scene.ActiveComponents(type).FirstOrDefault(); }
@@ -46,13 +46,11 @@ namespace UnityEngine
         [NonSerialized] internal bool active = true;
         [NonSerialized] public string tag = "Untagged";
 
-        public GameObject(string name, params Type[] components)
+        public GameObject(string name)
         {
             this.name = name;
-            Transform tr = components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
-            Attach(tr);
+            Attach(new Transform());
             Scene.objects.Add(this);
-            foreach (var t in components) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
         }
 
         internal void Attach(Component c) { c.go = this; components.Add(c); }
@@ -65,10 +63,7 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (active == value) return;
-            var before = Scene.Collect(this, c => c is Behaviour b && b.IsLive);
             active = value;
-            var after = Scene.Collect(this, c => c is Behaviour b && b.IsLive);
-            foreach (var c in before.Except(after)) Scene.Call(c, "OnDisable");
             Scene.WakeHierarchy(this);
         }
 
@@ -135,18 +130,7 @@ namespace UnityEngine
     {
         [NonSerialized] internal bool awoken, started;
         [NonSerialized] bool isEnabled = true;
-        public bool enabled
-        {
-            get { return isEnabled; }
-            set
-            {
-                if (isEnabled == value) return;
-                bool wasLive = IsLive;
-                isEnabled = value;
-                if (wasLive && !IsLive) Scene.Call(this, "OnDisable");
-                else if (!wasLive && IsLive && awoken) Scene.Call(this, "OnEnable");
-            }
-        }
+        public bool enabled { get { return isEnabled; } set { isEnabled = value; } }
         public bool isActiveAndEnabled { get { return IsLive; } }
         internal bool IsLive { get { return isEnabled && !destroyed && go != null && go.activeInHierarchy; } }
     }
@@ -236,17 +220,12 @@ namespace UnityEngine
             if (loading || !(c is Behaviour b) || b.awoken || !c.gameObject.activeInHierarchy) return;
             b.awoken = true;
             Call(c, "Awake");
-            if (b.IsLive) Call(c, "OnEnable");
         }
 
         internal static void WakeHierarchy(GameObject go)
         {
             if (loading || !go.activeInHierarchy) return;
-            foreach (var c in go.components.ToList())
-            {
-                if (c is Behaviour b && !b.awoken) Wake(c);
-                else if (c is Behaviour b2 && b2.IsLive && b2.awoken) Call(c, "OnEnable");
-            }
+            foreach (var c in go.components.ToList()) Wake(c);
             foreach (var ch in go.transform.children.ToList()) WakeHierarchy(ch.gameObject);
         }
 
@@ -296,7 +275,7 @@ namespace UnityEngine
         }
 
         // ---------------------------------------------------------------- Instantiate
-        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject srcGo = original is GameObject g ? g : ((Component)original).gameObject;
             var map = new Dictionary<Object, Object>();
@@ -304,16 +283,15 @@ namespace UnityEngine
             foreach (var pair in map.ToList())
                 if (pair.Key is Component sc && !(sc is Transform)) CopyFields(sc, (Component)pair.Value, map);
                 else if (pair.Key is Transform st) ((Transform)pair.Value).CopyFrom(st);
-            if (parent != null) copy.transform.SetParent(parent, false);
-            if (position.HasValue) copy.transform.position = position.Value;
-            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+            copy.transform.position = position;
+            copy.transform.rotation = rotation;
             WakeHierarchy(copy);
             return map[original];
         }
 
         static GameObject CopyTree(GameObject src, Dictionary<Object, Object> map)
         {
-            var dst = new GameObject(src.name + (src.transform.parent == null || !map.Any() ? "(Clone)" : ""));
+            var dst = new GameObject(src.name + (map.Count == 0 ? "(Clone)" : ""));
             dst.tag = src.tag; dst.active = src.active;
             map[src] = dst;
             if (src.transform.GetType() != typeof(Transform)) dst.AddComponent(src.transform.GetType());
@@ -389,9 +367,7 @@ namespace UnityEngine
         {
             switch (co.waitingFor)
             {
-                case null: return false;
                 case WaitForSeconds _: return Time.time < co.resumeAt;
-                case Coroutine other: return !other.done;
                 case AsyncOperation op: return !op.isDone;
                 default: return false;
             }
@@ -425,7 +401,7 @@ namespace UnityEngine
                 .SelectMany(o => o.components.ToList()).OfType<Behaviour>().Where(b => b.IsLive && b.awoken);
         }
 
-        /// <summary>One frame: Start, FixedUpdate, physics, mouse, Update, coroutines, tweens, LateUpdate.</summary>
+        /// <summary>One frame: Start, FixedUpdate, physics, mouse, Update, coroutines, tweens.</summary>
         public static void Step(float deltaTime)
         {
             Time.Advance(deltaTime);
@@ -439,7 +415,6 @@ namespace UnityEngine
                 if (!co.done && !Waiting(co)) { co.waitingFor = null; Advance(co); }
                 else if (co.done) coroutines.Remove(co);
             foreach (var u in updaters.ToList()) u();
-            foreach (var b in LiveBehaviours().ToList()) if (b.IsLive && b.started) Call(b, "LateUpdate");
             Input.EndFrame();
         }
 
@@ -448,7 +423,7 @@ namespace UnityEngine
             var target = Input.mouseTarget;
             if (target == null) return;
             if (Input.GetMouseButtonDown(0)) Send(target, "OnMouseDown");
-            else if (Input.GetMouseButtonUp(0)) { Send(target, "OnMouseUp"); Send(target, "OnMouseUpAsButton"); Input.mouseTarget = null; }
+            else if (Input.GetMouseButtonUp(0)) { Send(target, "OnMouseUp"); Input.mouseTarget = null; }
             else if (Input.GetMouseButton(0)) Send(target, "OnMouseDrag");
         }
 

@@ -18,7 +18,6 @@ namespace UnityEngine
 
         public void AddField(string fieldName, string value) => fields.Add(new KeyValuePair<string, string>(fieldName, value ?? ""));
 
-        public Dictionary<string, string> headers => new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } };
 
         public byte[] data => Encoding.UTF8.GetBytes(string.Join("&",
             fields.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value))));
@@ -46,20 +45,19 @@ namespace UnityEngine.Networking
         public enum Result { InProgress, Success, ConnectionError, ProtocolError }
 
         readonly byte[] body;
-        readonly string contentType;
         volatile bool done;
         volatile HttpWebRequest pending;
         UnityWebRequestAsyncOperation operation;
 
-        UnityWebRequest(string url, string method, byte[] body, string contentType)
+        UnityWebRequest(string url, string method, byte[] body)
         {
-            this.url = url; this.method = method; this.body = body; this.contentType = contentType;
+            this.url = url; this.method = method; this.body = body;
         }
 
         public static UnityWebRequest Post(string uri, WWWForm formData)
         {
             formData = formData ?? new WWWForm();
-            return new UnityWebRequest(uri, "POST", formData.data, formData.headers["Content-Type"]);
+            return new UnityWebRequest(uri, "POST", formData.data);
         }
 
         public string url { get; }
@@ -102,7 +100,7 @@ namespace UnityEngine.Networking
             {
                 var request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = method;
-                request.ContentType = contentType;
+                request.ContentType = "application/x-www-form-urlencoded";
                 request.ContentLength = body.Length;
                 request.ServicePoint.Expect100Continue = false;
                 pending = request;
