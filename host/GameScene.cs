@@ -43,23 +43,36 @@ public static class GameScene
         return c;
     }
 
-    /// <summary>A 2D Toolkit button: its click goes to a method of the target, with the item as argument.</summary>
-    static tk2dUIItem Item(string name, Transform parent, Component target, string method, int index = 0, bool active = true)
+    /// <summary>Makes the object a 2D Toolkit button: its click goes to a method of the target, with the item as argument.</summary>
+    static tk2dUIItem Clickable(GameObject go, Component target, string method, int index = 0)
     {
-        var item = Child<tk2dUIItem>(name, parent, 0, 0, active);
-        item.sendMessageTarget = target != null ? target.gameObject : null;
-        item.SendMessageOnClickMethodName = method ?? "";
+        var item = Add<tk2dUIItem>(go);
+        item.sendMessageTarget = target.gameObject;
+        item.SendMessageOnClickMethodName = method;
         item.IndexID = index;
-        Collider(item.gameObject);
         return item;
     }
 
-    /// <summary>Makes the object itself a 2D Toolkit button that calls its own method.</summary>
-    static void Clickable(Component c, string method)
+    /// <summary>A 2D Toolkit button of its own, with a collider to press.</summary>
+    static tk2dUIItem Item(string name, Transform parent, Component target, string method, int index = 0, bool active = true)
     {
-        var item = Add<tk2dUIItem>(c.gameObject);
-        item.sendMessageTarget = c.gameObject;
-        item.SendMessageOnClickMethodName = method;
+        var go = Obj(name, parent, 0, 0, 0, active);
+        Collider(go);
+        return Clickable(go, target, method, index);
+    }
+
+    /// <summary>A button for each public handler of the target whose name starts with the prefix.</summary>
+    static void HandlerButtons(Component target, Transform parent, string prefix)
+    {
+        foreach (var m in target.GetType().GetMethods().Where(m => m.DeclaringType == target.GetType() && m.Name.StartsWith(prefix) && m.GetParameters().Length == 0))
+            Item(m.Name, parent, target, m.Name);
+    }
+
+    /// <summary>Points the panel-style transform shortcuts at the object itself.</summary>
+    static T Own<T>(T c) where T : DPMonoBehaviour
+    {
+        c._tr = c._go = c.transform;
+        return c;
     }
 
     static Button UIButton(string name, Transform parent, Component target = null, string method = null, bool active = true)
@@ -77,7 +90,7 @@ public static class GameScene
     }
 
     /// <summary>The processor id of each panel: the id its preset model carries.</summary>
-    public static ProcessorIDs IdOf(Type panel)
+    static ProcessorIDs IdOf(Type panel)
     {
         return ((DPBaseProcessor)Activator.CreateInstance(panel.GetField("model").FieldType)).id;
     }
@@ -86,8 +99,7 @@ public static class GameScene
     static DPBaseProcessorUI Panel(Type type, Transform parent)
     {
         var go = Obj(type.Name, parent);
-        var panel = (DPBaseProcessorUI)go.AddComponent(type);
-        panel._tr = go.transform; panel._go = go.transform;
+        var panel = Own((DPBaseProcessorUI)go.AddComponent(type));
         panel.ProcessorID = IdOf(type);
         ControlIndexes.ByPanel.TryGetValue(type.Name, out var indexes);
         float x = -4;
@@ -99,18 +111,17 @@ public static class GameScene
             Collider(ctl.gameObject, 1, 1);
             ctl.activeBgSpriteRenderer = Sprite("activeBg", ctl.transform);
             if (indexes != null && indexes.TryGetValue(f.Name, out var index)) ctl.controllerEnumIndex = index;
-            var handle = Obj("handle", ctl.transform).transform;
             switch (ctl)
             {
-                case DPKnobController k: k.handle = handle; break;
+                case DPKnobController k: k.handle = Obj("handle", ctl.transform).transform; break;
                 case DPSliderController s:
-                    s.handle = handle;
+                    s.handle = Obj("handle", ctl.transform).transform;
                     s.progressBarHighlight = Child<tk2dClippedSprite>("progress", ctl.transform);
                     break;
                 case DPOnOffController o:
                     o.onSprite = Sprite("on", ctl.transform);
                     o.offSprite = Sprite("off", ctl.transform);
-                    Clickable(ctl, "OnChangeOffClick");
+                    Clickable(ctl.gameObject, ctl, "OnChangeOffClick");
                     break;
                 case DPShiftController sh:
                     sh.minShiftValue = -12; sh.maxShiftValue = 12;
@@ -124,7 +135,7 @@ public static class GameScene
                     st.counterText = Child<TextMeshPro>("counter", ctl.transform, 0, 0, false);
                     st.counterText.text = "3";
                     st.counterBG = Sprite("counterBG", ctl.transform, false);
-                    Clickable(st, "onStateSwitchButtonClicked");
+                    Clickable(st.gameObject, st, "onStateSwitchButtonClicked");
                     Item("Reset", ctl.transform, st, "onResetClicked");
                     break;
             }
@@ -140,8 +151,7 @@ public static class GameScene
         var go = Obj("Icon_" + id, parent, 0, 0);
         Add<SpriteRenderer>(go);
         Collider(go, 0.9f, 0.9f);
-        var icon = Add<Gear_Icon>(go);
-        icon._tr = go.transform; icon._go = go.transform;
+        var icon = Own(Add<Gear_Icon>(go));
         icon.ProcessorID = id;
         icon.ActiveBG = Sprite("ActiveBG", go.transform);
         return icon;
@@ -193,8 +203,7 @@ public static class GameScene
         var main = Obj("MainView", window.transform);
 
         // Presets and quick preset slots
-        var presetMgr = Add<DPPresetManager>(Obj("DPPresetManager"));
-        presetMgr._tr = presetMgr.transform; presetMgr._go = presetMgr.transform;
+        var presetMgr = Own(Add<DPPresetManager>(Obj("DPPresetManager")));
         var quick = Add<QuickPresetController>(Obj("QuickPresetController"));
         var quickHolder = Obj("QuickPresets", main.transform, -6, 4.5f);
         presetMgr.QuickPresetsTexts = new List<TextMeshPro>();
@@ -234,8 +243,6 @@ public static class GameScene
         chain.chainScrollableAreaContent = chainContent.transform;
         chain.ChainViewScrollableAreaContainer = chainContainer.transform;
         chain.UICam = UICamera;
-        chain.addChainItemButton = Item("AddChainItemButton", main.transform, null, null).gameObject;
-        chain.addChainItemButton.transform.localPosition = new Vector3(5.5f, 4.4f, 0);
         chain.removeTriggerController = removeTrigger;
         chain.Tk2dUIScrollableAreaChainView = chainScroll;
         chain.Tk2dUIScrollbarChainView = chainScrollbar;
@@ -244,20 +251,16 @@ public static class GameScene
         chain.activatedGearList = new List<DPBaseProcessorUI>();
         chain.chainGearPrefabs = new List<Gear_Icon>();
         chain.GearUIPrefabs = new List<DPBaseProcessorUI>();
-        var panelTypes = PanelTypes().ToList();
-        foreach (var t in panelTypes)
+        foreach (var t in PanelTypes())
         {
-            var id = IdOf(t);
-            var icon = Icon(id, Prefabs.transform);
-            icon.transform.position = new Vector3(0, 0, 0);
-            chain.chainGearPrefabs.Add(icon);
-            chain.GearUIPrefabs.Add(Panel(t, Prefabs.transform));
+            var panel = Panel(t, Prefabs.transform);
+            chain.GearUIPrefabs.Add(panel);
+            chain.chainGearPrefabs.Add(Icon(panel.ProcessorID, Prefabs.transform));
         }
         Add<DPGearManager>(Obj("DPGearManager"));
 
         // Backstage (gear store)
-        var backstage = Add<DPBackstageManager>(Obj("DPBackstageManager"));
-        backstage._tr = backstage.transform; backstage._go = backstage.transform;
+        var backstage = Own(Add<DPBackstageManager>(Obj("DPBackstageManager")));
         var bsWindow = Obj("BackstageWindow", window.transform, 0, 0, -10, false);
         backstage.backstageWindowGo = bsWindow;
         viewMgr.backstageViewWindowGo = bsWindow;
@@ -285,12 +288,11 @@ public static class GameScene
         backstage.ScrollableAreaVertical.ContentLength = 136;
         backstage.BackstageItems = new List<BackstageItem>();
         int n = 0;
-        foreach (var t in panelTypes)
+        foreach (var panel in chain.GearUIPrefabs)
         {
-            var id = IdOf(t);
+            var id = panel.ProcessorID;
             var go = Obj("Backstage_" + id, bsContent.transform, 0, -n++ * 2);
-            var item = Add<BackstageItem>(go);
-            item._tr = go.transform; item._go = go.transform;
+            var item = Own(Add<BackstageItem>(go));
             item.processorID = id;
             item.playPreviewButton = Item("PlayPreview", go.transform, item, "OnPlayPreviewButtonClick").gameObject;
             item.stopPreviewButton = Item("StopPreview", go.transform, item, "OnStopPreviewButtonClick", 0, false).gameObject;
@@ -301,12 +303,11 @@ public static class GameScene
             item.audioSource.clip = AudioClip.Create("preview_" + id, 4410, 2, 44100, false);
             backstage.BackstageItems.Add(item);
         }
-        chain.addChainItemButton.GetComponent<tk2dUIItem>().sendMessageTarget = backstage.gameObject;
-        chain.addChainItemButton.GetComponent<tk2dUIItem>().SendMessageOnClickMethodName = "OnBackStageOpenView";
+        chain.addChainItemButton = Item("AddChainItemButton", main.transform, backstage, "OnBackStageOpenView").gameObject;
+        chain.addChainItemButton.transform.localPosition = new Vector3(5.5f, 4.4f, 0);
 
         // Intro and onboarding
-        var intro = Add<DPIntroManager>(Obj("DPIntroManager"));
-        intro._tr = intro.transform; intro._go = intro.transform;
+        var intro = Own(Add<DPIntroManager>(Obj("DPIntroManager")));
         var introParent = Obj("IntroObjects", null, 0, 0, -50);
         intro.parentOfIntroObjects = introParent;
         intro.IntroBG = Sprite("IntroBG", introParent.transform);
@@ -334,8 +335,7 @@ public static class GameScene
         ob.mainCamera = UICamera;
 
         // Level meters
-        var io = Add<IOController>(Obj("IOController", main.transform));
-        io._tr = io.transform; io._go = io.transform;
+        var io = Own(Add<IOController>(Obj("IOController", main.transform)));
         io.IOBARS = Obj("IOBARS", io.transform);
         io.progressBarInput = Child<tk2dClippedSprite>("InputBar", io.IOBARS.transform);
         io.progressBarOutput = Child<tk2dClippedSprite>("OutputBar", io.IOBARS.transform);
@@ -441,14 +441,12 @@ public static class GameScene
         howTo.resizableHelper = Obj("ResizableHelper", howToView.transform, 0, 0, 0, false);
         foreach (eHowToConnectViews v in Enum.GetValues(typeof(eHowToConnectViews)))
             Item("Close_" + v, howToView.transform, howTo, "onCloseButtonClick", (int)v);
-        foreach (var m in typeof(DPHowToConnectManager).GetMethods().Where(m => m.DeclaringType == typeof(DPHowToConnectManager) && m.Name.StartsWith("on") && m.GetParameters().Length == 0))
-            Item(m.Name, howToView.transform, howTo, m.Name);
+        HandlerButtons(howTo, howToView.transform, "on");
         Item("HowToConnectButton", main.transform, viewMgr, "OpenHowToConnectView");
         var about = Add<DPAboutUsManager>(Obj("DPAboutUsManager"));
         about.aboutUsViewWindow = Obj("AboutUsView", window.transform, 0, 0, -30);
         about.version = Child<TextMeshPro>("Version", about.aboutUsViewWindow.transform);
-        foreach (var m in typeof(DPAboutUsManager).GetMethods().Where(m => m.DeclaringType == typeof(DPAboutUsManager) && m.Name.StartsWith("On")))
-            Item(m.Name, about.aboutUsViewWindow.transform, about, m.Name);
+        HandlerButtons(about, about.aboutUsViewWindow.transform, "On");
 
         // Layout
         var anchors = Add<PGAnchorManager>(Obj("PGAnchorManager"));
@@ -474,7 +472,6 @@ public static class GameScene
         }
         anchorMgr.upperLeft = Anchor("AnchorUpperLeft", eAnchorTypes.UpperLeft);
         anchorMgr.lowerRight = Anchor("AnchorLowerRight", eAnchorTypes.LowerRight, 0.5f);
-        anchorMgr.lowerRight.updateAktif = false;
         var between = Child<PGTransformAnchor>("BetweenAnchors", layout.transform);
         between.DinamicAssigned = true; between.LocalPosition = false; between.Anchor = eAnchorAxis.XAndY;
         between.ancTransform1 = eAnchorTypes.UpperLeft; between.ancTransform2 = eAnchorTypes.LowerRight;
