@@ -99,20 +99,16 @@ public class AccountTests : IClassFixture<AccountServer>
         Assert.DoesNotContain(email, File.ReadAllText(PlayerPrefs.FilePath));
         Assert.True(Singleton<DPBaseUser>.Instance.SessionID.Length > 8);
 
-        var output = new StringWriter();
-        var stdout = Console.Out;
-        Console.SetOut(output);
-        try
+        var output = Play.Printed(() =>
         {
             host.Execute("menu Account Logout");
             DPAuthenticationManager.inst.Logout();
-        }
-        finally { Console.SetOut(stdout); }
+        });
         Assert.False(Singleton<DPBaseUser>.Instance.IsLoggedIn);
         Assert.Equal(0, IsMenuItemEnabled("Account", "Logout"));
         Assert.Equal(1, IsMenuItemEnabled("Account", "Login"));
         Assert.True(Managers.SVM.loginButton.activeSelf);
-        Assert.Single(output.ToString().Split('\n').Where(l => l.StartsWith("analytics: user_logged_out")));
+        Assert.Single(output.Where(l => l.StartsWith("analytics: user_logged_out")));
     }
 
     [Fact]
@@ -140,33 +136,29 @@ public class AccountTests : IClassFixture<AccountServer>
     public void PurchaseWindowShowsServerPricesSlidesReviewersAndCloses()
     {
         var host = Play.Start(Play.OnboardedPrefs());
-        var output = new StringWriter();
-        var stdout = Console.Out;
-        Console.SetOut(output);
-        try
+        host.Click(Host.Find("GoPremiumButton"));
+        Answer(host, () => Singleton<DPPurchaseManager>.Instance.lifetimePriceText.text != "");
+        Assert.True(Host.Find("IAPWindow").activeSelf);
+        Assert.Equal("$99.99", Singleton<DPPurchaseManager>.Instance.lifetimePriceText.text);
+        Assert.Equal("$4.99", Singleton<DPPurchaseManager>.Instance.monthlyPriceText.text);
+
+        var reviewers = Singleton<DPPurchaseManager>.Instance.reviewersScrollSnap;
+        host.Wait(4.1f);
+        Assert.Equal(1, reviewers.CurrentPage());
+        host.Wait(4f);
+        Assert.Equal(2, reviewers.CurrentPage());
+
+        var output = Play.Printed(() =>
         {
-            host.Click(Host.Find("GoPremiumButton"));
-            Answer(host, () => Singleton<DPPurchaseManager>.Instance.lifetimePriceText.text != "");
-            Assert.True(Host.Find("IAPWindow").activeSelf);
-            Assert.Equal("$99.99", Singleton<DPPurchaseManager>.Instance.lifetimePriceText.text);
-            Assert.Equal("$4.99", Singleton<DPPurchaseManager>.Instance.monthlyPriceText.text);
-
-            var reviewers = Singleton<DPPurchaseManager>.Instance.reviewersScrollSnap;
-            host.Wait(4.1f);
-            Assert.Equal(1, reviewers.CurrentPage());
-            host.Wait(4f);
-            Assert.Equal(2, reviewers.CurrentPage());
-
             foreach (var b in new[] { "LifetimeButton", "MonthlyButton", "AnnualButton" }) host.Click(Host.Find(b));
-            Assert.Equal(3, output.ToString().Split('\n').Count(l => l.StartsWith("analytics: online_payment_clicked")));
-            Assert.Equal(3, output.ToString().Split('\n').Count(l => l.StartsWith("open url: ")));
+        });
+        Assert.Equal(3, output.Count(l => l.StartsWith("analytics: online_payment_clicked")));
+        Assert.Equal(3, output.Count(l => l.StartsWith("open url: ")));
 
-            host.Click(Host.Find("MaybeLaterButton"));
-            Assert.False(Host.Find("IAPWindow").activeSelf);
-            host.Click(Host.Find("GoPremiumButton"));
-            host.Execute("key Escape");
-            Assert.False(Host.Find("IAPWindow").activeSelf);
-        }
-        finally { Console.SetOut(stdout); }
+        host.Click(Host.Find("MaybeLaterButton"));
+        Assert.False(Host.Find("IAPWindow").activeSelf);
+        host.Click(Host.Find("GoPremiumButton"));
+        host.Execute("key Escape");
+        Assert.False(Host.Find("IAPWindow").activeSelf);
     }
 }

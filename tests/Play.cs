@@ -27,6 +27,17 @@ static class Play
         return host;
     }
 
+    /// <summary>The lines the program printed while the action ran in this process.</summary>
+    public static string[] Printed(Action action)
+    {
+        var output = new StringWriter();
+        var stdout = Console.Out;
+        Console.SetOut(output);
+        try { action(); }
+        finally { Console.SetOut(stdout); }
+        return output.ToString().Split('\n');
+    }
+
     /// <summary>Runs Host.exe with the arguments and stdin lines; returns what it printed.</summary>
     public static string Run(string prefs, string args, params string[] input)
     {
