@@ -93,9 +93,9 @@ public class ChainTests
     [Fact]
     public void TheEngineGetsEachNewChainOrder()
     {
-        var output = Play.Run(Play.OnboardedPrefs(), "", "wait 0.5", "drag Icon_ID_STOCKAMP -2.5 2.59", "wait 0.5", "drag Icon_ID_CAB_STOCK 0 -2", "wait 0.5", "quit");
+        var output = Play.Run(Play.OnboardedPrefs(), "", "wait 0.5", "drag Icon_ID_STOCKAMP 6 2.59", "wait 0.5", "drag Icon_ID_STOCKAMP -2.5 2.59", "wait 0.5", "drag Icon_ID_CAB_STOCK 0 -2", "wait 0.5", "quit");
         var chains = output.Split('\n').Where(l => l.StartsWith("engine: chain = ")).Select(l => l.Substring(16).Trim()).Distinct().ToArray();
-        Assert.Equal(new[] { "[0,13,38,63]", "[13,38,0,63]", "[13,38,0]" }, chains);
+        Assert.Equal(new[] { "[0,13,38,63]", "[13,38,63,0]", "[13,0,38,63]", "[13,0,38]" }, chains);
     }
 
     [Fact]

@@ -130,6 +130,7 @@ public class Gear_Icon : DPBaseIcon
 
     void OnMouseUp()
     {
+        DPChainManager.inst.ResignIDs(true);
         isDown = false;
         moveDirection = eNodeMoveDirection.None;
         
@@ -143,7 +144,7 @@ public class Gear_Icon : DPBaseIcon
         }
 
         _tr._SetLocalPosZ(0f);
-        // IDs are renumbered and the remove UI hidden only after the 0.2 s scale tween ends.
+        // The remove UI is hidden and the IDs renumbered again after the 0.2 s scale tween ends.
         _tr.DOScale(1.01f, 0.2f).OnComplete(()=>
         {
             activateRemoveTriggerUI(false);
