@@ -105,9 +105,16 @@ public class ChainTests
         int min = ScrollAreaHelper.inst.minChainSizeForScrollable;
         Assert.False(Managers.CHM.Tk2dUIScrollableAreaChainView.allowScrollWheel);
         foreach (var id in new[] { ProcessorIDs.ID_CHORUS, ProcessorIDs.ID_REVERB }.Take(min - 4))
+        {
+            host.Execute("key B");
             host.Click(Host.Find("Backstage_" + id + "/Add"));
+        }
         Assert.Equal(min, Managers.CHM.Nodes.Count);
         Assert.True(Managers.CHM.Tk2dUIScrollableAreaChainView.allowScrollWheel);
         Assert.True(Managers.CHM.Tk2dUIScrollbarChainView.gameObject.activeSelf);
+
+        host.Click(Host.Find("QuickPresets/1"));
+        Assert.False(Managers.CHM.Tk2dUIScrollableAreaChainView.allowScrollWheel);
+        Assert.False(Managers.CHM.Tk2dUIScrollbarChainView.gameObject.activeSelf);
     }
 }

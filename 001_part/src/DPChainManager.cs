@@ -343,6 +343,7 @@ public partial class DPChainManager : MonoBehaviour {
         ResignIDs();
         updateChainListForNative();
         Managers.BSM.updateBackstageItemsInChainState();
+        ScrollAreaHelper.inst.UpdateScrollable(Nodes.Count);
     }
 
 
