@@ -20,6 +20,12 @@ public class SettingsAndViewsTests
         Assert.Equal(Managers.AUM.GetBufferSize().ToString(), settings.bufferSizeDropdown.options[settings.bufferSizeDropdown.value].text);
         Assert.True(settings.driverSettingsButton.gameObject.activeSelf);
 
+        // Channel 6 on the 8-channel device, then the 2-channel one: a buffer change applies channel 1.
+        foreach (var line in new[] { "select DeviceDropdown 1", "select InputChannelDropdown 5", "select DeviceDropdown 0", "select BufferSizeDropdown 2" })
+            host.Execute(line);
+        Assert.Equal(256, Managers.AUM.GetBufferSize());
+        Assert.Equal(0, Managers.AUM.GetActiveInputChannel());
+
         host.Execute("select DriverDropdown 1");
         var driver = settings.audioDeviceTypeDropdown.options[1].text;
         Assert.Equal(driver, Managers.AUM.GetActiveInputDeviceType());

@@ -124,7 +124,7 @@ public class DPSettingsManager : Singleton<DPSettingsManager>
 
 		inputChannelDropdown.AddOptions(_inputChannelOptions);
 
-		inputChannelDropdown.value = Managers.AUM.GetActiveInputChannel();
+		inputChannelDropdown.value = _inputChannelIndex = Managers.AUM.GetActiveInputChannel();
 	}
 
 	private void UpdateSampleRateOptions()
@@ -255,7 +255,7 @@ public class DPSettingsManager : Singleton<DPSettingsManager>
 
 	public void OnInputChannelValueChanged()
 	{
-		// Here the guard comes first, so the index is not updated during a refill.
+		// Here the guard comes first; a refill sets the index itself.
 		if (_isUpdatingOptions) return;
 
 		_inputChannelIndex = inputChannelDropdown.value;
