@@ -71,13 +71,20 @@ public class FirstRunTests
         host.Click(Host.Find("ImReady"));
         Assert.False(Host.Find("MainOnboardingView").activeSelf);
         Assert.True(Host.Find("IAPWindow").activeSelf);
-        Assert.True(Managers.AUM.GetDevicesCount() > 0);
         host.Quit();
 
         host = Play.Start(prefs);
         host.Wait(2f);
         Assert.False(Host.Find("Onboarding").activeSelf);
         Assert.False(Host.Find("IAPWindow").activeSelf);
+
+        // The engine starts only once "I'm ready" is clicked, and at once on a later run.
+        prefs = Play.NewPrefs();
+        var first = Play.Run(prefs, "", "wait 2", "click GetStarted", "click Answer0", "show ImReady", "click ImReady", "quit");
+        int ready = first.IndexOf("ImReady active=True");
+        Assert.True(ready > 0 && first.IndexOf("engine: InitLibrary driver") > ready, first);
+        var next = Play.Run(prefs, "", "quit");
+        Assert.InRange(next.IndexOf("engine: InitLibrary driver"), 0, next.IndexOf("GetDevicesCount"));
     }
 
     [Fact]

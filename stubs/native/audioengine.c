@@ -302,7 +302,7 @@ static const int sample_rates[] = { 44100, 48000, 88200, 96000 };
 
 #define DEFAULT_SAMPLE_RATE 48000
 
-static int initialised; /* 0 until InitLibrary/InitVST, back to 0 on DestroyLibrary */
+static int initialised; /* 0 until InitLibrary, back to 0 on DestroyLibrary */
 static int cur_driver;      /* index into drivers (chosen even before init) */
 static int cur_device;      /* index into drivers[cur_driver].devices */
 static int cur_buffer_size; /* valid while initialised */
@@ -340,9 +340,10 @@ EXPORT int NATIVE_InitLibrary(void)
     return 0;
 }
 
+/* The plugin side only: opens no device and starts no audio; InitLibrary starts the engine. */
 EXPORT int NATIVE_InitVST(void)
 {
-    start_engine("InitVST");
+    say("InitVST (plugin side, no device)");
     return 0;
 }
 
