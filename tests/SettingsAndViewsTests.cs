@@ -83,18 +83,24 @@ public class SettingsAndViewsTests
     [Fact]
     public void LevelMetersFollowTheEngine()
     {
-        var host = Play.Start(Play.OnboardedPrefs());
-        var io = Host.Find("IOController").GetComponent<IOController>();
-        host.Wait(0.5f);
-        Assert.Equal(0f, io.progressBarOutput.scale.x, 2);
+        System.Environment.SetEnvironmentVariable("AUDIO_INPUT_DB", "-20");
+        try
+        {
+            var host = Play.Start(Play.OnboardedPrefs());
+            var io = Host.Find("IOController").GetComponent<IOController>();
+            host.Wait(0.5f);
+            float bar = (-20 + 100) * 2 / 200f * io.progressBarMax;
+            Assert.Equal(bar, io.progressBarInput.scale.x, 2);
+            Assert.Equal(bar, io.progressBarOutput.scale.x, 2);
 
-        var clip = Host.Find("Backstage_ID_REVERB").GetComponent<AudioSource>().clip;
-        clip.SetData(Enumerable.Repeat(0.5f, clip.samples * 2).ToArray(), 0);
-        host.Click(Host.Find("Backstage_ID_REVERB/PlayPreview"));
-        host.Wait(0.5f);
-        float level = Managers.AUM.GetCurrentAudioOutputLevel();
-        Assert.Equal((level + 100) * 2 / 200 * io.progressBarMax, io.progressBarOutput.scale.x, 2);
-        Assert.True(io.progressBarOutput.scale.x > io.progressBarInput.scale.x);
+            // A preview's clip (a blank placeholder) is what the output plays.
+            host.Execute("key B");
+            host.Click(Host.Find("Backstage_ID_REVERB/PlayPreview"));
+            host.Wait(0.5f);
+            Assert.Equal(bar, io.progressBarInput.scale.x, 2);
+            Assert.Equal(0f, io.progressBarOutput.scale.x, 2);
+        }
+        finally { System.Environment.SetEnvironmentVariable("AUDIO_INPUT_DB", null); }
     }
 
     [Fact]

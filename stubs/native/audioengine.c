@@ -260,13 +260,20 @@ EXPORT void NATIVE_stopClip(void)
     say("stopClip");
 }
 
-/* There is no input in the stand-in: the input meter always reads silence. */
-EXPORT float NATIVE_GetCurrentAudioInputLevel(void) { return SILENCE_DB; }
+/* The stand-in interface's input signal: the level in dB named by the setting AUDIO_INPUT_DB
+ * (none: silence), read while the stream runs. */
+EXPORT float NATIVE_GetCurrentAudioInputLevel(void)
+{
+    const char *db = getenv("AUDIO_INPUT_DB");
+    return (db && *db && stream_running) ? (float)atof(db) : SILENCE_DB;
+}
 
-/* The clip's RMS level while it plays on a running stream, silence otherwise. */
+/* On a running stream the clip's RMS level while it plays, else the input passed through. */
 EXPORT float NATIVE_GetCurrentAudioOutputLevel(void)
 {
-    return (clip_playing && stream_running) ? clip_level_db : SILENCE_DB;
+    if (!stream_running)
+        return SILENCE_DB;
+    return clip_playing ? clip_level_db : NATIVE_GetCurrentAudioInputLevel();
 }
 
 EXPORT int NATIVE_IsAudioPlaying(void) { return stream_running; }
