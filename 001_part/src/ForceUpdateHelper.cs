@@ -22,12 +22,6 @@ public class ForceUpdateHelper : Singleton<ForceUpdateHelper>
     {
         RemoteConfigHelper.AppAttributes attributes = Singleton<RemoteConfigHelper>.Instance.appAttributes;
 
-        // This helper may have been created by the fetch callback itself, before its Start ran.
-        if (_currentVersion == 0)
-        {
-            _currentVersion = DPUtils.inst.GetProductIdAsInt();
-        }
-
         if (!attributes.isForceUpdateEnabled || attributes.windowsVersion <= _currentVersion)
         {
             return;

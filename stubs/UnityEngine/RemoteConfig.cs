@@ -1,6 +1,7 @@
-// Stand-in for Unity Remote Config (Unity.RemoteConfig): no server; a fetch reads the flat JSON
-// object (key -> value) in the file named by the setting REMOTE_CONFIG and answers with origin
-// Remote; with no setting or no such file it answers from defaults (origin Default).
+// Stand-in for Unity Remote Config (Unity.RemoteConfig): no server; a fetch answers on a later
+// frame, as one over the network does: it reads the flat JSON object (key -> value) in the file
+// named by the setting REMOTE_CONFIG and answers with origin Remote; with no setting or no such
+// file it answers from defaults (origin Default).
 using System;
 using System.Globalization;
 using System.IO;
@@ -46,9 +47,20 @@ namespace Unity.RemoteConfig
 
         public static void SetEnvironmentID(string environmentID) { ConfigManager.environmentID = environmentID; }
 
-        /// <summary>Fetches at once and raises FetchCompleted before returning.</summary>
+        static int fetchFrame = -1;
+
+        /// <summary>Starts a fetch; it answers on a later frame, as a fetch over the network does.</summary>
         public static void FetchConfigs<TUser, TApp>(TUser userAttributes, TApp appAttributes) where TUser : struct where TApp : struct
         {
+            fetchFrame = Time.frameCount;
+            Scene.AddUpdater(Answer);
+        }
+
+        /// <summary>On the first frame after the fetch's own: reads the file and raises FetchCompleted.</summary>
+        static void Answer()
+        {
+            if (fetchFrame < 0 || Time.frameCount == fetchFrame) return;
+            fetchFrame = -1;
             var response = new ConfigResponse { requestOrigin = ConfigOrigin.Default, status = ConfigRequestStatus.Success };
             string path = Environment.GetEnvironmentVariable("REMOTE_CONFIG");
             if (!string.IsNullOrEmpty(path) && File.Exists(path))
