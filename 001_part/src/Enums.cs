@@ -1,6 +1,6 @@
 /// <summary>
-/// Views DPViewManager.OpenView can be asked for. Only the gear views from AcousticGuitar on are
-/// opened; NONE, MainView and BackstageView hide the active view.
+/// Views DPViewManager.OpenView can be asked for. Only BackstageView and the gear views from
+/// AcousticGuitar on are opened; NONE and MainView hide the active view.
 /// </summary>
 public enum eViewState
 {
