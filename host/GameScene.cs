@@ -61,11 +61,26 @@ public static class GameScene
         return Clickable(go, target, method, index);
     }
 
-    /// <summary>A button for each public handler of the target whose name starts with the prefix.</summary>
-    static void HandlerButtons(Component target, Transform parent, string prefix)
+    /// <summary>A row of buttons at the height y, each named after the target's handler it calls.</summary>
+    static void Row(Component target, Transform parent, float y, IEnumerable<string> methods)
     {
-        foreach (var m in target.GetType().GetMethods().Where(m => m.DeclaringType == target.GetType() && m.Name.StartsWith(prefix) && m.GetParameters().Length == 0))
-            Item(m.Name, parent, target, m.Name);
+        float x = -3.6f;
+        foreach (var m in methods) { Item(m, parent, target, m).transform.localPosition = new Vector3(x, y, 0); x += 1.2f; }
+    }
+
+    /// <summary>A window's background: a collider over the screen just behind its own controls, covering what lies behind.</summary>
+    static void Backdrop(GameObject window) { Collider(Obj("Backdrop", window.transform, 0, 0, 1), 18, 10); }
+
+    /// <summary>The pedals of each backstage section, by panel name; amps and cabinets go by their prefix.</summary>
+    static readonly string[] SectionPedals = { "", "", "DrMuff FullBlast MetalHead OD808 Overdrive", "Reverb Roads", "Delay TapeDelay",
+        "AutoWah Chorus DizzyLobster FlangumX PhaseShifter", "Equalizer5Band", "Compressor NoiseGate Sustainer", "Octaver PitchShifter", "SingleLooper" };
+
+    static eBackstageSection SectionOf(Type panel)
+    {
+        if (panel.Name.StartsWith("Gear_Amp")) return eBackstageSection.Amplifiers;
+        if (panel.Name.StartsWith("Gear_Cabinet")) return eBackstageSection.Cabinets;
+        var name = panel.Name.Replace("Gear_", "").Replace("Pedal", "");
+        return (eBackstageSection)Array.FindIndex(SectionPedals, l => l.Split(' ').Contains(name));
     }
 
     /// <summary>Points the panel-style transform shortcuts at the object itself.</summary>
@@ -127,6 +142,8 @@ public static class GameScene
                     sh.minShiftValue = -12; sh.maxShiftValue = 12;
                     sh.upActiveSprite = Sprite("up", Item("ShiftUp", ctl.transform, sh, "OnShiftUp").transform);
                     sh.downActiveSprite = Sprite("down", Item("ShiftDown", ctl.transform, sh, "ONShiftDown").transform);
+                    sh.upActiveSprite.transform.parent.localPosition = new Vector3(0, 0.6f, -0.1f);
+                    sh.downActiveSprite.transform.parent.localPosition = new Vector3(0, -0.6f, -0.1f);
                     sh.tmShiftValue = Child<TextMeshPro>("shiftValue", ctl.transform);
                     sh.tmMixKnobValue = Child<TextMeshPro>("mixValue", ctl.transform);
                     break;
@@ -136,7 +153,7 @@ public static class GameScene
                     st.counterText.text = "3";
                     st.counterBG = Sprite("counterBG", ctl.transform, false);
                     Clickable(st.gameObject, st, "onStateSwitchButtonClicked");
-                    Item("Reset", ctl.transform, st, "onResetClicked");
+                    Item("Reset", ctl.transform, st, "onResetClicked").transform.localPosition = new Vector3(0, -0.6f, -0.1f);
                     break;
             }
             f.SetValue(panel, ctl);
@@ -191,6 +208,7 @@ public static class GameScene
         var viewMgr = Add<DPViewManager>(Obj("DPViewManager"));
         var popup = Add<DPPopup>(Obj("Popup", Prefabs.transform));
         popup.popupWindow = Obj("popupWindow", popup.transform, 0, 0, 0, false);
+        Backdrop(popup.popupWindow);
         popup.popupPanel = Obj("popupPanel", popup.popupWindow.transform);
         popup.actionButton = UIButton("actionButton", popup.popupPanel.transform);
         popup.popupTitle = Child<Text>("title", popup.popupPanel.transform);
@@ -226,7 +244,7 @@ public static class GameScene
         Collider(trash, 6, 2, true);
         removeTrigger.removeDetectionController = Add<RemoveDetectionController>(trash);
 
-        var scrollArea = Obj("ScrollableArea_Horizontal", main.transform, -4, 3.5f);
+        var scrollArea = Obj("ScrollableArea_Horizontal", main.transform, -4, 3.5f, -3);
         var chainContent = Obj("Content", scrollArea.transform);
         var chainContainer = Obj("ChainContainer", chainContent.transform);
         var chainScroll = Add<tk2dUIScrollableArea>(scrollArea);
@@ -262,6 +280,8 @@ public static class GameScene
         // Backstage (gear store)
         var backstage = Own(Add<DPBackstageManager>(Obj("DPBackstageManager")));
         var bsWindow = Obj("BackstageWindow", window.transform, 0, 0, -10, false);
+        Backdrop(bsWindow);
+        Item("CloseButton", bsWindow.transform, backstage, "closeBackStageView").transform.localPosition = new Vector3(7.5f, 4.3f, 0);
         backstage.backstageWindowGo = bsWindow;
         viewMgr.backstageViewWindowGo = bsWindow;
         viewMgr.activeViewReferenceGo = bsWindow;
@@ -269,7 +289,7 @@ public static class GameScene
         backstage.tmRightTopSectionTitle = Child<TextMeshPro>("SectionTitle", bsWindow.transform);
         backstage.tmSectionTextList = new List<TextMeshPro>();
         backstage.SectionSelectionButtonsTrList = new List<Transform>();
-        var sections = Obj("Sections", bsWindow.transform, -6, 0);
+        var sections = Obj("Sections", bsWindow.transform, -7, 4);
         foreach (eBackstageSection s in Enum.GetValues(typeof(eBackstageSection)))
         {
             var b = Item("Section_" + s, sections.transform, backstage, "OnSelectBackstageSection", (int)s);
@@ -287,21 +307,31 @@ public static class GameScene
         backstage.ScrollableAreaVertical.VisibleAreaLength = 10;
         backstage.ScrollableAreaVertical.ContentLength = 136;
         backstage.BackstageItems = new List<BackstageItem>();
-        int n = 0;
-        foreach (var panel in chain.GearUIPrefabs)
+        // A section's gear in rows of five, on screen when the section is scrolled to; the sections
+        // lie 4.5 apart for every two gears, as the section scroll positions expect.
+        float start = 0;
+        foreach (var section in chain.GearUIPrefabs.GroupBy(p => SectionOf(p.GetType())).OrderBy(g => g.Key))
         {
-            var id = panel.ProcessorID;
-            var go = Obj("Backstage_" + id, bsContent.transform, 0, -n++ * 2);
-            var item = Own(Add<BackstageItem>(go));
-            item.processorID = id;
-            item.playPreviewButton = Item("PlayPreview", go.transform, item, "OnPlayPreviewButtonClick").gameObject;
-            item.stopPreviewButton = Item("StopPreview", go.transform, item, "OnStopPreviewButtonClick", 0, false).gameObject;
-            item.unlockButton = Item("Unlock", go.transform, item, "OnUnlockButtonClick", 0, false).gameObject;
-            item.addButton = Item("Add", go.transform, item, "OnAddItemToChainButtonClick").gameObject;
-            item.addedButton = Obj("Added", go.transform, 0, 0, 0, false);
-            item.audioSource = Add<AudioSource>(go);
-            item.audioSource.clip = AudioClip.Create("preview_" + id, 4410, 2, 44100, false);
-            backstage.BackstageItems.Add(item);
+            int n = 0;
+            foreach (var panel in section)
+            {
+                var id = panel.ProcessorID;
+                var go = Obj("Backstage_" + id, bsContent.transform, -4.5f + 2.6f * (n % 5), 2.5f - start - 2.5f * (n++ / 5));
+                var item = Own(Add<BackstageItem>(go));
+                item.processorID = id;
+                item.playPreviewButton = Item("PlayPreview", go.transform, item, "OnPlayPreviewButtonClick").gameObject;
+                item.stopPreviewButton = Item("StopPreview", go.transform, item, "OnStopPreviewButtonClick", 0, false).gameObject;
+                item.playPreviewButton.transform.localPosition = item.stopPreviewButton.transform.localPosition = new Vector3(-0.6f, 0, 0);
+                item.unlockButton = Item("Unlock", go.transform, item, "OnUnlockButtonClick", 0, false).gameObject;
+                item.unlockButton.transform.localPosition = new Vector3(0.6f, 0, -0.1f);
+                item.addButton = Item("Add", go.transform, item, "OnAddItemToChainButtonClick").gameObject;
+                item.addButton.transform.localPosition = new Vector3(0.6f, 0, 0);
+                item.addedButton = Obj("Added", go.transform, 0.6f, 0, 0, false);
+                item.audioSource = Add<AudioSource>(go);
+                item.audioSource.clip = AudioClip.Create("preview_" + id, 4410, 2, 44100, false);
+                backstage.BackstageItems.Add(item);
+            }
+            start += 4.5f * ((n + 1) / 2);
         }
         chain.addChainItemButton = Item("AddChainItemButton", main.transform, backstage, "OnBackStageOpenView").gameObject;
         chain.addChainItemButton.transform.localPosition = new Vector3(5.5f, 4.4f, 0);
@@ -341,7 +371,7 @@ public static class GameScene
         io.progressBarOutput = Child<tk2dClippedSprite>("OutputBar", io.IOBARS.transform);
 
         // Virtual guitarist
-        var vgWrapper = Obj("VirtualGuitaristWrapper", main.transform);
+        var vgWrapper = Obj("VirtualGuitaristWrapper", main.transform, 4.5f, 3.5f);
         var vg = Add<VirtualGuitaristManager>(Obj("VirtualGuitaristManager", vgWrapper.transform));
         vg.playButton = Item("PlayButton", vgWrapper.transform, vg, "SetVisibilityOfTheTypes");
         Add<SpriteRenderer>(vg.playButton.gameObject);
@@ -357,9 +387,11 @@ public static class GameScene
         var registerWindow = Obj("RegisterWindow", window.transform, 0, 0, -20, false);
         auth.LoginViewWindow = loginWindow;
         auth.RegisterViewWindow = registerWindow;
+        Backdrop(loginWindow);
+        Backdrop(registerWindow);
         auth.FailedRegisterText = Obj("FailedRegisterText", registerWindow.transform, 0, 0, 0, false);
-        auth.LoginButton = Obj("LoginButton", main.transform);
         var login = Add<LoginManager>(Obj("LoginManager"));
+        auth.LoginButton = UIButton("LoginButton", main.transform, login, "OpenLoginScreen").gameObject;
         login.LoginViewWindow = loginWindow;
         login.RegisterViewWindow = registerWindow;
         login.FailedLoginText = Child<TextMeshPro>("FailedLoginText", loginWindow.transform);
@@ -386,6 +418,7 @@ public static class GameScene
         var iap = Obj("IAPWindow", window.transform, 0, 0, -30, false);
         purchase.iapViewWindow = iap;
         purchase.viewBlocker = Obj("ViewBlocker", window.transform, 0, 0, -25, false);
+        Collider(purchase.viewBlocker, 18, 10);
         purchase.lifetimePriceText = Child<Text>("LifetimePrice", iap.transform);
         purchase.monthlyPriceText = Child<Text>("MonthlyPrice", iap.transform);
         purchase.yearlyPriceText = Child<Text>("YearlyPrice", iap.transform);
@@ -393,12 +426,14 @@ public static class GameScene
         purchase.annualButton = UIButton("AnnualButton", iap.transform, purchase, "OnYearlySubscribeButtonClick").gameObject;
         UIButton("LifetimeButton", iap.transform, purchase, "OnLifetimePurchaseButtonClick");
         UIButton("MaybeLaterButton", iap.transform, purchase, "OnMaybeLaterButtonClick");
+        UIButton("StoreButton", iap.transform, Add<PurchaseHelper>(Obj("PurchaseHelper")), "BuyLifetimeProduct");
         purchase.reviewersScrollSnap = Child<ScrollSnap>("Reviewers", iap.transform);
         purchase.reviewersScrollSnap.pageCount = 3;
 
         var settings = Add<DPSettingsManager>(Obj("DPSettingsManager"));
         var settingsWindow = Obj("AudioSettingsWindow", window.transform, 0, 0, -30, false);
         settings.audioSettingsWindow = settingsWindow;
+        Backdrop(settingsWindow);
         TMP_Dropdown Dropdown(string name, string handler)
         {
             var d = Child<TMP_Dropdown>(name, settingsWindow.transform);
@@ -417,7 +452,6 @@ public static class GameScene
         settings.closeButton = UIButton("CloseButton", settingsWindow.transform);
         settings.driverSettingsButton = UIButton("DriverSettingsButton", settingsWindow.transform, null, null, false);
 
-        Add<PurchaseHelper>(Obj("PurchaseHelper"));
         Add<RemoteConfigHelper>(Obj("RemoteConfigHelper"));
         Add<ForceUpdateHelper>(Obj("ForceUpdateHelper"));
 
@@ -432,21 +466,32 @@ public static class GameScene
         var howTo = Add<DPHowToConnectManager>(Obj("DPHowToConnectManager"));
         var howToView = Obj("HowToConnectView", window.transform, 0, 0, -30, false);
         viewMgr.howToConnectView = howToView;
+        // The main view slides in to 0; each sub-view slides in over it, to openedViewPosition above its holder.
         howTo.howToConnectMainView = Obj("MainView", howToView.transform, 0, howTo.closedViewPosition);
-        howTo.audioOutputView = Obj("AudioOutputView", howToView.transform, 0, howTo.closedViewPosition);
-        howTo.usbConnectionView = Obj("UsbConnectionView", howToView.transform, 0, howTo.closedViewPosition);
-        howTo.analogConnectionView = Obj("AnalogConnectionView", howToView.transform, 0, howTo.closedViewPosition);
-        howTo.howToConnectUsbView = Obj("HowToConnectUsbView", howToView.transform);
-        howTo.howToConnectAnalogView = Obj("HowToConnectAnalogView", howToView.transform, 0, 0, 0, false);
+        Backdrop(howTo.howToConnectMainView);
+        howTo.howToConnectUsbView = Obj("HowToConnectUsbView", howTo.howToConnectMainView.transform);
+        howTo.howToConnectAnalogView = Obj("HowToConnectAnalogView", howTo.howToConnectMainView.transform, 0, 0, 0, false);
         howTo.resizableHelper = Obj("ResizableHelper", howToView.transform, 0, 0, 0, false);
-        foreach (eHowToConnectViews v in Enum.GetValues(typeof(eHowToConnectViews)))
-            Item("Close_" + v, howToView.transform, howTo, "onCloseButtonClick", (int)v);
-        HandlerButtons(howTo, howToView.transform, "on");
-        Item("HowToConnectButton", main.transform, viewMgr, "OpenHowToConnectView");
+        Row(howTo, howTo.howToConnectUsbView.transform, -3, new[] { "onUsbSoundCardCButtonClick", "onUseJackButtonClick" });
+        Row(howTo, howTo.howToConnectAnalogView.transform, -3, new[] { "onAnalogSoundCardButtonClick", "onWantToUseJackButtonClick", "onUseUsbButtonClick" });
+        Row(howTo, howTo.howToConnectMainView.transform, -4, new[] { "onAudioOutputButtonClick", "onGotItbuttonClick" });
+        var subViews = Obj("SubViews", howToView.transform, 0, -howTo.openedViewPosition, -1);
+        GameObject SubView(string name, string purchaseHandler, eHowToConnectViews v)
+        {
+            var view = Obj(name, subViews.transform, 0, howTo.closedViewPosition);
+            Backdrop(view);
+            Row(howTo, view.transform, -4, new[] { purchaseHandler });
+            Item("Close_" + v, view.transform, howTo, "onCloseButtonClick", (int)v).transform.localPosition = new Vector3(3.6f, -4, 0);
+            return view;
+        }
+        howTo.audioOutputView = SubView("AudioOutputView", "onPurchaseAudioOutputButtonClick", eHowToConnectViews.audioOutput);
+        howTo.usbConnectionView = SubView("UsbConnectionView", "onTcHeliconPurchaseButtonClick", eHowToConnectViews.usbConnector);
+        howTo.analogConnectionView = SubView("AnalogConnectionView", "onBandLabPurchaseButtonClick", eHowToConnectViews.analogConnector);
+        Item("HowToConnectButton", main.transform, viewMgr, "OpenHowToConnectView").transform.localPosition = new Vector3(-7.5f, -4, 0);
         var about = Add<DPAboutUsManager>(Obj("DPAboutUsManager"));
-        about.aboutUsViewWindow = Obj("AboutUsView", window.transform, 0, 0, -30);
+        about.aboutUsViewWindow = Obj("AboutUsView", window.transform, 0, 0, -5);
         about.version = Child<TextMeshPro>("Version", about.aboutUsViewWindow.transform);
-        HandlerButtons(about, about.aboutUsViewWindow.transform, "On");
+        Row(about, about.aboutUsViewWindow.transform, -4.3f, typeof(DPAboutUsManager).GetMethods().Where(m => m.DeclaringType == typeof(DPAboutUsManager) && m.Name.StartsWith("On")).Select(m => m.Name));
 
         // Layout
         var anchors = Add<PGAnchorManager>(Obj("PGAnchorManager"));
@@ -472,7 +517,7 @@ public static class GameScene
         }
         anchorMgr.upperLeft = Anchor("AnchorUpperLeft", eAnchorTypes.UpperLeft);
         anchorMgr.lowerRight = Anchor("AnchorLowerRight", eAnchorTypes.LowerRight, 0.5f);
-        var between = Child<PGTransformAnchor>("BetweenAnchors", layout.transform);
+        var between = Child<PGTransformAnchor>("BetweenAnchors", layout.transform, 2, 1);
         between.DinamicAssigned = true; between.LocalPosition = false; between.Anchor = eAnchorAxis.XAndY;
         between.ancTransform1 = eAnchorTypes.UpperLeft; between.ancTransform2 = eAnchorTypes.LowerRight;
         var container = Child<PGItemContainer>("ItemContainer", layout.transform);
@@ -480,7 +525,7 @@ public static class GameScene
         container.Items = Enumerable.Range(0, 4).Select(i => Obj("ContainerItem" + i, container.transform).transform).ToList();
 
         // Drag widgets: chord blocks, a knob and a pair of drag objects
-        var widgets = Obj("DragWidgets", null, 0, -20);
+        var widgets = Obj("DragWidgets", null, 6.5f, -2);
         var sequencer = Child<PGChordSequencer>("ChordSequencer", widgets.transform);
         sequencer.Window = Obj("ChordWindow", sequencer.transform);
         sequencer.tkCam = tkCam; sequencer.UICam = UICamera;
@@ -503,10 +548,11 @@ public static class GameScene
         // Menu, user reporting
         Add<DPAppMenuManager>(Obj("DPAppMenuManager"));
         var report = UIButton("UserReportButton", main.transform);
-        var monitor = Add<FramerateMonitor>(Obj("FramerateMonitor"));
-        report.onClick.AddPersistentListener(monitor, "Trigger");
+        report.onClick.AddPersistentListener(Add<UserReportingMonitor>(report.gameObject), "Trigger");
+        Add<FramerateMonitor>(Obj("FramerateMonitor"));
         Add<UserReportingConfigureOnly>(Obj("UserReporting"));
 
         Scene.EndLoad();
+        container.InitWithSize(-3, 3);
     }
 }

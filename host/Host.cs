@@ -1,5 +1,6 @@
-// The start: builds the scene, runs the player loop at 30 frames per second and reads the user's
-// input from stdin, one command a line (see README).
+// The start: builds the scene, runs the player loop at Application.targetFrameRate and reads the
+// user's input from stdin, one command a line (see README). It stands for the user's pointer: it
+// reaches only what lies under the pointer.
 using System;
 using System.Collections.Concurrent;
 using System.Globalization;
@@ -9,13 +10,14 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public class Host
 {
     [DllImport("WinAppMenuJaldevel")] static extern int ClickMenuItem(string menu, string item);
 
-    public const float FrameTime = 1f / 30f;
+    public static float FrameTime { get { return 1f / Application.targetFrameRate; } }
     /// <summary>False in tests: frames run as fast as they can, with the same fixed delta.</summary>
     public bool RealTime = true;
     public bool Quitted { get; private set; }
@@ -96,10 +98,54 @@ public class Host
 
     Vector3 ScreenOf(Vector3 world) { return GameScene.UICamera.WorldToScreenPoint(world); }
 
+    /// <summary>The world point under the pointer, and the object it is over.</summary>
+    Vector3 pointer;
+    GameObject hovered;
+
+    /// <summary>
+    /// What the pointer reaches at the object's screen position: the front-most collider there, none
+    /// off the screen; an object without a collider (Unity UI) only while it is active.
+    /// </summary>
+    GameObject Reach(GameObject go)
+    {
+        if (go.GetComponent<Collider>() == null) return go.activeInHierarchy ? go : null;
+        var screen = ScreenOf(go.transform.position);
+        if (screen.x < 0 || screen.y < 0 || screen.x > Screen.width || screen.y > Screen.height) return null;
+        var hit = Physics.FirstHit(go.transform.position);
+        return hit == null ? null : hit.gameObject;
+    }
+
+    /// <summary>Moves the pointer onto the object; returns what it reaches there and says so when that is not the object.</summary>
+    GameObject PointAt(GameObject go)
+    {
+        pointer = go.transform.position;
+        var hit = Reach(go);
+        if (hit == null) Console.WriteLine("pointer: nothing there at " + go.name);
+        else if (hit != go) Console.WriteLine("pointer: reached " + (hit.transform.parent != null ? hit.transform.parent.name + "/" : "") + hit.name + " at " + go.name);
+        if (hit != hovered)
+        {
+            Notify(hovered, "OnPointerExit");
+            Notify(hit, "OnPointerEnter");
+            hovered = hit;
+        }
+        return hit;
+    }
+
+    static void Notify(GameObject go, string handler)
+    {
+        if (go != null) foreach (var c in go.GetComponents<Component>()) Scene.Call(c, handler, new PointerEventData(), true);
+    }
+
+    public void Hover(GameObject go)
+    {
+        PointAt(go);
+        Frame();
+    }
+
     void Press(GameObject go)
     {
         Input.mouseTarget = go;
-        Input.mousePosition = ScreenOf(go.transform.position);
+        Input.mousePosition = ScreenOf(pointer);
         Input.SetMouseButton(true);
         Frame();
     }
@@ -112,20 +158,26 @@ public class Host
 
     public void Click(GameObject go)
     {
-        var item = go.GetComponent<tk2dUIItem>();
-        var button = go.GetComponent<Button>();
-        var toggle = go.GetComponent<Toggle>();
-        if (item != null) item.SimulateClick();
-        else if (button != null) button.Press();
-        else if (toggle != null) toggle.isOn = !toggle.isOn;
-        else { Press(go); Release(); }
+        go = PointAt(go);
+        if (go != null)
+        {
+            var item = go.GetComponent<tk2dUIItem>();
+            var button = go.GetComponent<Button>();
+            var toggle = go.GetComponent<Toggle>();
+            if (item != null) item.SimulateClick();
+            else if (button != null) button.Press();
+            else if (toggle != null) toggle.isOn = !toggle.isOn;
+            else { Press(go); Release(); }
+        }
         Frame();
     }
 
     public void Drag(GameObject go, float x, float y)
     {
-        Press(go);
         Vector3 from = go.transform.position, to = new Vector3(x, y, from.z);
+        go = PointAt(go);
+        if (go == null) return;
+        Press(go);
         const int steps = 10;
         for (int i = 1; i <= steps; i++)
         {
@@ -147,6 +199,7 @@ public class Host
             if (go == null) Console.WriteLine("no object: " + words[1]);
             return go;
         }
+        GameObject Reached() { var go = Target(); return go == null ? null : PointAt(go); }
         try
         {
             switch (words[0])
@@ -162,8 +215,9 @@ public class Host
                     Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true));
                     Frame();
                     return true;
-                case "type": { var go = Target(); if (go != null) go.GetComponent<TMP_InputField>().text = words.Length > 2 ? words[2] : ""; Frame(); return true; }
-                case "select": { var go = Target(); if (go != null) go.GetComponent<TMP_Dropdown>().value = int.Parse(words[2]); Frame(); return true; }
+                case "hover": { var go = Target(); if (go != null) Hover(go); return true; }
+                case "type": { var go = Reached(); if (go != null) go.GetComponent<TMP_InputField>().text = words.Length > 2 ? words[2] : ""; Frame(); return true; }
+                case "select": { var go = Reached(); if (go != null) go.GetComponent<TMP_Dropdown>().value = int.Parse(words[2]); Frame(); return true; }
                 case "menu":
                     ClickMenuItem(words[1], words[2]);
                     Frame();

@@ -82,7 +82,7 @@ public class AccountTests : IClassFixture<AccountServer>
         Assert.True(Host.Find("FailedRegisterText").activeSelf);
         host.Execute("key Escape");
 
-        host.Execute("menu Account Login");
+        host.Execute("click MainView/LoginButton");
         host.Execute("click LoginWindow/LoginButton");
         Assert.False(LoginManager.inst.LoginCircle.activeSelf);
 

@@ -8,7 +8,7 @@ public class BackstageTests
     static GameObject Item(ProcessorIDs id, string part) { return Host.Find("Backstage_" + id + "/" + part); }
 
     [Fact]
-    public void OpensOnBScrollsToAChosenSectionAndClosesOnEscape()
+    public void OpensOnBScrollsToAChosenSectionAndCloses()
     {
         var host = Play.Start(Play.OnboardedPrefs());
         host.Execute("key B");
@@ -24,7 +24,7 @@ public class BackstageTests
         }
         Assert.Equal(126f, Managers.BSM.ScrollableAreaContentTransform.localPosition.y, 2);
 
-        host.Execute("key Escape");
+        host.Execute("click BackstageWindow/CloseButton");
         Assert.False(Managers.BSM.backstageWindowGo.activeSelf);
     }
 
@@ -32,6 +32,7 @@ public class BackstageTests
     public void AddsAGearAtTheEndUnlessItIsOnTheChainOrTheChainIsFull()
     {
         var host = Play.Start(Play.OnboardedPrefs());
+        Play.Backstage(host, eBackstageSection.Reverb);
         host.Click(Item(ProcessorIDs.ID_REVERB, "Add"));
         Assert.Equal(ProcessorIDs.ID_REVERB, Managers.CHM.Nodes.Last().ProcessorID);
         Assert.True(Item(ProcessorIDs.ID_REVERB, "Added").activeSelf);
@@ -40,13 +41,19 @@ public class BackstageTests
         Assert.Equal(((Gear_ReverbPedalModel)Managers.PRE.getGearById(ProcessorIDs.ID_REVERB)).roomSize, reverb.knobRoomSize.Value);
         Assert.Contains("\"id\":56", UnityEngine.PlayerPrefs.GetString("saved_preset"));
 
+        Play.Backstage(host, eBackstageSection.Reverb);
         host.Click(Item(ProcessorIDs.ID_REVERB, "Add"));
         Assert.Equal(5, Managers.CHM.Nodes.Count);
 
-        foreach (var id in new[] { ProcessorIDs.ID_CHORUS, ProcessorIDs.ID_OCTAVER, ProcessorIDs.ID_OVERDRIVE, ProcessorIDs.ID_DR_MUFF })
+        foreach (var id in new[] { ProcessorIDs.ID_METALHEAD, ProcessorIDs.ID_OD808, ProcessorIDs.ID_OVERDRIVE })
+        {
+            Play.Backstage(host, eBackstageSection.Distortion);
             host.Click(Item(id, "Add"));
+        }
         Assert.Equal(8, Managers.CHM.Nodes.Count);
-        Assert.DoesNotContain(Managers.CHM.Nodes, n => n.ProcessorID == ProcessorIDs.ID_DR_MUFF);
+        Play.Backstage(host, eBackstageSection.Modulation);
+        host.Click(Item(ProcessorIDs.ID_FLANGUM_X, "Add"));
+        Assert.DoesNotContain(Managers.CHM.Nodes, n => n.ProcessorID == ProcessorIDs.ID_FLANGUM_X);
         Assert.False(Managers.CHM.addChainItemButton.activeSelf);
     }
 
@@ -57,8 +64,13 @@ public class BackstageTests
         foreach (var item in Managers.BSM.BackstageItems)
             Assert.Equal(!PurchaseHelper.freeGears.Contains((int)item.processorID), item.unlockButton.activeSelf);
 
-        host.Click(Item(ProcessorIDs.ID_CHORUS, "Unlock"));
+        // Unlock lies over a locked gear's Add: the click opens the purchase window and adds nothing.
+        var chain = Managers.CHM.Nodes.ToList();
+        Play.Backstage(host, eBackstageSection.Modulation);
+        var output = Play.Printed(() => host.Click(Item(ProcessorIDs.ID_CHORUS, "Add")));
+        Assert.Contains("pointer: reached Backstage_ID_CHORUS/Unlock at Add", output);
         Assert.True(Host.Find("IAPWindow").activeSelf);
+        Assert.Equal(chain, Managers.CHM.Nodes);
     }
 
     [Fact]
@@ -68,10 +80,12 @@ public class BackstageTests
         var clip = Item(ProcessorIDs.ID_REVERB, "PlayPreview").transform.parent.GetComponent<AudioSource>().clip;
         clip.SetData(Enumerable.Range(0, clip.samples * 2).Select(i => i % 2 == 0 ? 0.5f : 0.25f).ToArray(), 0);
 
+        Play.Backstage(host, eBackstageSection.Reverb);
         host.Click(Item(ProcessorIDs.ID_REVERB, "PlayPreview"));
         Assert.Equal(20 * System.Math.Log10(0.375), Managers.AUM.GetCurrentAudioOutputLevel(), 1);
         Assert.True(Item(ProcessorIDs.ID_REVERB, "StopPreview").activeSelf);
 
+        host.Execute("click Section_DelayEcho");
         host.Click(Item(ProcessorIDs.ID_DELAY, "PlayPreview"));
         Assert.False(Item(ProcessorIDs.ID_REVERB, "StopPreview").activeSelf);
         Assert.True(Item(ProcessorIDs.ID_DELAY, "StopPreview").activeSelf);

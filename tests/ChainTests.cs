@@ -27,13 +27,14 @@ public class ChainTests
         Assert.Equal(Managers.COLORS.UI_PRESET_SELECTED_COLOR, Managers.PRE.QuickPresetsTexts[2].color);
         Assert.Equal(1, Managers.PRE.QuickPresetsTexts.Count(t => t.color == Managers.COLORS.UI_PRESET_SELECTED_COLOR));
 
-        host.Click(Host.Find("Backstage_ID_CHORUS/Add"));
-        Assert.Equal(new[] { ProcessorIDs.ID_CHORUS }, Saved(2));
+        Play.Backstage(host, eBackstageSection.Reverb);
+        host.Click(Host.Find("Backstage_ID_REVERB/Add"));
+        Assert.Equal(new[] { ProcessorIDs.ID_REVERB }, Saved(2));
         host.Quit();
 
         Play.Start(prefs);
         Assert.Equal(2, Managers.PRE.currentPreset);
-        Assert.Equal(new[] { ProcessorIDs.ID_CHORUS }, Chain());
+        Assert.Equal(new[] { ProcessorIDs.ID_REVERB }, Chain());
         Assert.Equal(Managers.COLORS.UI_PRESET_SELECTED_COLOR, Managers.PRE.QuickPresetsTexts[2].color);
     }
 
@@ -79,6 +80,7 @@ public class ChainTests
         Assert.False(Host.Find("Backstage_ID_DELAY/Added").activeSelf);
 
         var gain = ((Gear_SingleLooperPedal)Managers.CHM.activatedGearList.Single(p => p is Gear_SingleLooperPedal)).sliderGain;
+        host.Click(Icon(ProcessorIDs.ID_SINGLE_LOOPER));
         host.Drag(gain.gameObject, gain.transform.position.x, gain.transform.position.y + 0.5f);
         float value = gain.Value;
         host.Quit();
@@ -104,9 +106,9 @@ public class ChainTests
         var host = Play.Start(Play.OnboardedPrefs());
         int min = ScrollAreaHelper.inst.minChainSizeForScrollable;
         Assert.False(Managers.CHM.Tk2dUIScrollableAreaChainView.allowScrollWheel);
-        foreach (var id in new[] { ProcessorIDs.ID_CHORUS, ProcessorIDs.ID_REVERB }.Take(min - 4))
+        foreach (var id in new[] { ProcessorIDs.ID_REVERB, ProcessorIDs.ID_ROADS }.Take(min - 4))
         {
-            host.Execute("key B");
+            Play.Backstage(host, eBackstageSection.Reverb);
             host.Click(Host.Find("Backstage_" + id + "/Add"));
         }
         Assert.Equal(min, Managers.CHM.Nodes.Count);

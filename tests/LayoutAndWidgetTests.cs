@@ -17,9 +17,7 @@ public class LayoutAndWidgetTests
         Assert.Equal(eDeviceType.Ipad, Managers.ANCM.deviceType);
 
         var container = Host.Find("ItemContainer").GetComponent<PGItemContainer>();
-        container.ExcludeItems.Add(container.Items[3]);
-        container.InitWithSize(-3, 3);
-        Assert.Equal(new[] { -3f, -1f, 1f }, container.Items.Take(3).Select(t => (float)System.Math.Round(t.position.x, 3)).ToArray());
+        Assert.Equal(new[] { -3f, -1.5f, 0f, 1.5f }, container.Items.Select(t => (float)System.Math.Round(t.position.x, 3)).ToArray());
 
         bool ran = false;
         PGTaskManager.inst.TimedMethod(0.5f, () => ran = true);

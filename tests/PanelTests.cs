@@ -58,6 +58,7 @@ public class PanelTests
 
             foreach (var panel in Managers.CHM.activatedGearList.ToList())
             {
+                host.Click(panel.GearIcon.gameObject);
                 int i = 0;
                 foreach (var f in panel.GetType().GetFields().Where(f => typeof(BaseProcessorController).IsAssignableFrom(f.FieldType)))
                 {
@@ -150,6 +151,9 @@ public class PanelTests
         var host = Play.Start(PrefsWith(EqAndShifter));
         var shifter = (Gear_PitchShifterPedal)Managers.CHM.activatedGearList[1];
         var up = Host.Find("Gear_PitchShifterPedal/shiftController/ShiftUp");
+        // Parked off screen until its icon is tapped.
+        Assert.Contains("pointer: nothing there at ShiftUp", Play.Printed(() => host.Click(up)));
+        host.Click(Host.Find("Icon_ID_PITCH_SHIFTER"));
 
         host.Click(up);
         host.Click(up);
@@ -166,7 +170,7 @@ public class PanelTests
     [Fact]
     public void LooperGoesThroughItsStatesWithTheCountdownBeforePlay()
     {
-        var output = Play.Run(Play.NewPrefs(), "", "wait 2", "click Gear_SingleLooperPedal/stateSwitch", "click Gear_SingleLooperPedal/stateSwitch",
+        var output = Play.Run(Play.NewPrefs(), "", "wait 2", "click Icon_ID_SINGLE_LOOPER", "click Gear_SingleLooperPedal/stateSwitch", "click Gear_SingleLooperPedal/stateSwitch",
             "click Gear_SingleLooperPedal/stateSwitch", "show Gear_SingleLooperPedal/stateSwitch/counter", "wait 4", "show Gear_SingleLooperPedal/stateSwitch/counter",
             "click Gear_SingleLooperPedal/stateSwitch", "click Gear_SingleLooperPedal/stateSwitch/Reset", "quit");
 

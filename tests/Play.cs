@@ -27,6 +27,13 @@ static class Play
         return host;
     }
 
+    /// <summary>Opens the backstage (key B) scrolled to a section, as a user does before clicking its gear.</summary>
+    public static void Backstage(Host host, eBackstageSection section)
+    {
+        host.Execute("key B");
+        host.Execute("click Section_" + section);
+    }
+
     /// <summary>The lines the program printed while the action ran in this process.</summary>
     public static string[] Printed(Action action)
     {

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 [Collection("scene")]
@@ -36,11 +35,10 @@ public class SettingsAndViewsTests
         host.Wait(3.1f);
         Assert.Equal("", settings.feedbackText.text);
 
-        var item = settings.bufferSizeDropdown.GetComponent<BaseSettingsItem>();
-        item.OnPointerEnter(new PointerEventData());
+        host.Execute("hover BufferSizeDropdown");
         Assert.True(settings.helpBox.activeSelf);
         Assert.Contains("BufferSizeDropdown help", settings.helpBoxText.text);
-        item.OnPointerExit(new PointerEventData());
+        host.Execute("hover FeedbackText");
         Assert.False(settings.helpBox.activeSelf);
 
         host.Execute("key Escape");
@@ -71,10 +69,12 @@ public class SettingsAndViewsTests
         Assert.True(Managers.VGM.IsVirtualGuitaristPlaying());
         Assert.Equal(1, Managers.AUM.IsVirtualGuitaristPlaying());
 
+        Play.Backstage(host, eBackstageSection.Reverb);
         host.Click(Host.Find("Backstage_ID_REVERB/PlayPreview"));
         Assert.False(Managers.VGM.IsVirtualGuitaristPlaying());
         Assert.Equal(0, Managers.AUM.IsVirtualGuitaristPlaying());
 
+        host.Execute("key Escape");
         host.Click(Host.Find("Type3"));
         host.Click(Host.Find("PlayButton"));
         Assert.Equal(0, Managers.AUM.IsVirtualGuitaristPlaying());
@@ -94,7 +94,7 @@ public class SettingsAndViewsTests
             Assert.Equal(bar, io.progressBarOutput.scale.x, 2);
 
             // A preview's clip (a blank placeholder) is what the output plays.
-            host.Execute("key B");
+            Play.Backstage(host, eBackstageSection.Reverb);
             host.Click(Host.Find("Backstage_ID_REVERB/PlayPreview"));
             host.Wait(0.5f);
             Assert.Equal(bar, io.progressBarInput.scale.x, 2);
@@ -161,9 +161,9 @@ public class SettingsAndViewsTests
     [Fact]
     public void WindowCloseMinimisesAndTheReportMenuSendsAReport()
     {
-        var output = Play.Run(Play.OnboardedPrefs(), "", "wait 0.5", "click CloseWindowButton", "menu Help \"Send a Report\"", "quit");
+        var output = Play.Run(Play.OnboardedPrefs(), "", "wait 0.5", "click CloseWindowButton", "menu Help \"Send a Report\"", "click UserReportButton", "quit");
         Assert.Contains("window: minimised", output);
         Assert.Contains("user reporting: configured", output);
-        Assert.Single(output.Split('\n').Where(l => l.StartsWith("user report: ")));
+        Assert.Equal(2, output.Split('\n').Count(l => l.StartsWith("user report: UserReportingMonitor")));
     }
 }

@@ -14,14 +14,15 @@ public class StoreTests
     public void StorePurchaseFailsUnpaidUnlessATestMakesItPay()
     {
         var host = Play.Start(Play.OnboardedPrefs());
-        Singleton<PurchaseHelper>.Instance.BuyLifetimeProduct();
+        host.Click(Host.Find("GoPremiumButton"));
+        host.Click(Host.Find("StoreButton"));
         host.Frames(2);
         Assert.Equal("Purchase Failed", PopupTitle());
         Assert.False(Singleton<DPBaseUser>.Instance.IsPremium);
         Assert.Contains(Managers.BSM.BackstageItems, i => i.unlockButton.activeSelf);
 
         StandardPurchasingModule.TestPaysNextPurchase = true;
-        Singleton<PurchaseHelper>.Instance.BuyLifetimeProduct();
+        host.Click(Host.Find("StoreButton"));
         host.Frames(2);
         Assert.Equal("Success", PopupTitle());
         Assert.True(Singleton<DPBaseUser>.Instance.IsPremium);
@@ -58,8 +59,10 @@ public class StoreTests
     public void LinksOpenTheirAddresses()
     {
         var output = Play.Run(Play.OnboardedPrefs(), "", "wait 0.5", "menu Account \"Reset Password\"", "menu Account Account", "menu Help \"Terms of Services\"",
-            "menu Help \"Privacy Policy\"", "menu Account Login", "click ForgotPasswordButton", "click OnInstagramClicked", "click OnWebsiteClicked",
-            "click onTcHeliconPurchaseButtonClick", "click onBandLabPurchaseButtonClick", "click onPurchaseAudioOutputButtonClick", "quit");
+            "menu Help \"Privacy Policy\"", "menu Account Login", "click ForgotPasswordButton", "click LoginWindow/CloseButton", "click OnInstagramClicked",
+            "click OnWebsiteClicked", "click HowToConnectButton", "wait 0.5", "click onTcHeliconPurchaseButtonClick", "click onUsbSoundCardCButtonClick", "wait 0.5",
+            "click onTcHeliconPurchaseButtonClick", "click Close_usbConnector", "click onUseJackButtonClick", "click onAnalogSoundCardButtonClick", "wait 0.5",
+            "click onBandLabPurchaseButtonClick", "click Close_analogConnector", "click onAudioOutputButtonClick", "wait 0.5", "click onPurchaseAudioOutputButtonClick", "quit");
         var urls = output.Split('\n').Where(l => l.StartsWith("open url: ")).Select(l => l.Substring(10).Trim()).ToArray();
         Assert.Equal(new[] { "https://account.app.example/forgot-password", "https://account.app.example", "https://app.example/tos", "https://app.example/privacy/",
             "https://account.toneapp.example/forgot-password", "https://www.instagram.com/exampleapp", "https://www.app.example",

@@ -163,7 +163,7 @@ namespace UnityEngine
 
     /// <summary>
     /// The running scene: every object, the message calls, coroutines and the player loop the host
-    /// steps.
+    /// steps. An exception in a script's message or coroutine is logged and the frame goes on.
     /// </summary>
     public static class Scene
     {
@@ -249,7 +249,9 @@ namespace UnityEngine
             if (m == null) return false;
             var ps = m.GetParameters();
             if (ps.Length == 1 && !withArg && arg == null && ps[0].ParameterType.IsValueType) return false;
-            var result = m.Invoke(c, ps.Length == 0 ? null : new[] { arg });
+            object result;
+            try { result = m.Invoke(c, ps.Length == 0 ? null : new[] { arg }); }
+            catch (TargetInvocationException ex) { Debug.LogException(ex.InnerException); return true; }
             if (result is IEnumerator e && c is MonoBehaviour mb) StartCoroutine(mb, e);
             return true;
         }
@@ -412,7 +414,12 @@ namespace UnityEngine
             DeliverMouse();
             foreach (var b in LiveBehaviours().ToList()) if (b.IsLive && b.started) Call(b, "Update");
             foreach (var co in coroutines.ToList())
-                if (!co.done && !Waiting(co)) { co.waitingFor = null; Advance(co); }
+                if (!co.done && !Waiting(co))
+                {
+                    co.waitingFor = null;
+                    try { Advance(co); }
+                    catch (Exception e) { co.done = true; coroutines.Remove(co); Debug.LogException(e); }
+                }
                 else if (co.done) coroutines.Remove(co);
             foreach (var u in updaters.ToList()) u();
             Input.EndFrame();

@@ -213,6 +213,23 @@ namespace UnityEngine
             return amin.x <= bmax.x && amax.x >= bmin.x && amin.y <= bmax.y && amax.y >= bmin.y;
         }
 
+        /// <summary>
+        /// What a ray from the camera through a world point hits, as the engine's and 2D Toolkit's
+        /// raycasts find it: the front-most (nearest the camera) active, enabled, non-trigger collider.
+        /// </summary>
+        public static Collider FirstHit(Vector3 point)
+        {
+            Collider first = null;
+            float nearest = float.MaxValue;
+            foreach (Collider c in Scene.ActiveComponents(typeof(Collider)))
+            {
+                c.WorldBox(out var min, out var max);
+                if (c.enabled && !c.isTrigger && point.x >= min.x && point.x <= max.x && point.y >= min.y && point.y <= max.y && min.z < nearest)
+                { first = c; nearest = min.z; }
+            }
+            return first;
+        }
+
         internal static void Simulate()
         {
             var all = Scene.ActiveComponents(typeof(Collider)).Cast<Collider>().Where(c => c.enabled).ToList();
