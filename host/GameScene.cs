@@ -13,8 +13,6 @@ using UnityEngine.UI.Extensions;
 
 public static class GameScene
 {
-    /// <summary>Holds the prefabs: inactive, so they receive no messages; their clones do.</summary>
-    public static GameObject Prefabs;
     public static Camera UICamera;
 
     static GameObject Obj(string name, Transform parent = null, float x = 0, float y = 0, float z = 0, bool active = true)
@@ -184,7 +182,8 @@ public static class GameScene
         Screen.width = 1280; Screen.height = 720;
         Scene.BeginLoad();
 
-        Prefabs = Obj("Prefabs", null, 0, 0, 0, false);
+        // Holds the prefabs: inactive, so they receive no messages; their clones do.
+        var prefabs = Obj("Prefabs", null, 0, 0, 0, false);
 
         var utils = Add<DPUtils>(Obj("DPUtils"));
         utils.initialAmpScaleForMac = 1f;
@@ -206,7 +205,7 @@ public static class GameScene
 
         // Views
         var viewMgr = Add<DPViewManager>(Obj("DPViewManager"));
-        var popup = Add<DPPopup>(Obj("Popup", Prefabs.transform));
+        var popup = Add<DPPopup>(Obj("Popup", prefabs.transform));
         popup.popupWindow = Obj("popupWindow", popup.transform, 0, 0, 0, false);
         Backdrop(popup.popupWindow);
         popup.popupPanel = Obj("popupPanel", popup.popupWindow.transform);
@@ -271,9 +270,9 @@ public static class GameScene
         chain.GearUIPrefabs = new List<DPBaseProcessorUI>();
         foreach (var t in PanelTypes())
         {
-            var panel = Panel(t, Prefabs.transform);
+            var panel = Panel(t, prefabs.transform);
             chain.GearUIPrefabs.Add(panel);
-            chain.chainGearPrefabs.Add(Icon(panel.ProcessorID, Prefabs.transform));
+            chain.chainGearPrefabs.Add(Icon(panel.ProcessorID, prefabs.transform));
         }
         Add<DPGearManager>(Obj("DPGearManager"));
 

@@ -188,11 +188,11 @@ public class Host
         Frames(2);
     }
 
-    /// <summary>Runs one input command; false when the command is not known.</summary>
-    public bool Execute(string line)
+    /// <summary>Runs one input command.</summary>
+    public void Execute(string line)
     {
         var words = Split(line);
-        if (words.Length == 0) return true;
+        if (words.Length == 0) return;
         GameObject Target()
         {
             var go = Find(words[1]);
@@ -204,36 +204,35 @@ public class Host
         {
             switch (words[0])
             {
-                case "click": { var go = Target(); if (go != null) Click(go); return true; }
+                case "click": { var go = Target(); if (go != null) Click(go); return; }
                 case "drag":
                 {
                     var go = Target();
                     if (go != null) Drag(go, F(words[2]), F(words[3]));
-                    return true;
+                    return;
                 }
                 case "key":
                     Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1], true));
                     Frame();
-                    return true;
-                case "hover": { var go = Target(); if (go != null) Hover(go); return true; }
-                case "type": { var go = Reached(); if (go != null) go.GetComponent<TMP_InputField>().text = words.Length > 2 ? words[2] : ""; Frame(); return true; }
-                case "select": { var go = Reached(); if (go != null) go.GetComponent<TMP_Dropdown>().value = int.Parse(words[2]); Frame(); return true; }
+                    return;
+                case "hover": { var go = Target(); if (go != null) Hover(go); return; }
+                case "type": { var go = Reached(); if (go != null) go.GetComponent<TMP_InputField>().text = words.Length > 2 ? words[2] : ""; Frame(); return; }
+                case "select": { var go = Reached(); if (go != null) go.GetComponent<TMP_Dropdown>().value = int.Parse(words[2]); Frame(); return; }
                 case "menu":
                     ClickMenuItem(words[1], words[2]);
                     Frame();
-                    return true;
-                case "show": { var go = Target(); if (go != null) Console.WriteLine(Describe(go)); return true; }
-                case "wait": Wait(F(words[1])); return true;
-                case "quit": Quit(); return true;
+                    return;
+                case "show": { var go = Target(); if (go != null) Console.WriteLine(Describe(go)); return; }
+                case "wait": Wait(F(words[1])); return;
+                case "quit": Quit(); return;
             }
         }
         catch (Exception e) when (!(e is OutOfMemoryException))
         {
             Console.WriteLine("error: " + (e is TargetInvocationException ? e.InnerException : e));
-            return true;
+            return;
         }
         Console.WriteLine("unknown command: " + line);
-        return false;
     }
 
     static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

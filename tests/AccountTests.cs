@@ -20,7 +20,7 @@ public sealed class AccountServer : IDisposable
         int port = ((IPEndPoint)listener.LocalEndpoint).Port;
         listener.Stop();
         var dir = Path.GetDirectoryName(typeof(Host).Assembly.Location);
-        var accounts = Path.Combine(Path.GetTempPath(), "accounts-" + Guid.NewGuid().ToString("N") + ".json");
+        var accounts = Path.Combine(Play.Temp, "accounts-" + Guid.NewGuid().ToString("N") + ".json");
         process = Process.Start(new ProcessStartInfo("mono", "AccountServer.exe " + port + " " + accounts)
         {
             WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true,
@@ -108,7 +108,7 @@ public class AccountTests : IClassFixture<AccountServer>
         Assert.Equal(0, IsMenuItemEnabled("Account", "Logout"));
         Assert.Equal(1, IsMenuItemEnabled("Account", "Login"));
         Assert.True(Managers.SVM.loginButton.activeSelf);
-        Assert.Single(output.Where(l => l.StartsWith("analytics: user_logged_out")));
+        Assert.Single(output, l => l.StartsWith("analytics: user_logged_out"));
     }
 
     [Fact]

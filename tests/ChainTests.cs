@@ -15,8 +15,6 @@ public class ChainTests
     }
     static GameObject Icon(ProcessorIDs id) { return Host.Find("Icon_" + id); }
 
-    static readonly ProcessorIDs[] BuiltIn = { ProcessorIDs.ID_STOCKAMP, ProcessorIDs.ID_DELAY, ProcessorIDs.ID_SINGLE_LOOPER, ProcessorIDs.ID_CAB_STOCK };
-
     [Fact]
     public void QuickPresetSlotRebuildsTheChainAndIsRememberedForTheNextStart()
     {
@@ -51,53 +49,27 @@ public class ChainTests
     }
 
     [Fact]
-    public void ChainEditsPersistAcrossStarts()
+    public void ChainEditsReachTheEngineAndPersistAcrossStarts()
     {
+        // A drag that ends where it began changes nothing; a fast one past three neighbours puts the
+        // amp last; one onto the trash zone removes the delay; then the looper's gain is moved.
         var prefs = Play.OnboardedPrefs();
-        var host = Play.Start(prefs);
-        var stock = Icon(ProcessorIDs.ID_STOCKAMP).transform.position;
-
-        // A drag that ends where it began changes nothing.
-        host.Drag(Icon(ProcessorIDs.ID_STOCKAMP), stock.x, stock.y);
-        host.Wait(0.5f);
-        Assert.Equal(BuiltIn, Chain());
-
-        // Dragged past two neighbours: the new order is the chain and the saved preset.
-        host.Drag(Icon(ProcessorIDs.ID_STOCKAMP), stock.x + 1.5f, stock.y);
-        host.Wait(0.5f);
-        var reordered = new[] { ProcessorIDs.ID_DELAY, ProcessorIDs.ID_SINGLE_LOOPER, ProcessorIDs.ID_STOCKAMP, ProcessorIDs.ID_CAB_STOCK };
-        Assert.Equal(reordered, Chain());
-        Assert.Equal(reordered, Saved(0));
-
-        // Dropped on the trash zone: gone from chain and preset, addable again in the backstage.
-        var trash = Host.Find("RemoveZone").transform.position;
-        host.Drag(Icon(ProcessorIDs.ID_DELAY), trash.x, trash.y);
-        host.Wait(0.5f);
-        var removed = reordered.Skip(1).ToArray();
-        Assert.Equal(removed, Chain());
-        Assert.Equal(removed, Saved(0));
-        Assert.True(Host.Find("Backstage_ID_DELAY/Add").activeSelf);
-        Assert.False(Host.Find("Backstage_ID_DELAY/Added").activeSelf);
-
-        var gain = ((Gear_SingleLooperPedal)Managers.CHM.activatedGearList.Single(p => p is Gear_SingleLooperPedal)).sliderGain;
-        host.Click(Icon(ProcessorIDs.ID_SINGLE_LOOPER));
-        host.Drag(gain.gameObject, gain.transform.position.x, gain.transform.position.y + 0.5f);
-        float value = gain.Value;
-        host.Quit();
+        var lines = Play.Run(prefs, "", "wait 0.5", "drag Icon_ID_STOCKAMP -4 2.59", "wait 0.5", "drag Icon_ID_STOCKAMP 6 2.59", "wait 0.5",
+            "drag Icon_ID_DELAY 0 -2", "wait 0.5", "click Icon_ID_SINGLE_LOOPER", "drag Gear_SingleLooperPedal/sliderGain -4 -0.4", "quit").Split('\n');
+        var chains = lines.Where(l => l.StartsWith("engine: chain = ")).Select(l => l.Substring(16).Trim()).Distinct().ToArray();
+        Assert.Equal(new[] { "[0,13,38,63]", "[13,38,63,0]", "[38,63,0,13]", "[38,63,0]" }, chains);
+        float gain = float.Parse(lines.Last(l => l.StartsWith("engine: SingleLooperPedal.setGain")).Split('=')[1], System.Globalization.CultureInfo.InvariantCulture);
 
         Play.Start(prefs);
-        Assert.Equal(removed, Chain());
+        var chain = new[] { ProcessorIDs.ID_SINGLE_LOOPER, ProcessorIDs.ID_CAB_STOCK, ProcessorIDs.ID_STOCKAMP };
+        Assert.Equal(chain, Chain());
+        Assert.Equal(chain, Saved(0));
+        Assert.True(Host.Find("Backstage_ID_DELAY/Add").activeSelf);
+        Assert.False(Host.Find("Backstage_ID_DELAY/Added").activeSelf);
         var looper = (Gear_SingleLooperPedal)Managers.CHM.activatedGearList.Single(p => p is Gear_SingleLooperPedal);
-        Assert.Equal(value, looper.sliderGain.Value, 3);
-        Assert.Equal(value, Managers.AUM.SingleLooperPedal_getGain(), 3);
-    }
-
-    [Fact]
-    public void TheEngineGetsEachNewChainOrder()
-    {
-        var output = Play.Run(Play.OnboardedPrefs(), "", "wait 0.5", "drag Icon_ID_STOCKAMP 6 2.59", "wait 0.5", "drag Icon_ID_STOCKAMP -2.5 2.59", "wait 0.5", "drag Icon_ID_CAB_STOCK 0 -2", "wait 0.5", "quit");
-        var chains = output.Split('\n').Where(l => l.StartsWith("engine: chain = ")).Select(l => l.Substring(16).Trim()).Distinct().ToArray();
-        Assert.Equal(new[] { "[0,13,38,63]", "[13,38,63,0]", "[13,0,38,63]", "[13,0,38]" }, chains);
+        Assert.NotEqual(50f, gain);
+        Assert.Equal(gain, looper.sliderGain.Value, 3);
+        Assert.Equal(gain, Managers.AUM.SingleLooperPedal_getGain(), 3);
     }
 
     [Fact]

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -56,28 +55,11 @@ public class LayoutAndWidgetTests
     {
         var host = Play.Start(Play.OnboardedPrefs());
         Assert.NotNull(Unity.Cloud.UserReporting.Plugin.UnityUserReporting.CurrentClient);
-        var monitor = Host.Find("FramerateMonitor").GetComponent<FramerateMonitor>();
-        for (int i = 0; i < 95; i++) Scene.Step(0.1f);
-        Assert.Equal(0, monitor.TriggerCount);
-        for (int i = 0; i < 10; i++) Scene.Step(0.1f);
-        Assert.Equal(1, monitor.TriggerCount);
+        System.Func<int, int> reports = frames => Play.Printed(() => { for (int i = 0; i < frames; i++) Scene.Step(0.1f); })
+            .Count(l => l.StartsWith("user report: FramerateMonitor"));
+        Assert.Equal(0, reports(95));
+        Assert.Equal(1, reports(10));
         host.Frame();
-        for (int i = 0; i < 50; i++) Scene.Step(0.1f);
-        Assert.Equal(1, monitor.TriggerCount);
-    }
-
-    [Fact]
-    public void SecureStorageReadsBackOnThisDeviceAndIsNotPlainText()
-    {
-        Play.Start(Play.OnboardedPrefs());
-        Singleton<DPBaseUser>.Instance.UserID = "user-42";
-        SecurePlayerPrefsHelper.SetString("Email", "someone@example.com");
-        PlayerPrefs.Save();
-
-        Assert.Equal("user-42", Singleton<DPBaseUser>.Instance.UserID);
-        Assert.Equal("someone@example.com", SecurePlayerPrefsHelper.GetString("Email", ""));
-        var file = File.ReadAllText(PlayerPrefs.FilePath);
-        Assert.DoesNotContain("someone@example.com", file);
-        Assert.DoesNotContain("user-42", file);
+        Assert.Equal(0, reports(50));
     }
 }

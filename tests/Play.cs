@@ -4,14 +4,25 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using UnityEngine;
+using Xunit;
+
+/// <summary>The tests share one scene, so they run one at a time; their temp folder goes when they end.</summary>
+[CollectionDefinition("scene")]
+public class SceneCollection : ICollectionFixture<SceneCollection.TempFolder>
+{
+    public sealed class TempFolder : IDisposable { public void Dispose() { Directory.Delete(Play.Temp, true); } }
+}
 
 static class Play
 {
     /// <summary>Where the account server is; a closed local port unless a test starts the stand-in.</summary>
     public static string AccountServer = "http://127.0.0.1:9/";
 
+    /// <summary>This run's temp folder, removed when the tests end.</summary>
+    public static readonly string Temp = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"))).FullName;
+
     /// <summary>A PlayerPrefs file of its own for a test; pass it again for a "next run".</summary>
-    public static string NewPrefs() { return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt"); }
+    public static string NewPrefs() { return Path.Combine(Temp, "prefs-" + Guid.NewGuid().ToString("N") + ".txt"); }
 
     /// <summary>A PlayerPrefs file of a user who has been through onboarding.</summary>
     public static string OnboardedPrefs() { var p = NewPrefs(); File.WriteAllText(p, "is_onboarding_shown\t1\n"); return p; }

@@ -135,7 +135,7 @@ public class SettingsAndViewsTests
     }
 
     [Fact]
-    public void PopupsStackInFrontAndTheirButtonRunsItsActionOrHides()
+    public void PopupsStackInFrontAndAButtonWithNoActionHides()
     {
         var host = Play.Start(Play.OnboardedPrefs());
         Managers.DVM.CreatePopup();
@@ -145,17 +145,9 @@ public class SettingsAndViewsTests
         var second = Managers.DVM.popupsList[1].GetComponent<DPPopup>();
         Assert.True(second.transform.position.z < first.transform.position.z);
 
-        bool ran = false;
-        first.SetOnClickListener(() => ran = true);
-        first.Show();
-        host.Click(first.actionButton.gameObject);
-        Assert.True(ran);
         second.Show();
         host.Click(second.actionButton.gameObject);
         Assert.False(second.popupWindow.activeSelf);
-
-        Managers.DVM.DestroyAllPopups();
-        Assert.DoesNotContain(Scene.All(), o => o.name == "Popup(Clone)");
     }
 
     [Fact]

@@ -39,7 +39,7 @@ public class StoreTests
     [Fact]
     public void ANewerVersionInTheRemoteConfigShowsTheUpdatePopup()
     {
-        var config = Path.GetTempFileName();
+        var config = Path.Combine(Play.Temp, "remote-config.json");
         File.WriteAllText(config, "{\"force_update_enabled\":true,\"windows_force_update_version\":101,\"force_update_popup_title\":\"Update needed\","
             + "\"force_update_popup_message_windows\":\"Please update\",\"windows_download_url\":\"https://example.org/download\"}");
         var show = new[] { "wait 0.5", "show popupPanel/title", "show popupPanel/message", "click popupPanel/actionButton", "quit" };

@@ -7,9 +7,8 @@ using System.Runtime.InteropServices;
 /// </summary>
 public partial class DPChainManager {
 
-    // The ids last handed to the engine. They stay pinned until the next call replaces them,
+    // The ids last handed to the engine stay pinned until the next call replaces them,
     // because the engine may go on reading the pointer after the call returns.
-    int[]    nativeChainList;
     GCHandle nativeChainListHandle;
 
     /// <summary>
@@ -22,20 +21,12 @@ public partial class DPChainManager {
 
         GCHandle handle       = GCHandle.Alloc(chainList, GCHandleType.Pinned);
         int*     firstElement = (int*)handle.AddrOfPinnedObject();
-        try {
-            Managers.AUM.SetChainListAndLength(ref firstElement, ids.Count);
-        }
-        catch {
-            // The engine never got this list, so it is not kept pinned.
-            handle.Free();
-            throw;
-        }
+        Managers.AUM.SetChainListAndLength(ref firstElement, ids.Count);
 
         // The previous list is released only now that the engine has been given the new one.
         if (nativeChainListHandle.IsAllocated) {
             nativeChainListHandle.Free();
         }
-        nativeChainList       = chainList;
         nativeChainListHandle = handle;
     }
 }

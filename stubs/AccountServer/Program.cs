@@ -25,9 +25,7 @@ static class Program
 
     static int Main(string[] args)
     {
-        int port = 8787;
-        if (args.Length > 0 && (!int.TryParse(args[0], out port) || port < 1 || port > 65535))
-        { Console.Error.WriteLine("usage: mono AccountServer.exe PORT [ACCOUNTS_FILE]"); return 2; }
+        int port = args.Length > 0 ? int.Parse(args[0]) : 8787;
         storePath = Path.GetFullPath(args.Length > 1 ? args[1] : "accounts.json");
         try
         {
@@ -99,7 +97,7 @@ static class Program
     static Dictionary<string, string> LogIn(Dictionary<string, string> f)
     {
         string password = Get(f, "password");
-        if (!store.accounts.TryGetValue(Norm(Get(f, "email")), out var acc) || !SlowEquals(acc.hash, Hash(acc.salt, password)))
+        if (!store.accounts.TryGetValue(Norm(Get(f, "email")), out var acc) || acc.hash != Hash(acc.salt, password))
             return Status("401", "wrong email or password");
         return NewSession(acc, Get(f, "UUID"));
     }
@@ -124,11 +122,9 @@ static class Program
         return new Dictionary<string, string> { ["status"] = "200", ["sessionID"] = sid, ["userID"] = acc.userID, ["isPremium"] = "false" };
     }
 
-    static void Save()   // write to a temp file, then swap it in, so a kill mid-write never leaves a torn file
+    static void Save()
     {
-        string tmp = storePath + ".tmp";
-        File.WriteAllText(tmp, JsonConvert.SerializeObject(store, Formatting.Indented));
-        if (File.Exists(storePath)) File.Replace(tmp, storePath, null); else File.Move(tmp, storePath);
+        File.WriteAllText(storePath, JsonConvert.SerializeObject(store, Formatting.Indented));
     }
 
     static Dictionary<string, string> ParseForm(HttpListenerRequest req)
@@ -164,12 +160,5 @@ static class Program
     {
         using (var sha = SHA256.Create())
             return string.Concat(sha.ComputeHash(Encoding.UTF8.GetBytes(salt + ":" + password)).Select(x => x.ToString("x2")));
-    }
-
-    static bool SlowEquals(string a, string b)
-    {
-        int diff = a.Length ^ b.Length;
-        for (int i = 0; i < Math.Min(a.Length, b.Length); i++) diff |= a[i] ^ b[i];
-        return diff == 0;
     }
 }

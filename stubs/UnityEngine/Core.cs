@@ -31,7 +31,7 @@ namespace UnityEngine
         public override int GetHashCode() { return instanceId; }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
-        public static void Destroy(Object obj, float t = 0f) { Scene.Destroy(obj); }
+        public static void Destroy(Object obj) { Scene.Destroy(obj); }
         public static void DontDestroyOnLoad(Object target) { }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Scene.Clone(original, position, rotation); }
@@ -91,7 +91,7 @@ namespace UnityEngine
             return Scene.Collect(this, c => c is T && (includeInactive || c.gameObject.activeInHierarchy)).Cast<T>().ToArray();
         }
 
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        public void SendMessage(string methodName, object value = null)
         {
             foreach (var c in components.ToList()) Scene.Call(c, methodName, value, value != null);
         }
@@ -113,8 +113,6 @@ namespace UnityEngine
             return Scene.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
         }
     }
-
-    public enum SendMessageOptions { RequireReceiver }
 
     public class Component : Object
     {

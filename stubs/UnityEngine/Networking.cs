@@ -47,7 +47,6 @@ namespace UnityEngine.Networking
         readonly byte[] body;
         volatile bool done;
         volatile HttpWebRequest pending;
-        UnityWebRequestAsyncOperation operation;
 
         UnityWebRequest(string url, string method, byte[] body)
         {
@@ -56,7 +55,6 @@ namespace UnityEngine.Networking
 
         public static UnityWebRequest Post(string uri, WWWForm formData)
         {
-            formData = formData ?? new WWWForm();
             return new UnityWebRequest(uri, "POST", formData.data);
         }
 
@@ -66,14 +64,12 @@ namespace UnityEngine.Networking
         public Result result { get; private set; } = Result.InProgress;
         /// <summary>Null on success; "HTTP/1.1 500 Internal Server Error" for an HTTP error status.</summary>
         public string error { get; private set; }
-        public long responseCode { get; private set; }
         public DownloadHandler downloadHandler { get; } = new DownloadHandler();
 
         /// <summary>Starts the request on a background thread; the operation is done when it ends.</summary>
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
-            if (operation != null) throw new InvalidOperationException("UnityWebRequest has already been sent; its request cannot be sent again");
-            operation = new UnityWebRequestAsyncOperation(this);
+            var operation = new UnityWebRequestAsyncOperation(this);
             new Thread(Run) { IsBackground = true, Name = "UnityWebRequest " + url }.Start();
             return operation;
         }
@@ -113,16 +109,16 @@ namespace UnityEngine.Networking
 
         void Read(HttpWebResponse response)
         {
-            responseCode = (long)response.StatusCode;
+            long code = (long)response.StatusCode;
             using (var ms = new MemoryStream())
             {
                 response.GetResponseStream().CopyTo(ms);
                 downloadHandler.data = ms.ToArray();
             }
-            if (responseCode >= 400)
+            if (code >= 400)
             {
                 result = Result.ProtocolError;
-                error = "HTTP/" + response.ProtocolVersion + " " + responseCode + " " + response.StatusDescription;
+                error = "HTTP/" + response.ProtocolVersion + " " + code + " " + response.StatusDescription;
             }
             else result = Result.Success;
         }

@@ -18,7 +18,7 @@ namespace UnityEngine.Purchasing
     public enum ProductType { NonConsumable = 1 }
     public enum PurchaseProcessingResult { Complete }
     public enum InitializationFailureReason { }
-    public enum PurchaseFailureReason { PurchasingUnavailable, ProductUnavailable = 2 }
+    public enum PurchaseFailureReason { PurchasingUnavailable }
 
     public interface IStoreListener
     {
@@ -43,9 +43,8 @@ namespace UnityEngine.Purchasing
 
     public class ProductDefinition
     {
-        public ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
+        public ProductDefinition(string id, ProductType type) { this.id = id; }
         public string id { get; }
-        public ProductType type { get; }
     }
 
     /// <summary>The stand-in store knows no prices: the strings are empty.</summary>
@@ -93,7 +92,6 @@ namespace UnityEngine.Purchasing
 
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
-            definitions.RemoveAll(d => d.id == id);
             definitions.Add(new ProductDefinition(id, type));
             return this;
         }
@@ -125,18 +123,16 @@ namespace UnityEngine.Purchasing
         {
             bool pays = StandardPurchasingModule.TestPaysNextPurchase;
             StandardPurchasingModule.TestPaysNextPurchase = false;
-            bool known = product != null && products.all.Contains(product);
             IAPUtil.Defer(() =>
             {
-                if (known && pays)
+                if (pays)
                 {
                     Debug.Log("purchasing: " + product.definition.id + " paid (test hook)");
                     listener.ProcessPurchase(new PurchaseEventArgs(product));
                     return;
                 }
-                var reason = known ? PurchaseFailureReason.PurchasingUnavailable : PurchaseFailureReason.ProductUnavailable;
-                Debug.Log("purchasing: " + (product?.definition.id ?? "null") + " not paid (" + reason + ")");
-                listener.OnPurchaseFailed(product, reason);
+                Debug.Log("purchasing: " + product.definition.id + " not paid (PurchasingUnavailable)");
+                listener.OnPurchaseFailed(product, PurchaseFailureReason.PurchasingUnavailable);
             });
         }
 

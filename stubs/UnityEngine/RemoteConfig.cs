@@ -12,12 +12,10 @@ using UnityEngine;
 namespace Unity.RemoteConfig
 {
     public enum ConfigOrigin { Default, Remote = 2 }
-    public enum ConfigRequestStatus { Failed = 1, Success }
 
     public struct ConfigResponse
     {
         public ConfigOrigin requestOrigin;
-        public ConfigRequestStatus status;
     }
 
     /// <summary>Values of the last fetch; getters answer the given default for a missing key.</summary>
@@ -43,25 +41,24 @@ namespace Unity.RemoteConfig
     {
         public static event Action<ConfigResponse> FetchCompleted;
         public static RuntimeConfig appConfig { get; } = new RuntimeConfig();
-        public static string environmentID { get; private set; }
+        /// <summary>The stand-in has one environment.</summary>
+        public static void SetEnvironmentID(string environmentID) { }
 
-        public static void SetEnvironmentID(string environmentID) { ConfigManager.environmentID = environmentID; }
-
-        static int fetchFrame = -1;
+        static float fetchTime = -1;
 
         /// <summary>Starts a fetch; it answers on a later frame, as a fetch over the network does.</summary>
         public static void FetchConfigs<TUser, TApp>(TUser userAttributes, TApp appAttributes) where TUser : struct where TApp : struct
         {
-            fetchFrame = Time.frameCount;
+            fetchTime = Time.time;
             Scene.AddUpdater(Answer);
         }
 
         /// <summary>On the first frame after the fetch's own: reads the file and raises FetchCompleted.</summary>
         static void Answer()
         {
-            if (fetchFrame < 0 || Time.frameCount == fetchFrame) return;
-            fetchFrame = -1;
-            var response = new ConfigResponse { requestOrigin = ConfigOrigin.Default, status = ConfigRequestStatus.Success };
+            if (fetchTime < 0 || Time.time == fetchTime) return;
+            fetchTime = -1;
+            var response = new ConfigResponse { requestOrigin = ConfigOrigin.Default };
             string path = Environment.GetEnvironmentVariable("REMOTE_CONFIG");
             if (!string.IsNullOrEmpty(path) && File.Exists(path))
             {
@@ -75,7 +72,6 @@ namespace Unity.RemoteConfig
                 {
                     Debug.Log("remote config: cannot read " + path + ": " + e.Message);
                     appConfig.Set(null);
-                    response.status = ConfigRequestStatus.Failed;
                 }
             }
             else

@@ -18,9 +18,8 @@ namespace UnityEngine
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float realtimeSinceStartup { get { return time; } }
-        public static int frameCount { get; private set; }
-        internal static void Advance(float dt) { deltaTime = dt; time += dt; frameCount++; }
-        internal static void Reset() { time = 0; deltaTime = 0; frameCount = 0; }
+        internal static void Advance(float dt) { deltaTime = dt; time += dt; }
+        internal static void Reset() { time = 0; deltaTime = 0; }
     }
 
     public enum KeyCode { Return = 1, Escape, Tab, B = 5 }
@@ -184,13 +183,12 @@ namespace UnityEngine
     {
         public bool isTrigger;
         public bool enabled = true;
-        public Vector3 center;
         public Vector3 size = Vector3.one;
         /// <summary>World-space box: centre and size follow the object's position and scale.</summary>
         internal void WorldBox(out Vector3 min, out Vector3 max)
         {
             var s = Vector3.Scale(transform.lossyScale, size);
-            var c = transform.TransformPoint(center);
+            var c = transform.position;
             var h = new Vector3(Math.Abs(s.x) / 2, Math.Abs(s.y) / 2, Math.Abs(s.z) / 2);
             min = c - h; max = c + h;
         }

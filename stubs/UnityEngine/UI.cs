@@ -66,7 +66,6 @@ namespace UnityEngine.UI
     public class Text : Graphic { public string text = ""; }
     public class Selectable : UIBehaviour
     {
-        public bool interactable = true;
         public void Select() { EventSystem.selected = gameObject; }
     }
     public static class EventSystem { public static GameObject selected; }
@@ -75,8 +74,8 @@ namespace UnityEngine.UI
     {
         [Serializable] public class ButtonClickedEvent : UnityEvent { }
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
-        /// <summary>What a pointer click does: the click event, if the button is usable.</summary>
-        public void Press() { if (interactable && isActiveAndEnabled) onClick.Invoke(); }
+        /// <summary>What a pointer click does: the click event, if the button is active.</summary>
+        public void Press() { if (isActiveAndEnabled) onClick.Invoke(); }
     }
 
     public class Toggle : Selectable

@@ -24,8 +24,8 @@ struct menu_item {
     int enabled;
 };
 
-static struct menu_item *items;
-static int item_count, item_cap;
+static struct menu_item items[64]; /* the app adds a dozen */
+static int item_count;
 static int vst_mode;
 
 static const char *str(const char *s) { return s ? s : ""; }
@@ -53,24 +53,7 @@ EXPORT void AddMenuItemUnderMenuHierarchy(const char *menu, const char *item, me
         say("callback replaced", menu, item);
         return;
     }
-    if (item_count == item_cap) {
-        int cap = item_cap ? item_cap * 2 : 16;
-        struct menu_item *grown = realloc(items, sizeof *items * (size_t)cap);
-        if (grown == NULL) {
-            say("not added (out of memory)", menu, item);
-            return;
-        }
-        items = grown;
-        item_cap = cap;
-    }
-    char *m = strdup(str(menu)), *t = strdup(str(item));
-    if (m == NULL || t == NULL) {
-        free(m);
-        free(t);
-        say("not added (out of memory)", menu, item);
-        return;
-    }
-    items[item_count++] = (struct menu_item){ m, t, cb, 1 };
+    items[item_count++] = (struct menu_item){ strdup(str(menu)), strdup(str(item)), cb, 1 };
     say("added", menu, item);
 }
 

@@ -153,24 +153,21 @@ ENABLE(SLO100Cabinet) ENABLE(WapiCabinet)
 /* ------------------------------------------------------------------------------------------ */
 /* Chain, premium, virtual guitarist                                                           */
 
+/* Keeps a copy of n values of the given size in place of what *kept held. */
+static void keep(void **kept, const void *values, int n, size_t size)
+{
+    free(*kept);
+    *kept = n > 0 ? malloc(size * (size_t)n) : NULL;
+    if (n > 0)
+        memcpy(*kept, values, size * (size_t)n);
+}
+
 static int *chain_ids;
 static int chain_len;
 
 EXPORT void NATIVE_SetChainListAndLength(int *firstElement, int length)
 {
-    if (firstElement == NULL || length < 0)
-        length = 0;
-    int *copy = NULL;
-    if (length > 0) {
-        copy = malloc(sizeof(int) * (size_t)length);
-        if (copy == NULL) {
-            say("chain = <out of memory, %d entries dropped>", length);
-            return;
-        }
-        memcpy(copy, firstElement, sizeof(int) * (size_t)length);
-    }
-    free(chain_ids);
-    chain_ids = copy;
+    keep((void **)&chain_ids, firstElement, length, sizeof(int));
     chain_len = length;
 
     fputs("engine: chain = [", stdout);
@@ -220,19 +217,7 @@ static int stream_running;               /* audio runs from init until stop/dest
 
 EXPORT void NATIVE_playClip(int numOfSamples, float *samples)
 {
-    if (samples == NULL || numOfSamples < 0)
-        numOfSamples = 0;
-    float *copy = NULL;
-    if (numOfSamples > 0) {
-        copy = malloc(sizeof(float) * (size_t)numOfSamples);
-        if (copy == NULL) {
-            say("playClip samples = %d <out of memory, not played>", numOfSamples);
-            return;
-        }
-        memcpy(copy, samples, sizeof(float) * (size_t)numOfSamples);
-    }
-    free(clip_samples);
-    clip_samples = copy;
+    keep((void **)&clip_samples, samples, numOfSamples, sizeof(float));
     clip_len = numOfSamples;
     clip_playing = 1;
 
