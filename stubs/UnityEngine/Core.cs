@@ -195,6 +195,17 @@ namespace UnityEngine
         /// <summary>Runs each frame after Update (tweens, services).</summary>
         public static void AddUpdater(Action a) { if (!updaters.Contains(a)) updaters.Add(a); }
 
+        static readonly Queue<Action> deferred = new Queue<Action>();
+
+        /// <summary>Runs the action at the end of this frame, with the updaters; one deferred while they run waits for the next frame.</summary>
+        internal static void Defer(Action a)
+        {
+            AddUpdater(RunDeferred);
+            deferred.Enqueue(a);
+        }
+
+        static void RunDeferred() { for (int n = deferred.Count; n > 0; n--) deferred.Dequeue()(); }
+
         internal static IEnumerable<Component> ActiveComponents(Type type)
         {
             return objects.Where(o => !o.destroyed && o.activeInHierarchy)

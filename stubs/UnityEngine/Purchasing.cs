@@ -43,7 +43,7 @@ namespace UnityEngine.Purchasing
 
     public class ProductDefinition
     {
-        public ProductDefinition(string id, ProductType type) { this.id = id; }
+        public ProductDefinition(string id) { this.id = id; }
         public string id { get; }
     }
 
@@ -92,7 +92,7 @@ namespace UnityEngine.Purchasing
 
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
-            definitions.Add(new ProductDefinition(id, type));
+            definitions.Add(new ProductDefinition(id));
             return this;
         }
     }
@@ -103,7 +103,7 @@ namespace UnityEngine.Purchasing
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
             var store = new StandInStore(listener, builder.definitions.Select(d => new Product(d)).ToArray());
-            IAPUtil.Defer(() =>
+            Scene.Defer(() =>
             {
                 Debug.Log("purchasing: initialised with " + store.products.all.Length + " product(s)");
                 listener.OnInitialized(store, store);
@@ -123,7 +123,7 @@ namespace UnityEngine.Purchasing
         {
             bool pays = StandardPurchasingModule.TestPaysNextPurchase;
             StandardPurchasingModule.TestPaysNextPurchase = false;
-            IAPUtil.Defer(() =>
+            Scene.Defer(() =>
             {
                 if (pays)
                 {
@@ -139,26 +139,9 @@ namespace UnityEngine.Purchasing
         /// <summary>Nothing is restored: the callback answers false at the end of the frame.</summary>
         public void RestoreTransactions(Action<bool> callback)
         {
-            IAPUtil.Defer(() => { Debug.Log("purchasing: nothing to restore"); callback?.Invoke(false); });
+            Scene.Defer(() => { Debug.Log("purchasing: nothing to restore"); callback?.Invoke(false); });
         }
 
         public void RegisterPurchaseDeferredListener(Action<Product> callback) { }
-    }
-
-    /// <summary>Runs the store's answers after the caller returns, at the end of the frame.</summary>
-    static class IAPUtil
-    {
-        static readonly Queue<Action> queue = new Queue<Action>();
-
-        internal static void Defer(Action a)
-        {
-            Scene.AddUpdater(Run);
-            queue.Enqueue(a);
-        }
-
-        static void Run()
-        {
-            for (int n = queue.Count; n > 0; n--) queue.Dequeue()();
-        }
     }
 }

@@ -44,20 +44,15 @@ namespace Unity.RemoteConfig
         /// <summary>The stand-in has one environment.</summary>
         public static void SetEnvironmentID(string environmentID) { }
 
-        static float fetchTime = -1;
-
-        /// <summary>Starts a fetch; it answers on a later frame, as a fetch over the network does.</summary>
+        /// <summary>Starts a fetch; it answers at the end of the next frame, as a fetch over the network does.</summary>
         public static void FetchConfigs<TUser, TApp>(TUser userAttributes, TApp appAttributes) where TUser : struct where TApp : struct
         {
-            fetchTime = Time.time;
-            Scene.AddUpdater(Answer);
+            Scene.Defer(() => Scene.Defer(Answer));
         }
 
-        /// <summary>On the first frame after the fetch's own: reads the file and raises FetchCompleted.</summary>
+        /// <summary>Reads the file and raises FetchCompleted.</summary>
         static void Answer()
         {
-            if (fetchTime < 0 || Time.time == fetchTime) return;
-            fetchTime = -1;
             var response = new ConfigResponse { requestOrigin = ConfigOrigin.Default };
             string path = Environment.GetEnvironmentVariable("REMOTE_CONFIG");
             if (!string.IsNullOrEmpty(path) && File.Exists(path))
