@@ -47,16 +47,6 @@ static void say(const char *fmt, ...)
     }                                                                                          \
     EXPORT float NATIVE_##G##_get##P(void) { return v_##G##_##P; }
 
-/* int control (switches, shift): NATIVE_<G>_set<P>(int) / NATIVE_<G>_get<P>() */
-#define I(G, P)                                                                                \
-    static int v_##G##_##P;                                                                    \
-    EXPORT void NATIVE_##G##_set##P(int val)                                                   \
-    {                                                                                          \
-        v_##G##_##P = val;                                                                     \
-        say(#G ".set" #P " = %d", val);                                                        \
-    }                                                                                          \
-    EXPORT int NATIVE_##G##_get##P(void) { return v_##G##_##P; }
-
 /* int control the C# side only sets (kept all the same) */
 #define SETONLY_I(G, P)                                                                        \
     static int v_##G##_##P;                                                                    \
@@ -65,6 +55,11 @@ static void say(const char *fmt, ...)
         v_##G##_##P = val;                                                                     \
         say(#G ".set" #P " = %d", val);                                                        \
     }
+
+/* int control (switches, shift): NATIVE_<G>_set<P>(int) / NATIVE_<G>_get<P>() */
+#define I(G, P)                                                                                \
+    SETONLY_I(G, P)                                                                            \
+    EXPORT int NATIVE_##G##_get##P(void) { return v_##G##_##P; }
 
 /* on/off flag named <S> with the getter prefix is: setEnabled/isEnabled, setEnable/isEnable */
 #define ONOFF(G, S)                                                                            \
