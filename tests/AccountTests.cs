@@ -157,7 +157,10 @@ public class AccountTests : IClassFixture<AccountServer>
 
         host.Click(Host.Find("MaybeLaterButton"));
         Assert.False(Host.Find("IAPWindow").activeSelf);
+        // Opened again, the reviewers still turn one page in 4 s, and from the last back to the first.
         host.Click(Host.Find("GoPremiumButton"));
+        host.Wait(4.1f);
+        Assert.Equal(0, reviewers.CurrentPage());
         host.Execute("key Escape");
         Assert.False(Host.Find("IAPWindow").activeSelf);
     }

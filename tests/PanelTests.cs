@@ -172,10 +172,12 @@ public class PanelTests
     {
         var output = Play.Run(Play.NewPrefs(), "", "wait 2", "click Icon_ID_SINGLE_LOOPER", "click Gear_SingleLooperPedal/stateSwitch", "click Gear_SingleLooperPedal/stateSwitch",
             "click Gear_SingleLooperPedal/stateSwitch", "show Gear_SingleLooperPedal/stateSwitch/counter", "wait 4", "show Gear_SingleLooperPedal/stateSwitch/counter",
-            "click Gear_SingleLooperPedal/stateSwitch", "click Gear_SingleLooperPedal/stateSwitch/Reset", "quit");
+            "click Gear_SingleLooperPedal/stateSwitch", "click Gear_SingleLooperPedal/stateSwitch", "click Gear_SingleLooperPedal/stateSwitch", "wait 4",
+            "click Gear_SingleLooperPedal/stateSwitch/Reset", "quit");
 
+        // A press during the countdown stops it: no play follows.
         var states = output.Split('\n').Where(l => l.StartsWith("engine: SingleLooperPedal.setLooperStateSwitch")).Select(l => l.Split('=')[1].Trim()).ToArray();
-        Assert.Equal(new[] { "0", "1", "2", "4", "3", "0" }, states);
+        Assert.Equal(new[] { "0", "1", "2", "4", "3", "3", "0" }, states);
         Assert.Contains("counter active=True", output);
         Assert.Contains("counter active=False", output);
     }

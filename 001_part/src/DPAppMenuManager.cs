@@ -15,9 +15,16 @@ public class DPAppMenuManager : MonoBehaviour
     private const string _appMenuDLL = "WinAppMenuJaldevel";
     private static Button _userReportingButton;
     private delegate void CallbackFunc();
+    // The native menu keeps only a pointer to each callback, so the delegates are kept alive here.
+    private static readonly System.Collections.Generic.List<CallbackFunc> _menuCallbacks = new System.Collections.Generic.List<CallbackFunc>();
 
-    [DllImport(_appMenuDLL)]
-    private static extern void AddMenuItemUnderMenuHierarchy(string menuTitlesHierarchy, string menuItemTitle, CallbackFunc func);
+    [DllImport(_appMenuDLL, EntryPoint = "AddMenuItemUnderMenuHierarchy")]
+    private static extern void AddNativeMenuItem(string menuTitlesHierarchy, string menuItemTitle, CallbackFunc func);
+    private static void AddMenuItemUnderMenuHierarchy(string menuTitlesHierarchy, string menuItemTitle, CallbackFunc func)
+    {
+        _menuCallbacks.Add(func);
+        AddNativeMenuItem(menuTitlesHierarchy, menuItemTitle, func);
+    }
     [DllImport(_appMenuDLL)]
     private static extern void setEnabledMenuItem(string menuTitlesHierarchy, string menuItemTitle, bool state);
     [DllImport(_appMenuDLL)]

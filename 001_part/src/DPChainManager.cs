@@ -421,9 +421,8 @@ public partial class DPChainManager : MonoBehaviour {
         List<Gear_Icon> currentList = Nodes;
         List<Gear_Icon> lastList    = lastGearNodes;
 
-        // Compares only up to the old list's length and indexes the current list by it, so the
-        // current list must be at least as long; a lengthened chain with the same prefix counts as
-        // unchanged.
+        // A chain of another length has changed; otherwise the IDs are compared in order.
+        if (currentList.Count != lastList.Count) return true;
         for (int i = 0; i < lastGearNodes.Count; i++) {
             if (currentList[i].ProcessorID != lastList[i].ProcessorID) {
                 

@@ -54,9 +54,14 @@ public class DPCommunicationManager : MonoBehaviour {
                 string responseJson         = www.downloadHandler.text;
                 Debug.Log("response");
                 Debug.Log(responseJson);
-                // A successful reply replaces the whole dictionary; JSON that is not a flat string
-                // map throws here, and doLast is not called.
-                responseAttributes          = JsonConvert.DeserializeObject<Dictionary<string, string>>(responseJson);
+                // A successful reply replaces the whole dictionary; a reply that is not a flat string
+                // map is handled as a failure.
+                try {
+                    responseAttributes      = JsonConvert.DeserializeObject<Dictionary<string, string>>(responseJson);
+                } catch (JsonException) {
+                    responseAttributes["successful"]    = "false";
+                    responseAttributes["status"]        = "500";
+                }
                 doLast();
             }
         }

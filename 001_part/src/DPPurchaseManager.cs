@@ -23,6 +23,7 @@ public class DPPurchaseManager : Singleton<DPPurchaseManager>
 	public GameObject viewBlocker;
 
 	private bool _isPriceUpdated;
+	private Coroutine _reviewersSliding;
 
 	private readonly string _stripePurchaseURL = "https://account.example/";
 
@@ -39,20 +40,20 @@ public class DPPurchaseManager : Singleton<DPPurchaseManager>
 	/// </summary>
 	private IEnumerator SlideReviewersSlider()
 	{
-		// Runs until the object is disabled; each OpenInAppPurchase call starts another loop, so
-		// repeated opens change pages more often.
+		// Runs until the object is disabled; OpenInAppPurchase stops the loop it started before.
 		while (true)
 		{
 			yield return new WaitForSeconds(4.0f);
 
-			// On the last page it jumps to page 0 and then calls NextScreen, so the page after the
-			// last is page 1.
+			// The page after the last is page 0.
 			if (reviewersScrollSnap.GetTotalPageCount() - 1 == reviewersScrollSnap.CurrentPage())
 			{
 				reviewersScrollSnap.ChangePage(0);
 			}
-
-			reviewersScrollSnap.NextScreen();
+			else
+			{
+				reviewersScrollSnap.NextScreen();
+			}
 		}
 	}
 
@@ -88,7 +89,8 @@ public class DPPurchaseManager : Singleton<DPPurchaseManager>
 
     public void OpenInAppPurchase()
 	{
-        StartCoroutine(SlideReviewersSlider());
+        if (_reviewersSliding != null) StopCoroutine(_reviewersSliding);
+        _reviewersSliding = StartCoroutine(SlideReviewersSlider());
 		// Prices are requested only until one reply with status "200" arrives.
 		if (!_isPriceUpdated)
 		{

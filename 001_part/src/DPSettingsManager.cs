@@ -206,7 +206,7 @@ public class DPSettingsManager : Singleton<DPSettingsManager>
 
 		UpdateOptions();
 
-		// Coroutines from several changes overlap; an earlier one can clear a later message.
+		// Coroutines from several changes overlap; only the latest one clears the message.
 		StartCoroutine(ShowFeedbackText(3, "Audio device changed\nSettings saved"));
 	}
 
@@ -299,13 +299,15 @@ public class DPSettingsManager : Singleton<DPSettingsManager>
 		OnApplyButtonClicked();
 	}
 
+	private int _feedbackCount;
 	private IEnumerator ShowFeedbackText(int secondsToWait, string message)
 	{
 		feedbackText.text = message;
+		int shown = ++_feedbackCount;
 
 		yield return new WaitForSeconds(secondsToWait);
 
-		feedbackText.text = "";
+		if (shown == _feedbackCount) feedbackText.text = "";
 	}
 }
 

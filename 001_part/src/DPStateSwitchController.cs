@@ -113,7 +113,7 @@ public class DPStateSwitchController : BaseProcessorController
 
     /// <summary>
     /// The sequence lasts about 3.8 s (0.1 + 4 × 0.9 + 0.1). The looper state is sent when the
-    /// label switches to "Go!", about 2.9 s in.
+    /// label switches to "Go!", about 2.9 s in, unless a press has changed the state since.
     /// </summary>
     public void startLoopAnimation(int looperState)
     {
@@ -151,7 +151,8 @@ public class DPStateSwitchController : BaseProcessorController
                     .OnComplete(() =>
                     {
                         counterText.text = "Go!";
-                        changeLooperStateWithEnum(looperState);
+                        if (currentLooperState == (eLooperStates) looperState)
+                            changeLooperStateWithEnum(looperState);
                     });
             });
         Tweener tweener_go = counterText.DOFade(1, .9f)

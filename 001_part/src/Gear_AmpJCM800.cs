@@ -230,14 +230,14 @@ public class Gear_AmpJCM800 : DPBaseProcessorUI
     }
 
     /// <summary>
-    /// Resets to a new default model, stores it as baseModel, and then resyncs the UI and native
-    /// from it.
+    /// Resets to a new default model, stores it as baseModel and model, and then resyncs the UI and
+    /// native from it.
     /// </summary>
     public override void applyDefaultValues<T> (T model)
     {
         base.applyDefaultValues<T> (model);
         Gear_AmpJCM800Model m = new Gear_AmpJCM800Model();
-        baseModel = m;
+        baseModel = this.model = m;
         SetValuesToUIControllers<Gear_AmpJCM800Model>(m);
         SetValuesToNative<Gear_AmpJCM800Model>(m);
     }

@@ -187,9 +187,8 @@ public class Gear_AmpRecto : DPBaseProcessorUI
         // dm is a new default model; the argument is only handed to the base.
         base.applyDefaultValues<T>(model);
         var dm = new Gear_AmpRectoModel();
-        // Only baseModel is replaced; model still points to the old object, which later knob edits
-        // keep updating.
-        baseModel = dm;
+        // baseModel and model both become dm, so later knob edits reach the stored preset.
+        baseModel = this.model = dm;
         this.SetValuesToUIControllers(dm);
         this.SetValuesToNative(dm);
     }

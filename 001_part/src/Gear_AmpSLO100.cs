@@ -184,9 +184,8 @@ public class Gear_AmpSLO100 : DPBaseProcessorUI
         // The defaults come from a new model; the argument only goes to the base.
         base.applyDefaultValues<T>(model);
         var dm = new Gear_AmpSLO100Model();
-        // model is not reassigned, so knob edits after a reset still go to the earlier object, not
-        // dm.
-        baseModel = dm;
+        // model is reassigned too, so knob edits after a reset go to dm.
+        baseModel = this.model = dm;
         this.SetValuesToUIControllers(dm);
         this.SetValuesToNative(dm);
     }

@@ -211,10 +211,9 @@ public class Gear_ChorusPedal : DPBaseProcessorUI
     public override void applyDefaultValues<T>(T defaultModel)
     {
         base.applyDefaultValues<T>(defaultModel);
-        // The reset uses a fresh model as baseModel, while the model field keeps pointing at the
-        // previous one.
+        // The reset uses a fresh model as baseModel and as the model field.
         Gear_ChorusPedalModel chorus = new Gear_ChorusPedalModel();
-        base.baseModel = chorus;
+        base.baseModel = model = chorus;
         SetValuesToUIControllers(chorus);
         SetValuesToNative(chorus);
     }

@@ -109,12 +109,12 @@ public class Gear_NoiseGatePedal : DPBaseProcessorUI {
     }
 
     /// <summary>
-    /// Defaults come from a new model regardless of the argument. Only baseModel is replaced.
+    /// Defaults come from a new model regardless of the argument. baseModel and model are replaced.
     /// </summary>
     public override void applyDefaultValues<T>(T model) {
         base.applyDefaultValues(model);
         Gear_NoiseGatePedalModel tempmodel = new Gear_NoiseGatePedalModel();
-        this.baseModel = tempmodel;
+        this.baseModel = this.model = tempmodel;
         SetValuesToUIControllers(tempmodel);
         SetValuesToNative(tempmodel);
     }

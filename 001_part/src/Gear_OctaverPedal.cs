@@ -151,13 +151,13 @@ public class Gear_OctaverPedal : DPBaseProcessorUI {
         }
     }
     /// <summary>
-    /// The argument is unused. A fresh model gives the defaults, and baseModel is replaced while
-    /// model keeps its old reference.
+    /// The argument is unused. A fresh model gives the defaults and replaces both baseModel and
+    /// model.
     /// </summary>
     public override void applyDefaultValues<T>(T model) {
         base.applyDefaultValues(model);
         Gear_OctaverPedalModel tempmodel = new Gear_OctaverPedalModel();
-        this.baseModel = tempmodel;
+        this.baseModel = this.model = tempmodel;
         SetValuesToUIControllers(tempmodel);
         SetValuesToNative(tempmodel);
     }

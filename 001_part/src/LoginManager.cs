@@ -86,8 +86,8 @@ public class LoginManager : MonoBehaviour {
     }
 
     public void loginButtonClicked() {
-        // Passes if either field has text, so a login can be sent with one field empty.
-        bool check = !string.IsNullOrEmpty(Email.text) || !string.IsNullOrEmpty(Password.text);
+        // Passes only if both fields have text.
+        bool check = !string.IsNullOrEmpty(Email.text) && !string.IsNullOrEmpty(Password.text);
         if (check) {
             hideLoginError();
             DPAuthenticationManager.inst.Login(Email.text.Trim(), Password.text);

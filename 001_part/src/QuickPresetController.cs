@@ -14,6 +14,7 @@ public class QuickPresetController : Singleton<QuickPresetController>
     public void OnTriggerPreset(tk2dUIItem item)
     {
         CurrentTouchBehaviour = eTouchPresetBehaviour.Click;
+        timer = 0;
         _item = item;
         Managers.PRE.onTriggerPreset(item);
     }

@@ -43,7 +43,7 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 
     public virtual void Awake()
     {
-        if (m_instance == null)
+        if (m_instance == null || m_instance == this)
         {
             m_instance = this as T;
 

@@ -136,6 +136,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine) { return Scene.StartCoroutine(this, routine); }
+        public void StopCoroutine(Coroutine routine) { routine.done = true; }
         public static void print(object message) { Debug.Log(message); }
     }
 
