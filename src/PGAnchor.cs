@@ -16,7 +16,7 @@ public enum eAnchorTypes
 
 public class PGAnchor : MonoBehaviour
 {
-	private Transform Transform1;
+	private Transform anchorTransform;
 
 	public eAnchorTypes refTransform;
 
@@ -30,7 +30,7 @@ public class PGAnchor : MonoBehaviour
 	// Update delay if UpdateOnStart is active
 	public float UpdateDelay = 0.0f;
 
-	private bool dAssigned = false;
+	private bool anchorAssigned = false;
 
 	public eAnchorAxis Axis;
 
@@ -39,13 +39,13 @@ public class PGAnchor : MonoBehaviour
 
 	public void UpdateTransform()
 	{
-		// The anchor is looked up only once. dAssigned is set even when the lookup returns null,
+		// The anchor is looked up only once. anchorAssigned is set even when the lookup returns null,
 		// so changing refTransform later, or a missing anchor, is never looked up again.
-		if(!this.dAssigned)
+		if(!this.anchorAssigned)
 			this.AssignAnchorTransforms(this.refTransform);
 
 		// With None or an unset anchor slot, this object is left where it is on every tick.
-		if(this.Transform1 == null) return;
+		if(this.anchorTransform == null) return;
 
 		var newPos = Vector3.zero;
 		if(this.LocalPosition)
@@ -56,16 +56,16 @@ public class PGAnchor : MonoBehaviour
 			switch(this.Axis)
 			{
 				case eAnchorAxis.X_Only:
-					newPos.x = this.Transform1.localPosition.x;
+					newPos.x = this.anchorTransform.localPosition.x;
 					break;
 
 				case eAnchorAxis.Y_Only:
-					newPos.y = this.Transform1.localPosition.y;
+					newPos.y = this.anchorTransform.localPosition.y;
 					break;
 
 				case eAnchorAxis.XAndY:
-					newPos.x = this.Transform1.localPosition.x;
-					newPos.y = this.Transform1.localPosition.y;
+					newPos.x = this.anchorTransform.localPosition.x;
+					newPos.y = this.anchorTransform.localPosition.y;
 					break;
 			}
 			// The offset applies on both axes whatever Axis is. Example: anchor x 5, offset.x 1
@@ -81,16 +81,16 @@ public class PGAnchor : MonoBehaviour
 			switch(this.Axis)
 			{
 				case eAnchorAxis.X_Only:
-					newPos.x = this.Transform1.position.x;
+					newPos.x = this.anchorTransform.position.x;
 					break;
 
 				case eAnchorAxis.Y_Only:
-					newPos.y = this.Transform1.position.y;
+					newPos.y = this.anchorTransform.position.y;
 					break;
 
 				case eAnchorAxis.XAndY:
-					newPos.x = this.Transform1.position.x;
-					newPos.y = this.Transform1.position.y;
+					newPos.x = this.anchorTransform.position.x;
+					newPos.y = this.anchorTransform.position.y;
 					break;
 			}
 			newPos.x += this.offset.x;
@@ -100,10 +100,10 @@ public class PGAnchor : MonoBehaviour
 		}
 	}
 
-	private void AssignAnchorTransforms(eAnchorTypes anc1)
+	private void AssignAnchorTransforms(eAnchorTypes anchorType)
 	{
-		this.dAssigned = true;
-		this.Transform1 = PGAnchorManager.inst.GetAnchorTransform(anc1);
+		this.anchorAssigned = true;
+		this.anchorTransform = PGAnchorManager.inst.GetAnchorTransform(anchorType);
 	}
 
 	private void Start()

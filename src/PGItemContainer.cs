@@ -33,7 +33,7 @@ public class PGItemContainer : MonoBehaviour
 		this.size = Mathf.Abs(this.max - this.min);
 		// Except also drops duplicate entries.
 		var list = this.Items.Except(this.ExcludeItems).ToList();
-		var offset = this.size / (float)list.Count;
+		var offset = this.size / list.Count;
 		var pointer = this.min;
 		_UnityCSIEnumarable._Each(list, t => {
 			// Any axis other than X_Only, including XAndY, sets y.

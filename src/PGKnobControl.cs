@@ -17,14 +17,14 @@ public class PGKnobControl : MonoBehaviour
 
 	private float speed = 1.3f;
 	
-	private float t;
+	private float angle;
 	
 	private void OnMouseDrag()
 	{
 		// The angle is the combined x+y mouse travel since the press, times 1.3. It starts again
 		// from zero on each drag. Example: 50 px down/left gives 65°.
-		this.t = (this.firstPos - (Input.mousePosition.y + Input.mousePosition.x)) * this.speed;
-		_UnityCSTransform._SetLocalEulerAnglesZ(this.handle, Mathf.Clamp(this.t, this.MinAngle, this.MaxAngle));
+		this.angle = (this.firstPos - (Input.mousePosition.y + Input.mousePosition.x)) * this.speed;
+		_UnityCSTransform._SetLocalEulerAnglesZ(this.handle, Mathf.Clamp(this.angle, this.MinAngle, this.MaxAngle));
 	}
 	
 	private void OnMouseDown()

@@ -18,7 +18,7 @@ public class PGTransformAnchor : MonoBehaviour
 
 	public bool DinamicAssigned;
 
-	private bool dAssigned = false;
+	private bool anchorsAssigned = false;
 
 	public eAnchorTypes ancTransform1;
 
@@ -28,7 +28,7 @@ public class PGTransformAnchor : MonoBehaviour
 	{
 		// Only with DinamicAssigned, and only once. This replaces any Transform1/Transform2 set in
 		// the inspector.
-		if(!this.dAssigned && this.DinamicAssigned)
+		if(!this.anchorsAssigned && this.DinamicAssigned)
 			this.AssignAnchorTransforms(this.ancTransform1, this.ancTransform2);
 
 		// Unity's bool check treats destroyed transforms as missing too, and the object is then
@@ -91,7 +91,7 @@ public class PGTransformAnchor : MonoBehaviour
 
 	private void AssignAnchorTransforms(eAnchorTypes anc1, eAnchorTypes anc2)
 	{
-		this.dAssigned = true;
+		this.anchorsAssigned = true;
 		this.Transform1 = PGAnchorManager.inst.GetAnchorTransform(anc1);
 		this.Transform2 = PGAnchorManager.inst.GetAnchorTransform(anc2);
 	}
