@@ -199,12 +199,12 @@ public class Gear_AmpAcoustic : DPBaseProcessorUI
         base.applyPresetValues(model);
         // The "as" cast yields null for any other model type, and the whole preset is then
         // skipped.
-        object curMod = (object)mod as Gear_AmpAcousticModel;
+        Gear_AmpAcousticModel curMod = mod as Gear_AmpAcousticModel;
 
         if (curMod != null)
         {
-            SetValuesToUIControllers(curMod as Gear_AmpAcousticModel);
-            SetValuesToNative(curMod as Gear_AmpAcousticModel);
+            SetValuesToUIControllers(curMod);
+            SetValuesToNative(curMod);
         }
     }
     
@@ -227,7 +227,7 @@ public class Gear_AmpAcoustic : DPBaseProcessorUI
     public override void SetValuesToNative<T>(T model)
     {
         base.SetValuesToNative(model);
-        Gear_AmpAcousticModel mod = ((object)model) as Gear_AmpAcousticModel;
+        Gear_AmpAcousticModel mod = model as Gear_AmpAcousticModel;
         
         // A model of the wrong type is ignored here rather than throwing.
         if (mod == null) return;
@@ -248,7 +248,7 @@ public class Gear_AmpAcoustic : DPBaseProcessorUI
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
-        Gear_AmpAcousticModel mod = ((object)model) as Gear_AmpAcousticModel;
+        Gear_AmpAcousticModel mod = model as Gear_AmpAcousticModel;
         
         if (mod == null) return;
 

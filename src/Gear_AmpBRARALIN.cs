@@ -216,12 +216,12 @@ public class Gear_AmpBRARALIN : DPBaseProcessorUI
     {
         base.applyPresetValues(model);
         // This gives null when mod is not an BRARALIN model, and then nothing is applied.
-        object curMod = (object)mod as Gear_AmpBRARALINModel;
+        Gear_AmpBRARALINModel curMod = mod as Gear_AmpBRARALINModel;
 
         if (curMod != null)
         {
-            SetValuesToUIControllers(curMod as Gear_AmpBRARALINModel);
-            SetValuesToNative(curMod as Gear_AmpBRARALINModel);
+            SetValuesToUIControllers(curMod);
+            SetValuesToNative(curMod);
         }
     }
     //-------------------------------------------------------------
@@ -241,7 +241,7 @@ public class Gear_AmpBRARALIN : DPBaseProcessorUI
     public override void SetValuesToNative<T>(T model)
     {
         base.SetValuesToNative(model);
-        Gear_AmpBRARALINModel mod = ((object)model) as Gear_AmpBRARALINModel;
+        Gear_AmpBRARALINModel mod = model as Gear_AmpBRARALINModel;
         
         // A model of another type is ignored here.
         if (mod == null) return;
@@ -261,7 +261,7 @@ public class Gear_AmpBRARALIN : DPBaseProcessorUI
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
-        Gear_AmpBRARALINModel mod = ((object)model) as Gear_AmpBRARALINModel;
+        Gear_AmpBRARALINModel mod = model as Gear_AmpBRARALINModel;
         
         // A model of another type is ignored here.
         if (mod == null) return;

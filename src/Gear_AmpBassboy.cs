@@ -218,12 +218,12 @@ public class Gear_AmpBassboy : DPBaseProcessorUI
     {
         base.applyPresetValues(model);
         // This gives null for a non-Bassboy model, and then the whole preset is skipped.
-        object curMod = (object)mod as Gear_AmpBassboyModel;
+        Gear_AmpBassboyModel curMod = mod as Gear_AmpBassboyModel;
 
         if (curMod != null)
         {
-            SetValuesToUIControllers(curMod as Gear_AmpBassboyModel);
-            SetValuesToNative(curMod as Gear_AmpBassboyModel);
+            SetValuesToUIControllers(curMod);
+            SetValuesToNative(curMod);
         }
     }
     //-------------------------------------------------------------
@@ -244,7 +244,7 @@ public class Gear_AmpBassboy : DPBaseProcessorUI
     public override void SetValuesToNative<T>(T model)
     {
         base.SetValuesToNative(model);
-        Gear_AmpBassboyModel mod = ((object)model) as Gear_AmpBassboyModel;
+        Gear_AmpBassboyModel mod = model as Gear_AmpBassboyModel;
         
         // A model of another type is ignored here.
         if (mod == null) return;
@@ -265,7 +265,7 @@ public class Gear_AmpBassboy : DPBaseProcessorUI
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
-        Gear_AmpBassboyModel mod = ((object)model) as Gear_AmpBassboyModel;
+        Gear_AmpBassboyModel mod = model as Gear_AmpBassboyModel;
         
         // A model of another type is ignored here.
         if (mod == null) return;

@@ -191,12 +191,12 @@ public class Gear_AmpCrafter : DPBaseProcessorUI
     {
         base.applyPresetValues(model);
         // This gives null for a non-Crafter model, and then the preset is skipped.
-        object curMod = (object)mod as Gear_AmpCrafterModel;
+        Gear_AmpCrafterModel curMod = mod as Gear_AmpCrafterModel;
 
         if (curMod != null)
         {
-            SetValuesToUIControllers(curMod as Gear_AmpCrafterModel);
-            SetValuesToNative(curMod as Gear_AmpCrafterModel);
+            SetValuesToUIControllers(curMod);
+            SetValuesToNative(curMod);
         }
     }
     //-------------------------------------------------------------
@@ -216,7 +216,7 @@ public class Gear_AmpCrafter : DPBaseProcessorUI
     public override void SetValuesToNative<T>(T model)
     {
         base.SetValuesToNative(model);
-        Gear_AmpCrafterModel mod = ((object)model) as Gear_AmpCrafterModel;
+        Gear_AmpCrafterModel mod = model as Gear_AmpCrafterModel;
         
         // A model of another type is ignored here.
         if (mod == null) return;
@@ -236,7 +236,7 @@ public class Gear_AmpCrafter : DPBaseProcessorUI
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
-        Gear_AmpCrafterModel mod = ((object)model) as Gear_AmpCrafterModel;
+        Gear_AmpCrafterModel mod = model as Gear_AmpCrafterModel;
         
         // A model of another type is ignored here.
         if (mod == null) return;

@@ -248,14 +248,13 @@ public class Gear_AmpDST : DPBaseProcessorUI
             return;
         }
 
-        // These literal indices rely on the enum order: 0 Gain, 1 Bass, 2 Middle, 3 Treble, 4
-        // Volume, 5 Presence. Routing through setControllerValue also updates model.
-        setControllerValue(0, tempModel.gain);
-        setControllerValue(1, tempModel.bass);
-        setControllerValue(2, tempModel.mid);
-        setControllerValue(3, tempModel.treble);
-        setControllerValue(4, tempModel.volume);
-        setControllerValue(5, tempModel.presence);
+        // Routing through setControllerValue also updates model.
+        setControllerValue((int)eAmpDst_KnobTypes.Gain, tempModel.gain);
+        setControllerValue((int)eAmpDst_KnobTypes.Bass, tempModel.bass);
+        setControllerValue((int)eAmpDst_KnobTypes.Middle, tempModel.mid);
+        setControllerValue((int)eAmpDst_KnobTypes.Treble, tempModel.treble);
+        setControllerValue((int)eAmpDst_KnobTypes.Volume, tempModel.volume);
+        setControllerValue((int)eAmpDst_KnobTypes.Presence, tempModel.presence);
         // The enabled state is applied after all knob values.
         Gear_AmpDST_setEnabled(tempModel.isEnabled);
     }

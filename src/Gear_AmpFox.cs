@@ -1,6 +1,6 @@
 
 /// <summary>
-/// Indices from the knob events and the literals in SetValuesToNative map onto this order: 0 Gain,
+/// Indices from the knob events map onto this order: 0 Gain,
 /// 1 Bass, 2 Treble, 3 ToneCut, 4 Volume. The field declaration order below differs and does not
 /// matter.
 /// </summary>
@@ -226,13 +226,11 @@ public class Gear_AmpFox : DPBaseProcessorUI
             return;
         }
 
-        // The indices must match the enum: 2 is Treble and 1 is Bass, even though the knob fields
-        // are declared Treble before Bass.
-        setControllerValue(0, tempModel.gain);
-        setControllerValue(1, tempModel.bass);
-        setControllerValue(2, tempModel.treble);
-        setControllerValue(3, tempModel.toneCut);
-        setControllerValue(4, tempModel.volume);
+        setControllerValue((int)eAmpFox_KnobTypes.Gain, tempModel.gain);
+        setControllerValue((int)eAmpFox_KnobTypes.Bass, tempModel.bass);
+        setControllerValue((int)eAmpFox_KnobTypes.Treble, tempModel.treble);
+        setControllerValue((int)eAmpFox_KnobTypes.ToneCut, tempModel.toneCut);
+        setControllerValue((int)eAmpFox_KnobTypes.Volume, tempModel.volume);
         Gear_AmpFox_setEnabled(tempModel.isEnabled);
     }
 

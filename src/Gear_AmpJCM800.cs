@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Bass is 0 here, not Gain. The knob events and the literals in SetValuesToNative use 0 Bass, 1
+/// Bass is 0 here, not Gain. The knob events use 0 Bass, 1
 /// Middle, 2 Treble, 3 Master, 4 Presence, 5 PreAmp, so keep this order.
 /// </summary>
 public enum eAmpJCM800_KnobTypes
@@ -269,14 +269,12 @@ public class Gear_AmpJCM800 : DPBaseProcessorUI
             return;
         }
         
-        // Index 4 is Presence under the enum order. Any change to this literal must follow
-        // eAmpJCM800_KnobTypes.
-        setControllerValue(4, tempModel.presence);
-        setControllerValue(0, tempModel.bass);
-        setControllerValue(1, tempModel.middle);
-        setControllerValue(2, tempModel.treble);
-        setControllerValue(3, tempModel.master);
-        setControllerValue(5, tempModel.preamp);
+        setControllerValue((int)eAmpJCM800_KnobTypes.Presence, tempModel.presence);
+        setControllerValue((int)eAmpJCM800_KnobTypes.Bass, tempModel.bass);
+        setControllerValue((int)eAmpJCM800_KnobTypes.Middle, tempModel.middle);
+        setControllerValue((int)eAmpJCM800_KnobTypes.Treble, tempModel.treble);
+        setControllerValue((int)eAmpJCM800_KnobTypes.Master, tempModel.master);
+        setControllerValue((int)eAmpJCM800_KnobTypes.PreAmp, tempModel.preamp);
         // Enabled is applied last, after every parameter has been sent.
         Gear_AmpJCM800_setEnabled(tempModel.isEnabled);
     }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 
 /// <summary>
-/// The int each knob sends and the literals in SetValuesToNative follow this order: 0 NormalVolume,
+/// The int each knob sends follows this order: 0 NormalVolume,
 /// 1 BrightVolume, 2 Bass, 3 Middle, 4 Treble, 5 Presence.
 /// </summary>
 public enum eAmpJTM45_KnobTypes
@@ -248,8 +248,7 @@ public class Gear_AmpJTM45 : DPBaseProcessorUI
     }
 
     /// <summary>
-    /// Presence (5) is sent before Bass, Middle and Treble. The literals are enum indices, so
-    /// renumbering the enum means updating them.
+    /// Presence is sent before Bass, Middle and Treble.
     /// </summary>
     public override void SetValuesToNative<T>(T model)
     {
@@ -260,18 +259,18 @@ public class Gear_AmpJTM45 : DPBaseProcessorUI
             return;
         }
         //normal volume
-        setControllerValue(0, tempModel.normal);
+        setControllerValue((int)eAmpJTM45_KnobTypes.NormalVolume, tempModel.normal);
         //bright volume
-        setControllerValue(1, tempModel.bright);
+        setControllerValue((int)eAmpJTM45_KnobTypes.BrightVolume, tempModel.bright);
 
         //presence
-        setControllerValue(5, tempModel.presence);
+        setControllerValue((int)eAmpJTM45_KnobTypes.Presence, tempModel.presence);
         //bass
-        setControllerValue(2, tempModel.bass);
+        setControllerValue((int)eAmpJTM45_KnobTypes.Bass, tempModel.bass);
         //mid
-        setControllerValue(3, tempModel.mid);
+        setControllerValue((int)eAmpJTM45_KnobTypes.Middle, tempModel.mid);
         //treble
-        setControllerValue(4, tempModel.treble);
+        setControllerValue((int)eAmpJTM45_KnobTypes.Treble, tempModel.treble);
 
         // The enabled flag is sent after all knob values.
         Gear_AmpJTM45_setEnabled(tempModel.isEnabled);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// SetValuesToNative sends literal indexes, so the order is fixed: 0 PreGain, 1 Low, 2 Mid, 3 High,
+/// The knobs send these indexes, so the order is fixed: 0 PreGain, 1 Low, 2 Mid, 3 High,
 /// 4 PostGain, 5 Resonance, 6 Presence.
 /// </summary>
 public enum eAmpP5550_KnobTypes
@@ -225,20 +225,18 @@ public class Gear_AmpP5550 : DPBaseProcessorUI
     public override void SetValuesToNative<T>(T model)
     {
         base.SetValuesToNative(model);
-        var agear_p5550 = model as Gear_AmpP5550Model;
-        if (agear_p5550 == null)
+        var mod = model as Gear_AmpP5550Model;
+        if (mod == null)
             return;
-        var mod = agear_p5550;
 
-        // These indexes must follow the eAmpP5550_KnobTypes order: 0 PreGain through 6 Presence.
         // Each call also copies the value into model.
-        setControllerValue(0, mod.preGain);
-        setControllerValue(1, mod.low);
-        setControllerValue(2, mod.mid);
-        setControllerValue(3, mod.high);
-        setControllerValue(4, mod.postGain);
-        setControllerValue(5, mod.resonance);
-        setControllerValue(6, mod.presence);
+        setControllerValue((int)eAmpP5550_KnobTypes.PreGain, mod.preGain);
+        setControllerValue((int)eAmpP5550_KnobTypes.Low, mod.low);
+        setControllerValue((int)eAmpP5550_KnobTypes.Mid, mod.mid);
+        setControllerValue((int)eAmpP5550_KnobTypes.High, mod.high);
+        setControllerValue((int)eAmpP5550_KnobTypes.PostGain, mod.postGain);
+        setControllerValue((int)eAmpP5550_KnobTypes.Resonance, mod.resonance);
+        setControllerValue((int)eAmpP5550_KnobTypes.Presence, mod.presence);
         // The enabled state goes out last, after all knob values.
         Gear_AmpP5550_setEnabled(mod.isEnabled);
     }
@@ -247,10 +245,9 @@ public class Gear_AmpP5550 : DPBaseProcessorUI
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
-        var agear_p5550 = model as Gear_AmpP5550Model;
-        if (agear_p5550 == null)
+        var mod = model as Gear_AmpP5550Model;
+        if (mod == null)
             return;
-        var mod = agear_p5550;
 
         SetKnobValuesToController(eAmpP5550_KnobTypes.PreGain, mod.preGain);
         SetKnobValuesToController(eAmpP5550_KnobTypes.Low, mod.low);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// SetValuesToNative sends literal indexes, so the order is fixed: 0 Gain, 1 Bass, 2 Middle,
+/// The knobs send these indexes, so the order is fixed: 0 Gain, 1 Bass, 2 Middle,
 /// 3 Treble, 4 Volume, 5 Presence.
 /// </summary>
 public enum eAmpRecto_KnobTypes
@@ -196,19 +196,16 @@ public class Gear_AmpRecto : DPBaseProcessorUI
     public override void SetValuesToNative<T>(T model)
     {
         base.SetValuesToNative(model);
-        var agear_recto = model as Gear_AmpRectoModel;
-        if (agear_recto == null)
+        var mod = model as Gear_AmpRectoModel;
+        if (mod == null)
             return;
-        var mod = agear_recto;
 
-        // Indexes follow eAmpRecto_KnobTypes order: 0 Gain, 1 Bass, 2 Middle, 3 Treble, 4 Volume,
-        // 5 Presence.
-        setControllerValue(0, mod.gain);
-        setControllerValue(1, mod.bass);
-        setControllerValue(2, mod.mid);
-        setControllerValue(3, mod.treble);
-        setControllerValue(4, mod.volume);
-        setControllerValue(5, mod.presence);
+        setControllerValue((int)eAmpRecto_KnobTypes.Gain, mod.gain);
+        setControllerValue((int)eAmpRecto_KnobTypes.Bass, mod.bass);
+        setControllerValue((int)eAmpRecto_KnobTypes.Middle, mod.mid);
+        setControllerValue((int)eAmpRecto_KnobTypes.Treble, mod.treble);
+        setControllerValue((int)eAmpRecto_KnobTypes.Volume, mod.volume);
+        setControllerValue((int)eAmpRecto_KnobTypes.Presence, mod.presence);
         // Enabled state is sent after all knob values.
         Gear_AmpRecto_setEnabled(mod.isEnabled);
     }
@@ -217,10 +214,9 @@ public class Gear_AmpRecto : DPBaseProcessorUI
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
-        var agear_recto = model as Gear_AmpRectoModel;
-        if (agear_recto == null)
+        var mod = model as Gear_AmpRectoModel;
+        if (mod == null)
             return;
-        var mod = agear_recto;
 
         SetKnobValuesToController(eAmpRecto_KnobTypes.Gain, mod.gain);
         SetKnobValuesToController(eAmpRecto_KnobTypes.Bass, mod.bass);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// SetValuesToNative sends literal indexes, so the order is fixed: 0 Gain, 1 Bass, 2 Middle,
+/// The knobs send these indexes, so the order is fixed: 0 Gain, 1 Bass, 2 Middle,
 /// 3 Treble, 4 Presence, 5 Volume.
 /// </summary>
 public enum eAmpSLO100_KnobTypes
@@ -193,19 +193,16 @@ public class Gear_AmpSLO100 : DPBaseProcessorUI
     public override void SetValuesToNative<T>(T model)
     {
         base.SetValuesToNative(model);
-        var agear_slo100 = model as Gear_AmpSLO100Model;
-        if (agear_slo100 == null)
+        var mod = model as Gear_AmpSLO100Model;
+        if (mod == null)
             return;
-        var mod = agear_slo100;
 
-        // Here index 4 is Presence and 5 is Volume, matching the Awake order; eAmpSLO100_KnobTypes
-        // must number them the same way.
-        setControllerValue(0, mod.gain);
-        setControllerValue(1, mod.bass);
-        setControllerValue(2, mod.mid);
-        setControllerValue(3, mod.treble);
-        setControllerValue(4, mod.presence);
-        setControllerValue(5, mod.volume);
+        setControllerValue((int)eAmpSLO100_KnobTypes.Gain, mod.gain);
+        setControllerValue((int)eAmpSLO100_KnobTypes.Bass, mod.bass);
+        setControllerValue((int)eAmpSLO100_KnobTypes.Middle, mod.mid);
+        setControllerValue((int)eAmpSLO100_KnobTypes.Treble, mod.treble);
+        setControllerValue((int)eAmpSLO100_KnobTypes.Presence, mod.presence);
+        setControllerValue((int)eAmpSLO100_KnobTypes.Volume, mod.volume);
         // Enabled state is sent last.
         Gear_AmpSLO100_setEnabled(mod.isEnabled);
     }
@@ -214,10 +211,9 @@ public class Gear_AmpSLO100 : DPBaseProcessorUI
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
-        var agear_slo100 = model as Gear_AmpSLO100Model;
-        if (agear_slo100 == null)
+        var mod = model as Gear_AmpSLO100Model;
+        if (mod == null)
             return;
-        var mod = agear_slo100;
 
         SetKnobValuesToController(eAmpSLO100_KnobTypes.Gain, mod.gain);
         SetKnobValuesToController(eAmpSLO100_KnobTypes.Bass, mod.bass);

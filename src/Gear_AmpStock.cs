@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// SetValuesToNative sends literal indexes, so the order is fixed: 0 Preamp, 1 Treble, 2 Middle,
+/// The knobs send these indexes, so the order is fixed: 0 Preamp, 1 Treble, 2 Middle,
 /// 3 Bass, 4 Master.
 /// </summary>
 public enum eAmpStock_KnobTypes
@@ -178,19 +178,15 @@ public class Gear_AmpStock : DPBaseProcessorUI
     public override void SetValuesToNative<T>(T model)
     {
         base.SetValuesToNative(model);
-        var gear_amp_stock = model as Gear_AmpStockModel;
-        if (gear_amp_stock == null)
+        var mod = model as Gear_AmpStockModel;
+        if (mod == null)
             return;
-        var mod = gear_amp_stock;
 
-        // Indexes are not in call order: 0 Preamp, 1 Treble, 2 Middle, 3 Bass, 4 Master. Each must
-        // equal the matching eAmpStock_KnobTypes value, or a knob's value reaches the wrong native
-        // setter.
-        setControllerValue(0, mod.preAmp);
-        setControllerValue(3, mod.bass);
-        setControllerValue(2, mod.mid);
-        setControllerValue(1, mod.treble);
-        setControllerValue(4, mod.master);
+        setControllerValue((int)eAmpStock_KnobTypes.Preamp, mod.preAmp);
+        setControllerValue((int)eAmpStock_KnobTypes.Bass, mod.bass);
+        setControllerValue((int)eAmpStock_KnobTypes.Middle, mod.mid);
+        setControllerValue((int)eAmpStock_KnobTypes.Treble, mod.treble);
+        setControllerValue((int)eAmpStock_KnobTypes.Master, mod.master);
         // Enabled state is sent after the knob values.
         Gear_AmpStock_setEnabled(mod.isEnabled);
     }
@@ -199,10 +195,9 @@ public class Gear_AmpStock : DPBaseProcessorUI
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
-        var gear_amp_stock = model as Gear_AmpStockModel;
-        if (gear_amp_stock == null)
+        var mod = model as Gear_AmpStockModel;
+        if (mod == null)
             return;
-        var mod = gear_amp_stock;
 
         SetKnobValuesToController(eAmpStock_KnobTypes.Preamp, mod.preAmp);
         SetKnobValuesToController(eAmpStock_KnobTypes.Bass, mod.bass);
