@@ -69,11 +69,11 @@ public class Gear_CabinetAcoustic : DPBaseProcessorUI
     {
         base.applyPresetValues(model);
         
-        var ampModel = model as Gear_CabinetAcousticModel;
-        if (ampModel != null)
+        var cabinetModel = model as Gear_CabinetAcousticModel;
+        if (cabinetModel != null)
         {
-            SetValuesToUIControllers(ampModel);
-            SetValuesToNative(ampModel);
+            SetValuesToUIControllers(cabinetModel);
+            SetValuesToNative(cabinetModel);
         }
     }
 
@@ -82,37 +82,37 @@ public class Gear_CabinetAcoustic : DPBaseProcessorUI
         base.applyDefaultValues(model);
 
         // The passed model is ignored; a new default becomes baseModel and is applied.
-        var ampModel = new Gear_CabinetAcousticModel();
-        baseModel = ampModel;
+        var cabinetModel = new Gear_CabinetAcousticModel();
+        baseModel = cabinetModel;
 
-        SetValuesToUIControllers(ampModel);
-        SetValuesToNative(ampModel);
+        SetValuesToUIControllers(cabinetModel);
+        SetValuesToNative(cabinetModel);
     }
 
     public override void SetValuesToNative<T>(T model)
     {
         base.SetValuesToNative(model);
         
-        var ampModel = model as Gear_CabinetAcousticModel;
-        if (ampModel == null)
+        var cabinetModel = model as Gear_CabinetAcousticModel;
+        if (cabinetModel == null)
         {
             return;
         }
 
         // Also writes isEnabled back to model and baseModel and refreshes the icon.
-        setControllerOnOffState(ampModel.isEnabled);
+        setControllerOnOffState(cabinetModel.isEnabled);
     }
 
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
         
-        var ampModel = model as Gear_CabinetAcousticModel;
-        if (ampModel == null)
+        var cabinetModel = model as Gear_CabinetAcousticModel;
+        if (cabinetModel == null)
         {
             return;
         }
 
-        setOnOffStateToView(ampModel.isEnabled);
+        setOnOffStateToView(cabinetModel.isEnabled);
     }
 }

@@ -68,11 +68,11 @@ public class Gear_CabinetBRARALIN : DPBaseProcessorUI
     {
         base.applyPresetValues(model);
         
-        var ampModel = model as Gear_CabinetBRARALINModel;
-        if (ampModel != null)
+        var cabinetModel = model as Gear_CabinetBRARALINModel;
+        if (cabinetModel != null)
         {
-            SetValuesToUIControllers(ampModel);
-            SetValuesToNative(ampModel);
+            SetValuesToUIControllers(cabinetModel);
+            SetValuesToNative(cabinetModel);
         }
     }
 
@@ -81,37 +81,37 @@ public class Gear_CabinetBRARALIN : DPBaseProcessorUI
         base.applyDefaultValues(model);
 
         // Defaults come from a fresh model, which becomes baseModel; the argument is not read.
-        var ampModel = new Gear_CabinetBRARALINModel();
-        baseModel = ampModel;
+        var cabinetModel = new Gear_CabinetBRARALINModel();
+        baseModel = cabinetModel;
 
-        SetValuesToUIControllers(ampModel);
-        SetValuesToNative(ampModel);
+        SetValuesToUIControllers(cabinetModel);
+        SetValuesToNative(cabinetModel);
     }
 
     public override void SetValuesToNative<T>(T model)
     {
         base.SetValuesToNative(model);
         
-        var ampModel = model as Gear_CabinetBRARALINModel;
-        if (ampModel == null)
+        var cabinetModel = model as Gear_CabinetBRARALINModel;
+        if (cabinetModel == null)
         {
             return;
         }
 
         // Also updates both models and the icon along with the engine.
-        setControllerOnOffState(ampModel.isEnabled);
+        setControllerOnOffState(cabinetModel.isEnabled);
     }
 
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
         
-        var ampModel = model as Gear_CabinetBRARALINModel;
-        if (ampModel == null)
+        var cabinetModel = model as Gear_CabinetBRARALINModel;
+        if (cabinetModel == null)
         {
             return;
         }
 
-        setOnOffStateToView(ampModel.isEnabled);
+        setOnOffStateToView(cabinetModel.isEnabled);
     }
 }

@@ -84,8 +84,8 @@ public class Gear_CabinetBassboy : DPBaseProcessorUI
         // A fresh model replaces baseModel, so the argument's values are not used here.
         Gear_CabinetBassboyModel m = new Gear_CabinetBassboyModel();
         baseModel = m;
-        SetValuesToUIControllers((Gear_CabinetBassboyModel)(object)m);
-        SetValuesToNative((Gear_CabinetBassboyModel)(object)m);
+        SetValuesToUIControllers(m);
+        SetValuesToNative(m);
     }
     public override void SetValuesToNative<T>(T model)
     {

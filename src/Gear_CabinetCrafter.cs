@@ -80,8 +80,8 @@ public class Gear_CabinetCrafter : DPBaseProcessorUI
         // object.
         Gear_CabinetCrafterModel m = new Gear_CabinetCrafterModel();
         baseModel = m;
-        SetValuesToUIControllers((Gear_CabinetCrafterModel)(object)m);
-        SetValuesToNative((Gear_CabinetCrafterModel)(object)m);
+        SetValuesToUIControllers(m);
+        SetValuesToNative(m);
     }
     public override void SetValuesToNative<T>(T model)
     {

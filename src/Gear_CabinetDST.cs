@@ -78,8 +78,8 @@ public class Gear_CabinetDST : DPBaseProcessorUI
         // Defaults come from a new model instance, not from the passed argument.
         Gear_CabinetDSTModel m = new Gear_CabinetDSTModel();
         baseModel = m;
-        SetValuesToUIControllers((Gear_CabinetDSTModel)(object)m);
-        SetValuesToNative((Gear_CabinetDSTModel)(object)m);
+        SetValuesToUIControllers(m);
+        SetValuesToNative(m);
     }
     public override void SetValuesToNative<T>(T model)
     {

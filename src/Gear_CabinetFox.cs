@@ -78,8 +78,8 @@ public class Gear_CabinetFox : DPBaseProcessorUI
         // Defaults ignore the argument and install a new model as baseModel.
         Gear_CabinetFoxModel m = new Gear_CabinetFoxModel();
         baseModel = m;
-        SetValuesToUIControllers((Gear_CabinetFoxModel)(object)m);
-        SetValuesToNative((Gear_CabinetFoxModel)(object)m);
+        SetValuesToUIControllers(m);
+        SetValuesToNative(m);
     }
     public override void SetValuesToNative<T>(T model)
     {

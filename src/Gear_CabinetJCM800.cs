@@ -77,8 +77,8 @@ public class Gear_CabinetJCM800 : DPBaseProcessorUI
         // A brand-new model becomes baseModel, and the argument's values are not read.
         Gear_CabinetJCM800Model m = new Gear_CabinetJCM800Model();
         baseModel = m;
-        SetValuesToUIControllers((Gear_CabinetJCM800Model)(object)m);
-        SetValuesToNative((Gear_CabinetJCM800Model)(object)m);
+        SetValuesToUIControllers(m);
+        SetValuesToNative(m);
     }
     public override void SetValuesToNative<T>(T model)
     {

@@ -81,8 +81,8 @@ public class Gear_CabinetJTM45 : DPBaseProcessorUI
         // Defaults use a fresh model that replaces baseModel, not the argument.
         Gear_CabinetJTM45Model m = new Gear_CabinetJTM45Model();
         baseModel = m;
-        SetValuesToUIControllers((Gear_CabinetJTM45Model)(object)m);
-        SetValuesToNative((Gear_CabinetJTM45Model)(object)m);
+        SetValuesToUIControllers(m);
+        SetValuesToNative(m);
     }
     public override void SetValuesToNative<T>(T model)
     {

@@ -77,8 +77,8 @@ public class Gear_CabinetP5550 : DPBaseProcessorUI
         // A new default model is installed as baseModel. The argument is unused here.
         Gear_CabinetP5550Model m = new Gear_CabinetP5550Model();
         baseModel = m;
-        SetValuesToUIControllers((Gear_CabinetP5550Model)(object)m);
-        SetValuesToNative((Gear_CabinetP5550Model)(object)m);
+        SetValuesToUIControllers(m);
+        SetValuesToNative(m);
     }
     public override void SetValuesToNative<T>(T model)
     {

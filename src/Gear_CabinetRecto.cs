@@ -78,8 +78,8 @@ public class Gear_CabinetRecto : DPBaseProcessorUI
         // Defaults come from a new instance that replaces baseModel.
         Gear_CabinetRectoModel m = new Gear_CabinetRectoModel();
         baseModel = m;
-        SetValuesToUIControllers((Gear_CabinetRectoModel)(object)m);
-        SetValuesToNative((Gear_CabinetRectoModel)(object)m);
+        SetValuesToUIControllers(m);
+        SetValuesToNative(m);
     }
     public override void SetValuesToNative<T>(T model)
     {

@@ -77,8 +77,8 @@ public class Gear_CabinetSLO100 : DPBaseProcessorUI
         // The argument is not used. A new default model becomes baseModel.
         Gear_CabinetSLO100Model m = new Gear_CabinetSLO100Model();
         baseModel = m;
-        SetValuesToUIControllers((Gear_CabinetSLO100Model)(object)m);
-        SetValuesToNative((Gear_CabinetSLO100Model)(object)m);
+        SetValuesToUIControllers(m);
+        SetValuesToNative(m);
     }
     public override void SetValuesToNative<T>(T model)
     {

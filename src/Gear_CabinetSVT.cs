@@ -77,8 +77,8 @@ public class Gear_CabinetSVT : DPBaseProcessorUI
         // The default state comes from a new model that becomes baseModel.
         Gear_CabinetSVTModel m = new Gear_CabinetSVTModel();
         baseModel = m;
-        SetValuesToUIControllers((Gear_CabinetSVTModel)(object)m);
-        SetValuesToNative((Gear_CabinetSVTModel)(object)m);
+        SetValuesToUIControllers(m);
+        SetValuesToNative(m);
     }
     public override void SetValuesToNative<T>(T model)
     {

@@ -78,8 +78,8 @@ public class Gear_CabinetStock : DPBaseProcessorUI
         // A fresh default model replaces baseModel regardless of the argument.
         Gear_CabinetStockModel m = new Gear_CabinetStockModel();
         baseModel = m;
-        SetValuesToUIControllers((Gear_CabinetStockModel)(object)m);
-        SetValuesToNative((Gear_CabinetStockModel)(object)m);
+        SetValuesToUIControllers(m);
+        SetValuesToNative(m);
     }
     public override void SetValuesToNative<T>(T model)
     {
