@@ -140,7 +140,7 @@ public class Gear_DelayPedal : DPBaseProcessorUI
     {
         base.applyPresetValues(model);
         
-        Gear_DelayPedalModel _model = (object) currentModel as Gear_DelayPedalModel;
+        Gear_DelayPedalModel _model = currentModel as Gear_DelayPedalModel;
         if (_model != null) {
             SetValuesToUIControllers(_model);
             SetValuesToNative(_model);
@@ -168,14 +168,14 @@ public class Gear_DelayPedal : DPBaseProcessorUI
     {
         base.SetValuesToNative(model);
 
-        Gear_DelayPedalModel upcasted = (object) model as Gear_DelayPedalModel;
-        if (upcasted == null) {
+        Gear_DelayPedalModel delay = model as Gear_DelayPedalModel;
+        if (delay == null) {
             return;
         }
-        setControllerOnOffState(upcasted.isEnabled);
-        SetKnobValuesToNative(eGear_DelayKnobTypes.DelayTime,   upcasted.delayTime);
-        SetKnobValuesToNative(eGear_DelayKnobTypes.Feedback,   upcasted.feedback);
-        SetKnobValuesToNative(eGear_DelayKnobTypes.Mix,   upcasted.mix);
+        setControllerOnOffState(delay.isEnabled);
+        SetKnobValuesToNative(eGear_DelayKnobTypes.DelayTime,   delay.delayTime);
+        SetKnobValuesToNative(eGear_DelayKnobTypes.Feedback,   delay.feedback);
+        SetKnobValuesToNative(eGear_DelayKnobTypes.Mix,   delay.mix);
     }
 
     /// <summary>
@@ -185,14 +185,14 @@ public class Gear_DelayPedal : DPBaseProcessorUI
     {
         base.SetValuesToUIControllers(model);
         
-        Gear_DelayPedalModel upcasted = (object) model as Gear_DelayPedalModel;
-        if (upcasted == null) {
+        Gear_DelayPedalModel delay = model as Gear_DelayPedalModel;
+        if (delay == null) {
             return;
         }
-        setOnOffStateToView(upcasted.isEnabled);
-        SetKnobValuesToController(eGear_DelayKnobTypes.DelayTime, upcasted.delayTime);
-        SetKnobValuesToController(eGear_DelayKnobTypes.Feedback, upcasted.feedback);
-        SetKnobValuesToController(eGear_DelayKnobTypes.Mix, upcasted.mix);
+        setOnOffStateToView(delay.isEnabled);
+        SetKnobValuesToController(eGear_DelayKnobTypes.DelayTime, delay.delayTime);
+        SetKnobValuesToController(eGear_DelayKnobTypes.Feedback, delay.feedback);
+        SetKnobValuesToController(eGear_DelayKnobTypes.Mix, delay.mix);
     }
 
     #endregion

@@ -124,7 +124,7 @@ public class Gear_DizzyLobsterPedal : DPBaseProcessorUI
     {
         base.applyPresetValues(model);
         
-        Gear_DizzyLobsterModel _model = (object) currentModel as Gear_DizzyLobsterModel;
+        Gear_DizzyLobsterModel _model = currentModel as Gear_DizzyLobsterModel;
         if (_model != null) {
             SetValuesToUIControllers(_model);
             SetValuesToNative(_model);
@@ -152,26 +152,26 @@ public class Gear_DizzyLobsterPedal : DPBaseProcessorUI
     {
         base.SetValuesToNative(model);
 
-        Gear_DizzyLobsterModel upcasted = (object) model as Gear_DizzyLobsterModel;
-        if (upcasted == null) {
+        Gear_DizzyLobsterModel lobster = model as Gear_DizzyLobsterModel;
+        if (lobster == null) {
             return;
         }
-        setControllerOnOffState(upcasted.isEnabled);
-        SetKnobValuesToNative(eGear_DizzyLobsterKnobTypes.Depth,    upcasted.depth);
-        SetKnobValuesToNative(eGear_DizzyLobsterKnobTypes.Speed,    upcasted.speed);
+        setControllerOnOffState(lobster.isEnabled);
+        SetKnobValuesToNative(eGear_DizzyLobsterKnobTypes.Depth,    lobster.depth);
+        SetKnobValuesToNative(eGear_DizzyLobsterKnobTypes.Speed,    lobster.speed);
     }
 
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
         
-        Gear_DizzyLobsterModel upcasted = (object) model as Gear_DizzyLobsterModel;
-        if (upcasted == null) {
+        Gear_DizzyLobsterModel lobster = model as Gear_DizzyLobsterModel;
+        if (lobster == null) {
             return;
         }
-        setOnOffStateToView(upcasted.isEnabled);
-        SetKnobValuesToController(eGear_DizzyLobsterKnobTypes.Depth,    upcasted.depth);
-        SetKnobValuesToController(eGear_DizzyLobsterKnobTypes.Speed,    upcasted.speed);
+        setOnOffStateToView(lobster.isEnabled);
+        SetKnobValuesToController(eGear_DizzyLobsterKnobTypes.Depth,    lobster.depth);
+        SetKnobValuesToController(eGear_DizzyLobsterKnobTypes.Speed,    lobster.speed);
     }
 
     #endregion

@@ -134,7 +134,7 @@ public class Gear_DrMuffPedal : DPBaseProcessorUI
     {
         base.applyPresetValues(model);
         
-        Gear_DrMuffPedalModel _model = (object) currentModel as Gear_DrMuffPedalModel;
+        Gear_DrMuffPedalModel _model = currentModel as Gear_DrMuffPedalModel;
         if (_model != null) {
             SetValuesToUIControllers(_model);
             SetValuesToNative(_model);
@@ -161,28 +161,28 @@ public class Gear_DrMuffPedal : DPBaseProcessorUI
     {
         base.SetValuesToNative(model);
 
-        Gear_DrMuffPedalModel upcasted = (object) model as Gear_DrMuffPedalModel;
-        if (upcasted == null) {
+        Gear_DrMuffPedalModel muff = model as Gear_DrMuffPedalModel;
+        if (muff == null) {
             return;
         }
-        setControllerOnOffState(upcasted.isEnabled);
-        SetKnobValuesToNative(eGear_DrMuffKnobTypes.Sustain,    upcasted.sustain);
-        SetKnobValuesToNative(eGear_DrMuffKnobTypes.Level,      upcasted.level);
-        SetKnobValuesToNative(eGear_DrMuffKnobTypes.Tone,       upcasted.tone);
+        setControllerOnOffState(muff.isEnabled);
+        SetKnobValuesToNative(eGear_DrMuffKnobTypes.Sustain,    muff.sustain);
+        SetKnobValuesToNative(eGear_DrMuffKnobTypes.Level,      muff.level);
+        SetKnobValuesToNative(eGear_DrMuffKnobTypes.Tone,       muff.tone);
     }
 
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
         
-        Gear_DrMuffPedalModel upcasted = (object) model as Gear_DrMuffPedalModel;
-        if (upcasted == null) {
+        Gear_DrMuffPedalModel muff = model as Gear_DrMuffPedalModel;
+        if (muff == null) {
             return;
         }
-        setOnOffStateToView(upcasted.isEnabled);
-        SetKnobValuesToController(eGear_DrMuffKnobTypes.Sustain,    upcasted.sustain);
-        SetKnobValuesToController(eGear_DrMuffKnobTypes.Level,      upcasted.level);
-        SetKnobValuesToController(eGear_DrMuffKnobTypes.Tone,       upcasted.tone);
+        setOnOffStateToView(muff.isEnabled);
+        SetKnobValuesToController(eGear_DrMuffKnobTypes.Sustain,    muff.sustain);
+        SetKnobValuesToController(eGear_DrMuffKnobTypes.Level,      muff.level);
+        SetKnobValuesToController(eGear_DrMuffKnobTypes.Tone,       muff.tone);
     }
 
     #endregion

@@ -166,7 +166,7 @@ public class Gear_Equalizer5BandPedal : DPBaseProcessorUI
     {
         base.applyPresetValues(model);
         
-        Gear_EqualizerPedalModel _model = (object) currentModel as Gear_EqualizerPedalModel;
+        Gear_EqualizerPedalModel _model = currentModel as Gear_EqualizerPedalModel;
         if (_model != null) {
             SetValuesToUIControllers(_model);
             SetValuesToNative(_model);
@@ -195,17 +195,17 @@ public class Gear_Equalizer5BandPedal : DPBaseProcessorUI
     {
         base.SetValuesToNative(model);
 
-        Gear_EqualizerPedalModel upcasted = (object) model as Gear_EqualizerPedalModel;
-        if (upcasted == null) {
+        Gear_EqualizerPedalModel equalizer = model as Gear_EqualizerPedalModel;
+        if (equalizer == null) {
             return;
         }
-        setControllerOnOffState(upcasted.isEnabled);
-        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Volume,    upcasted.volume);
-        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Band80,    upcasted.band80);
-        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Band240,   upcasted.band240);
-        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Band750,   upcasted.band750);
-        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Band2200,  upcasted.band2200);
-        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Band6600,  upcasted.band6600);
+        setControllerOnOffState(equalizer.isEnabled);
+        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Volume,    equalizer.volume);
+        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Band80,    equalizer.band80);
+        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Band240,   equalizer.band240);
+        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Band750,   equalizer.band750);
+        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Band2200,  equalizer.band2200);
+        SetKnobValuesToNative(eGear_EqualizerSliderTypes.Band6600,  equalizer.band6600);
     }
 
     /// <summary>
@@ -215,17 +215,17 @@ public class Gear_Equalizer5BandPedal : DPBaseProcessorUI
     {
         base.SetValuesToUIControllers(model);
         
-        Gear_EqualizerPedalModel upcasted = (object) model as Gear_EqualizerPedalModel;
-        if (upcasted == null) {
+        Gear_EqualizerPedalModel equalizer = model as Gear_EqualizerPedalModel;
+        if (equalizer == null) {
             return;
         }
-        setOnOffStateToView(upcasted.isEnabled);
-        SetKnobValuesToController(eGear_EqualizerSliderTypes.Volume,    upcasted.volume);
-        SetKnobValuesToController(eGear_EqualizerSliderTypes.Band80,    upcasted.band80);
-        SetKnobValuesToController(eGear_EqualizerSliderTypes.Band240,   upcasted.band240);
-        SetKnobValuesToController(eGear_EqualizerSliderTypes.Band750,   upcasted.band750);
-        SetKnobValuesToController(eGear_EqualizerSliderTypes.Band2200,  upcasted.band2200);
-        SetKnobValuesToController(eGear_EqualizerSliderTypes.Band6600,  upcasted.band6600);
+        setOnOffStateToView(equalizer.isEnabled);
+        SetKnobValuesToController(eGear_EqualizerSliderTypes.Volume,    equalizer.volume);
+        SetKnobValuesToController(eGear_EqualizerSliderTypes.Band80,    equalizer.band80);
+        SetKnobValuesToController(eGear_EqualizerSliderTypes.Band240,   equalizer.band240);
+        SetKnobValuesToController(eGear_EqualizerSliderTypes.Band750,   equalizer.band750);
+        SetKnobValuesToController(eGear_EqualizerSliderTypes.Band2200,  equalizer.band2200);
+        SetKnobValuesToController(eGear_EqualizerSliderTypes.Band6600,  equalizer.band6600);
     }
 
     #endregion

@@ -132,7 +132,7 @@ public class Gear_FlangumXPedal : DPBaseProcessorUI
     {
         base.applyPresetValues(model);
         
-        Gear_FlangumXPedalModel _model = (object) currentModel as Gear_FlangumXPedalModel;
+        Gear_FlangumXPedalModel _model = currentModel as Gear_FlangumXPedalModel;
         if (_model != null) {
             SetValuesToUIControllers(_model);
             SetValuesToNative(_model);
@@ -159,28 +159,28 @@ public class Gear_FlangumXPedal : DPBaseProcessorUI
     {
         base.SetValuesToNative(model);
 
-        Gear_FlangumXPedalModel upcasted = (object) model as Gear_FlangumXPedalModel;
-        if (upcasted == null) {
+        Gear_FlangumXPedalModel flanger = model as Gear_FlangumXPedalModel;
+        if (flanger == null) {
             return;
         }
-        setControllerOnOffState(upcasted.isEnabled);
-        SetKnobValuesToNative(eGear_FlangumXKnobTypes.Depth,    upcasted.depth);
-        SetKnobValuesToNative(eGear_FlangumXKnobTypes.Level,    upcasted.level);
-        SetKnobValuesToNative(eGear_FlangumXKnobTypes.Rate,   upcasted.rate);
+        setControllerOnOffState(flanger.isEnabled);
+        SetKnobValuesToNative(eGear_FlangumXKnobTypes.Depth,    flanger.depth);
+        SetKnobValuesToNative(eGear_FlangumXKnobTypes.Level,    flanger.level);
+        SetKnobValuesToNative(eGear_FlangumXKnobTypes.Rate,   flanger.rate);
     }
 
     public override void SetValuesToUIControllers<T>(T model)
     {
         base.SetValuesToUIControllers(model);
         
-        Gear_FlangumXPedalModel upcasted = (object) model as Gear_FlangumXPedalModel;
-        if (upcasted == null) {
+        Gear_FlangumXPedalModel flanger = model as Gear_FlangumXPedalModel;
+        if (flanger == null) {
             return;
         }
-        setOnOffStateToView(upcasted.isEnabled);
-        SetKnobValuesToController(eGear_FlangumXKnobTypes.Depth, upcasted.depth);
-        SetKnobValuesToController(eGear_FlangumXKnobTypes.Level, upcasted.level);
-        SetKnobValuesToController(eGear_FlangumXKnobTypes.Rate, upcasted.rate);
+        setOnOffStateToView(flanger.isEnabled);
+        SetKnobValuesToController(eGear_FlangumXKnobTypes.Depth, flanger.depth);
+        SetKnobValuesToController(eGear_FlangumXKnobTypes.Level, flanger.level);
+        SetKnobValuesToController(eGear_FlangumXKnobTypes.Rate, flanger.rate);
     }
 
     #endregion

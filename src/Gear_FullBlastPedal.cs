@@ -166,27 +166,27 @@ public class Gear_FullBlastPedal : DPBaseProcessorUI {
     /// </summary>
     public override void applyDefaultValues<T>(T model) {
         base.applyDefaultValues(model);
-        Gear_FullblastPedalModel model1 = new Gear_FullblastPedalModel();
-        this.baseModel = model1;
-        SetValuesToUIControllers(model1);
-        SetValuesToNative(model1);
+        Gear_FullblastPedalModel fullBlast = new Gear_FullblastPedalModel();
+        this.baseModel = fullBlast;
+        SetValuesToUIControllers(fullBlast);
+        SetValuesToNative(fullBlast);
     }
     public override void SetValuesToNative<T>(T model) {
         base.SetValuesToNative(model);
-        if (model is Gear_FullblastPedalModel Gear_FullBlast) {
-            setControllerOnOffState(Gear_FullBlast.isEnabled);
-            SetKnobValuesToNative(eGear_FullBlastKnobTypes.Distortion, Gear_FullBlast.distortion);
-            SetKnobValuesToNative(eGear_FullBlastKnobTypes.Level, Gear_FullBlast.level);
-            SetKnobValuesToNative(eGear_FullBlastKnobTypes.Tone, Gear_FullBlast.tone);
+        if (model is Gear_FullblastPedalModel fullBlast) {
+            setControllerOnOffState(fullBlast.isEnabled);
+            SetKnobValuesToNative(eGear_FullBlastKnobTypes.Distortion, fullBlast.distortion);
+            SetKnobValuesToNative(eGear_FullBlastKnobTypes.Level, fullBlast.level);
+            SetKnobValuesToNative(eGear_FullBlastKnobTypes.Tone, fullBlast.tone);
         }
     }
     public override void SetValuesToUIControllers<T>(T model) {
         base.SetValuesToUIControllers(model);
-        if (model is Gear_FullblastPedalModel Gear_FullBlast) {
-            setOnOffStateToView(Gear_FullBlast.isEnabled);
-            SetKnobValuesToController(eGear_FullBlastKnobTypes.Distortion, Gear_FullBlast.distortion);
-            SetKnobValuesToController(eGear_FullBlastKnobTypes.Level, Gear_FullBlast.level);
-            SetKnobValuesToController(eGear_FullBlastKnobTypes.Tone, Gear_FullBlast.tone);;
+        if (model is Gear_FullblastPedalModel fullBlast) {
+            setOnOffStateToView(fullBlast.isEnabled);
+            SetKnobValuesToController(eGear_FullBlastKnobTypes.Distortion, fullBlast.distortion);
+            SetKnobValuesToController(eGear_FullBlastKnobTypes.Level, fullBlast.level);
+            SetKnobValuesToController(eGear_FullBlastKnobTypes.Tone, fullBlast.tone);;
         }
     }
 

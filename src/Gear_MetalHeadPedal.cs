@@ -200,22 +200,22 @@ public class Gear_MetalHeadPedal : DPBaseProcessorUI {
     /// </summary>
     public override void SetValuesToNative<T>(T model) {
         base.SetValuesToNative(model);
-        if (model is Gear_MetalHeadPedalModel Gear_MetalHead) {
-            setControllerOnOffState(Gear_MetalHead.isEnabled);
-            SetKnobValuesToNative(eGearMetalHeadKnobTypes.OddDist, Gear_MetalHead.oddDist);
-            SetKnobValuesToNative(eGearMetalHeadKnobTypes.Bright, Gear_MetalHead.bright);
-            SetKnobValuesToNative(eGearMetalHeadKnobTypes.Tight, Gear_MetalHead.tight);
-            SetKnobValuesToNative(eGearMetalHeadKnobTypes.Level, Gear_MetalHead.level);
+        if (model is Gear_MetalHeadPedalModel metalHead) {
+            setControllerOnOffState(metalHead.isEnabled);
+            SetKnobValuesToNative(eGearMetalHeadKnobTypes.OddDist, metalHead.oddDist);
+            SetKnobValuesToNative(eGearMetalHeadKnobTypes.Bright, metalHead.bright);
+            SetKnobValuesToNative(eGearMetalHeadKnobTypes.Tight, metalHead.tight);
+            SetKnobValuesToNative(eGearMetalHeadKnobTypes.Level, metalHead.level);
         }
     }
     public override void SetValuesToUIControllers<T>(T model) {
         base.SetValuesToUIControllers(model);
-        if (model is Gear_MetalHeadPedalModel Gear_MetalHead) {
-            setOnOffStateToView(Gear_MetalHead.isEnabled);
-            SetKnobValuesToController(eGearMetalHeadKnobTypes.OddDist, Gear_MetalHead.oddDist);
-            SetKnobValuesToController(eGearMetalHeadKnobTypes.Bright, Gear_MetalHead.bright);
-            SetKnobValuesToController(eGearMetalHeadKnobTypes.Tight, Gear_MetalHead.tight);
-            SetKnobValuesToController(eGearMetalHeadKnobTypes.Level,Gear_MetalHead.level);
+        if (model is Gear_MetalHeadPedalModel metalHead) {
+            setOnOffStateToView(metalHead.isEnabled);
+            SetKnobValuesToController(eGearMetalHeadKnobTypes.OddDist, metalHead.oddDist);
+            SetKnobValuesToController(eGearMetalHeadKnobTypes.Bright, metalHead.bright);
+            SetKnobValuesToController(eGearMetalHeadKnobTypes.Tight, metalHead.tight);
+            SetKnobValuesToController(eGearMetalHeadKnobTypes.Level,metalHead.level);
         }
     }
 
