@@ -41,7 +41,7 @@ public class Gear_SingleLooperPedal : DPBaseProcessorUI
 
 	void setLooperStateToReset() 
 	{
-		this.setStateSwitch(0);
+		this.setStateSwitch((int)eLooperStates.Reset);
 	}
 
 	/// <summary>
