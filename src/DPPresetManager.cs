@@ -65,9 +65,9 @@ public class DPPresetManager : DPMonoBehaviour
 
         // Used only when nothing is saved yet: slot 0 gets a starter chain of four gears and the
         // other four slots stay empty.
-        string jsonString2 = "[[{\"id\":0,\"isEnabled\":true,\"preAmp\":49.4604836,\"bass\":49.5205956,\"mid\":50.35367,\"treble\":49.4326935,\"master\":49.41153},{\"id\":13,\"isEnabled\":true,\"delayTime\":54.84535,\"mix\":34.0652733,\"feedback\":44.4416161},{\"id\":38,\"isEnabled\":true,\"gain\":50.0},{\"id\":63,\"isEnabled\":true}],[],[],[],[]]";
+        string defaultPresetsJson = "[[{\"id\":0,\"isEnabled\":true,\"preAmp\":49.4604836,\"bass\":49.5205956,\"mid\":50.35367,\"treble\":49.4326935,\"master\":49.41153},{\"id\":13,\"isEnabled\":true,\"delayTime\":54.84535,\"mix\":34.0652733,\"feedback\":44.4416161},{\"id\":38,\"isEnabled\":true,\"gain\":50.0},{\"id\":63,\"isEnabled\":true}],[],[],[],[]]";
 
-        string pFile = PlayerPrefs.GetString(_savedPresetPlayerPref, jsonString2);
+        string pFile = PlayerPrefs.GetString(_savedPresetPlayerPref, defaultPresetsJson);
 
         Debug.Log("pFile: " + pFile);
 
