@@ -43,22 +43,22 @@ public class DPIntroManager : DPMonoBehaviour
 
         // Steps are appended in order, so the background fades first, then each sprite one after
         // another, then the logo.
-        Tweener  bgSpriteR  = IntroBG.DOColor(Managers.COLORS.UI_BACKGROUND_MAIN, 0.2f);
+        Tweener  bgTween  = IntroBG.DOColor(Managers.COLORS.UI_BACKGROUND_MAIN, 0.2f);
 
-        sequence.Append(bgSpriteR);
+        sequence.Append(bgTween);
 
 
         for (var i = 0; i < DpIntroManSpriteRenderers.Count; i++)
         {
             // Only the last sprite ends orange; all others end soft white.
             Color onCompleteColor = (i == (DpIntroManSpriteRenderers.Count-1) ? Managers.COLORS.UI_BRIGHT_ORANGE : Managers.COLORS.UI_SOFT_WHITE);
-            Tweener sr = DpIntroManSpriteRenderers[i].DOColor(onCompleteColor, durationOfSteps).SetDelay(0.01f);
+            Tweener spriteTween = DpIntroManSpriteRenderers[i].DOColor(onCompleteColor, durationOfSteps).SetDelay(0.01f);
 
-            sequence.Append(sr);
+            sequence.Append(spriteTween);
         }
 
-        Tweener logoR = introLogo.DOColor(Managers.COLORS.UI_SOFT_WHITE, 0.2f);
-        sequence.Append(logoR);
+        Tweener logoTween = introLogo.DOColor(Managers.COLORS.UI_SOFT_WHITE, 0.2f);
+        sequence.Append(logoTween);
 
         sequence.OnComplete(() => {
             isShowingIntro = false;

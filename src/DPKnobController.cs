@@ -87,7 +87,7 @@ public class DPKnobController : BaseProcessorController
     private float CalculateCurrentRotationOfTap()
     {
         Vector2 screenPos = cameraComp.WorldToViewportPoint(transform.position);
-        Vector2 mouseOnScreen = (Vector2)cameraComp.ScreenToViewportPoint(Input.mousePosition);
+        Vector2 mouseOnScreen = cameraComp.ScreenToViewportPoint(Input.mousePosition);
         return AngleBetweenTwoPoints(screenPos, mouseOnScreen);
     }
     

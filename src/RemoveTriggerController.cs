@@ -40,8 +40,8 @@ public class RemoveTriggerController : MonoBehaviour {
 
     void handleItemRemove(ProcessorIDs id, Gear_Icon item) {
         // The index is -1 if the item is not in the chain's Nodes.
-        int resultReference = Managers.CHM.Nodes.IndexOf(item);
-        OnRemoveProcessorToChainManager(id, resultReference);
+        int index = Managers.CHM.Nodes.IndexOf(item);
+        OnRemoveProcessorToChainManager(id, index);
     }
 
     public void handleRemoveBGStatus(bool ready) {

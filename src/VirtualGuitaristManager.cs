@@ -78,13 +78,13 @@ public class VirtualGuitaristManager : MonoBehaviour {
     /// so the fourth button starts 0.3 s after the first.
     /// </summary>
     private void StartTypesAnimation() {
-        var tleft      = _areTypesVisible ? 1f : -1f;
+        var direction  = _areTypesVisible ? 1f : -1f;
         var easeMethod = Ease.InOutCubic;
         var delayStep  = 0.1f;
 
         for (var i = 0; i < types.Length; i++) {
-            var length = tleft * -2.15f;
-            types[i].transform.DOLocalMoveY(length, 0.3f).SetEase(easeMethod).SetDelay(delayStep * i);
+            var targetY = direction * -2.15f;
+            types[i].transform.DOLocalMoveY(targetY, 0.3f).SetEase(easeMethod).SetDelay(delayStep * i);
         }
     }
 
