@@ -164,20 +164,20 @@ public class Gear_OD808Pedal : DPBaseProcessorUI {
     }
     public override void SetValuesToNative<T>(T model) {
         base.SetValuesToNative(model);
-        if (model is Gear_OD808PedalModel Gear_OD808) {
-            setControllerOnOffState(Gear_OD808.isEnabled);
-            SetKnobValuesToNative(eGear_OD808KnobTypes.Tone, Gear_OD808.tone);
-            SetKnobValuesToNative(eGear_OD808KnobTypes.Overdrive, Gear_OD808.overdrive);
-            SetKnobValuesToNative(eGear_OD808KnobTypes.Balance, Gear_OD808.balance);
+        if (model is Gear_OD808PedalModel od808) {
+            setControllerOnOffState(od808.isEnabled);
+            SetKnobValuesToNative(eGear_OD808KnobTypes.Tone, od808.tone);
+            SetKnobValuesToNative(eGear_OD808KnobTypes.Overdrive, od808.overdrive);
+            SetKnobValuesToNative(eGear_OD808KnobTypes.Balance, od808.balance);
         }
     }
     public override void SetValuesToUIControllers<T>(T model) {
         base.SetValuesToUIControllers(model);
-        if (model is Gear_OD808PedalModel Gear_OD808) {
-            setOnOffStateToView(Gear_OD808.isEnabled);
-            SetKnobValuesToController(eGear_OD808KnobTypes.Tone, Gear_OD808.tone);
-            SetKnobValuesToController(eGear_OD808KnobTypes.Overdrive, Gear_OD808.overdrive);
-            SetKnobValuesToController(eGear_OD808KnobTypes.Balance,Gear_OD808.balance);
+        if (model is Gear_OD808PedalModel od808) {
+            setOnOffStateToView(od808.isEnabled);
+            SetKnobValuesToController(eGear_OD808KnobTypes.Tone, od808.tone);
+            SetKnobValuesToController(eGear_OD808KnobTypes.Overdrive, od808.overdrive);
+            SetKnobValuesToController(eGear_OD808KnobTypes.Balance,od808.balance);
         }
     }
 
