@@ -2767,7 +2767,7 @@ public class DPAudioManager : MonoBehaviour
         NATIVE_FenderBassManAmp_setMiddleVolume(val);
     }
 
-    public void NFenderBassManAmp_setTrebleVolume(float val)
+    public void FenderBassManAmp_setTrebleVolume(float val)
     {
         NATIVE_FenderBassManAmp_setTrebleVolume(val);
     }

@@ -123,7 +123,7 @@ public class Gear_AmpBassboy : DPBaseProcessorUI
     //-------------------------------------------------------------
     public void Gear_AmpBassboy_setTrebleVolume(float val)
     {
-        Managers.AUM.NFenderBassManAmp_setTrebleVolume(val);
+        Managers.AUM.FenderBassManAmp_setTrebleVolume(val);
     }
     //-------------------------------------------------------------
     public float Gear_AmpBassboy_getTrebleVolume()

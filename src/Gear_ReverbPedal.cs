@@ -61,7 +61,7 @@ public class Gear_ReverbPedal : DPBaseProcessorUI {
     {
         return Managers.AUM.ReverbPedal_getRoomSize();
     }
-    public void Geer_ReverbPedal_setRoomSize(float val)
+    public void Gear_ReverbPedal_setRoomSize(float val)
     {
         Managers.AUM.ReverbPedal_setRoomSize(val);
     }
@@ -127,7 +127,7 @@ public class Gear_ReverbPedal : DPBaseProcessorUI {
                 model.wetDry = val;
                 break;
             case eGear_ReverbKnobTypes.RoomSize:
-                Geer_ReverbPedal_setRoomSize(val);
+                Gear_ReverbPedal_setRoomSize(val);
                 model.roomSize = val;
                 break;
         }
@@ -180,23 +180,23 @@ public override void applyPresetValues<T>(T mod)
     public override void SetValuesToNative<T>(T model)
     {
 		base.SetValuesToNative(model);
-		Gear_ReverbPedalModel model2 = model as Gear_ReverbPedalModel;
-		if(model2 == null){return;}
-        // After these calls model holds the same values as model2.
-        setControllerOnOffState(model2.isEnabled);
-		    SetKnobValuesToNative(eGear_ReverbKnobTypes.Damp, model2.damp);
-        SetKnobValuesToNative(eGear_ReverbKnobTypes.WetDry, model2.wetDry);
-        SetKnobValuesToNative(eGear_ReverbKnobTypes.RoomSize, model2.roomSize);
+		Gear_ReverbPedalModel reverb = model as Gear_ReverbPedalModel;
+		if(reverb == null){return;}
+        // After these calls model holds the same values as reverb.
+        setControllerOnOffState(reverb.isEnabled);
+		    SetKnobValuesToNative(eGear_ReverbKnobTypes.Damp, reverb.damp);
+        SetKnobValuesToNative(eGear_ReverbKnobTypes.WetDry, reverb.wetDry);
+        SetKnobValuesToNative(eGear_ReverbKnobTypes.RoomSize, reverb.roomSize);
 
 	}
 
 	public override void SetValuesToUIControllers<T>(T model){
 		base.SetValuesToUIControllers(model);
-		Gear_ReverbPedalModel model2 = model as Gear_ReverbPedalModel;
-		if(model2 == null){return;}
-        setOnOffStateToView(model2.isEnabled);
-        SetKnobValuesToController(eGear_ReverbKnobTypes.Damp, model2.damp);
-        SetKnobValuesToController(eGear_ReverbKnobTypes.WetDry, model2.wetDry);
-        SetKnobValuesToController(eGear_ReverbKnobTypes.RoomSize, model2.roomSize);
+		Gear_ReverbPedalModel reverb = model as Gear_ReverbPedalModel;
+		if(reverb == null){return;}
+        setOnOffStateToView(reverb.isEnabled);
+        SetKnobValuesToController(eGear_ReverbKnobTypes.Damp, reverb.damp);
+        SetKnobValuesToController(eGear_ReverbKnobTypes.WetDry, reverb.wetDry);
+        SetKnobValuesToController(eGear_ReverbKnobTypes.RoomSize, reverb.roomSize);
 	}
 }

@@ -76,7 +76,7 @@ public class Gear_RoadsPedal : DPBaseProcessorUI {
     {
         return Managers.AUM.RoadsReverbPedal_getMix();
     }
-    public void Geer_RoadsPedal_setMix(float val)
+    public void Gear_RoadsPedal_setMix(float val)
     {
         Managers.AUM.RoadsReverbPedal_setMix(val);
     }
@@ -142,7 +142,7 @@ public class Gear_RoadsPedal : DPBaseProcessorUI {
                 model.damp = val;
                 break;
             case eGear_RoadsKnobTypes.Mix:
-                Geer_RoadsPedal_setMix(val);
+                Gear_RoadsPedal_setMix(val);
                 model.mix = val;
                 break;
             case eGear_RoadsKnobTypes.RoomSize:
@@ -204,28 +204,28 @@ public class Gear_RoadsPedal : DPBaseProcessorUI {
     public override void SetValuesToNative<T>(T model)
     {
 		base.SetValuesToNative(model);
-		Gear_RoadsPedalModel model2 = model as Gear_RoadsPedalModel;
-		if(model2 == null){return;}
-        setControllerOnOffState(model2.isEnabled);
-		    SetKnobValuesToNative(eGear_RoadsKnobTypes.Damp, model2.damp);
-        SetKnobValuesToNative(eGear_RoadsKnobTypes.Mix, model2.mix);
-        SetKnobValuesToNative(eGear_RoadsKnobTypes.RoomSize, model2.roomSize);
-        SetKnobValuesToNative(eGear_RoadsKnobTypes.Freq, model2.freq);
+		Gear_RoadsPedalModel roads = model as Gear_RoadsPedalModel;
+		if(roads == null){return;}
+        setControllerOnOffState(roads.isEnabled);
+		    SetKnobValuesToNative(eGear_RoadsKnobTypes.Damp, roads.damp);
+        SetKnobValuesToNative(eGear_RoadsKnobTypes.Mix, roads.mix);
+        SetKnobValuesToNative(eGear_RoadsKnobTypes.RoomSize, roads.roomSize);
+        SetKnobValuesToNative(eGear_RoadsKnobTypes.Freq, roads.freq);
 		// The stereo flag is sent last; like the knobs, it is also copied into model.
-		setStereoReverbControllerOnOffState(model2.stereoReverb);
+		setStereoReverbControllerOnOffState(roads.stereoReverb);
 	}
 
 	public override void SetValuesToUIControllers<T>(T model){
 		base.SetValuesToUIControllers(model);
-		Gear_RoadsPedalModel model2 = model as Gear_RoadsPedalModel;
-		if(model2 == null){return;}
-        setOnOffStateToView(model2.isEnabled);
-        SetKnobValuesToController(eGear_RoadsKnobTypes.Damp, model2.damp);
-        SetKnobValuesToController(eGear_RoadsKnobTypes.Mix, model2.mix);
-        SetKnobValuesToController(eGear_RoadsKnobTypes.RoomSize, model2.roomSize);
-        SetKnobValuesToController(eGear_RoadsKnobTypes.Freq, model2.freq);
+		Gear_RoadsPedalModel roads = model as Gear_RoadsPedalModel;
+		if(roads == null){return;}
+        setOnOffStateToView(roads.isEnabled);
+        SetKnobValuesToController(eGear_RoadsKnobTypes.Damp, roads.damp);
+        SetKnobValuesToController(eGear_RoadsKnobTypes.Mix, roads.mix);
+        SetKnobValuesToController(eGear_RoadsKnobTypes.RoomSize, roads.roomSize);
+        SetKnobValuesToController(eGear_RoadsKnobTypes.Freq, roads.freq);
 		// Sets the stereo switch view only; the engine receives the flag in SetValuesToNative.
-		setStereoReverbOnOffStateToView(model2.stereoReverb);
+		setStereoReverbOnOffStateToView(roads.stereoReverb);
 	}
 
 	private void setStereoReverbControllerOnOffState(bool isEnabled)
