@@ -125,17 +125,17 @@ public class Gear_NoiseGatePedal : DPBaseProcessorUI {
     /// </summary>
     public override void SetValuesToNative<T>(T model) {
         base.SetValuesToNative(model);
-        if (model is Gear_NoiseGatePedalModel Gear_NoiseGate) {
-            setControllerOnOffState(Gear_NoiseGate.isEnabled);
-            SetControllerValue(0, Gear_NoiseGate.threshold);
+        if (model is Gear_NoiseGatePedalModel noiseGate) {
+            setControllerOnOffState(noiseGate.isEnabled);
+            SetControllerValue(0, noiseGate.threshold);
         }
     }
 
     public override void SetValuesToUIControllers<T>(T model) {
         base.SetValuesToUIControllers(model);
-        if (model is Gear_NoiseGatePedalModel Gear_NoiseGate) {
-            setOnOffStateToView(Gear_NoiseGate.isEnabled);
-            SetKnobValuesToController(Gear_NoiseGate.threshold);
+        if (model is Gear_NoiseGatePedalModel noiseGate) {
+            setOnOffStateToView(noiseGate.isEnabled);
+            SetKnobValuesToController(noiseGate.threshold);
         }
     }
     #endregion

@@ -163,20 +163,20 @@ public class Gear_OctaverPedal : DPBaseProcessorUI {
     }
     public override void SetValuesToNative<T>(T model) {
         base.SetValuesToNative(model);
-        if (model is Gear_OctaverPedalModel Gear_Octaver) {
-            setControllerOnOffState(Gear_Octaver.isEnabled);
-            SetKnobValuesToNative(eGear_OctaverKnobTypes.Dry, Gear_Octaver.dry);
-            SetKnobValuesToNative(eGear_OctaverKnobTypes.Octave1, Gear_Octaver.octave1);
-            SetKnobValuesToNative(eGear_OctaverKnobTypes.Octave2, Gear_Octaver.octave2);
+        if (model is Gear_OctaverPedalModel octaver) {
+            setControllerOnOffState(octaver.isEnabled);
+            SetKnobValuesToNative(eGear_OctaverKnobTypes.Dry, octaver.dry);
+            SetKnobValuesToNative(eGear_OctaverKnobTypes.Octave1, octaver.octave1);
+            SetKnobValuesToNative(eGear_OctaverKnobTypes.Octave2, octaver.octave2);
         }
     }
     public override void SetValuesToUIControllers<T>(T model) {
         base.SetValuesToUIControllers(model);
-        if (model is Gear_OctaverPedalModel Gear_Octaver) {
-            setOnOffStateToView(Gear_Octaver.isEnabled);
-            SetKnobValuesToController(eGear_OctaverKnobTypes.Dry, Gear_Octaver.dry);
-            SetKnobValuesToController(eGear_OctaverKnobTypes.Octave1, Gear_Octaver.octave1);
-            SetKnobValuesToController(eGear_OctaverKnobTypes.Octave2,Gear_Octaver.octave2);
+        if (model is Gear_OctaverPedalModel octaver) {
+            setOnOffStateToView(octaver.isEnabled);
+            SetKnobValuesToController(eGear_OctaverKnobTypes.Dry, octaver.dry);
+            SetKnobValuesToController(eGear_OctaverKnobTypes.Octave1, octaver.octave1);
+            SetKnobValuesToController(eGear_OctaverKnobTypes.Octave2,octaver.octave2);
         }
     }
     #endregion

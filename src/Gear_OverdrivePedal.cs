@@ -181,26 +181,26 @@ public class Gear_OverdrivePedal : DPBaseProcessorUI {
     public override void SetValuesToNative<T>(T model)
     {
 		base.SetValuesToNative(model);
-		Gear_OverdrivePedalModel model2 = model as Gear_OverdrivePedalModel;
-		if(model2 == null){return;}
+		Gear_OverdrivePedalModel overdrive = model as Gear_OverdrivePedalModel;
+		if(overdrive == null){return;}
         // Writing through SetKnobValuesToNative also copies each value into model, so after this
-        // call model matches model2 field by field.
-        setControllerOnOffState(model2.isEnabled);
+        // call model matches overdrive field by field.
+        setControllerOnOffState(overdrive.isEnabled);
 
-        SetKnobValuesToNative(eGear_OverdriveKnobTypes.Distortion, model2.distortion);
-        SetKnobValuesToNative(eGear_OverdriveKnobTypes.Level, model2.level);
-        SetKnobValuesToNative(eGear_OverdriveKnobTypes.Tone, model2.tone);
+        SetKnobValuesToNative(eGear_OverdriveKnobTypes.Distortion, overdrive.distortion);
+        SetKnobValuesToNative(eGear_OverdriveKnobTypes.Level, overdrive.level);
+        SetKnobValuesToNative(eGear_OverdriveKnobTypes.Tone, overdrive.tone);
 	}
 
 	public override void SetValuesToUIControllers<T>(T model){
 		base.SetValuesToUIControllers(model);
-		Gear_OverdrivePedalModel model2 = model as Gear_OverdrivePedalModel;
-		if(model2 == null){return;}
+		Gear_OverdrivePedalModel overdrive = model as Gear_OverdrivePedalModel;
+		if(overdrive == null){return;}
         // Sets the view only; SetValuesToNative must follow for the engine to hear the values.
-        setOnOffStateToView(model2.isEnabled);
+        setOnOffStateToView(overdrive.isEnabled);
 
-        SetKnobValuesToController(eGear_OverdriveKnobTypes.Distortion, model2.distortion);
-        SetKnobValuesToController(eGear_OverdriveKnobTypes.Level, model2.level);
-        SetKnobValuesToController(eGear_OverdriveKnobTypes.Tone, model2.tone);
+        SetKnobValuesToController(eGear_OverdriveKnobTypes.Distortion, overdrive.distortion);
+        SetKnobValuesToController(eGear_OverdriveKnobTypes.Level, overdrive.level);
+        SetKnobValuesToController(eGear_OverdriveKnobTypes.Tone, overdrive.tone);
 	}
 }

@@ -174,22 +174,22 @@ public class Gear_PhaseShifterPedal : DPBaseProcessorUI {
     public override void SetValuesToNative<T>(T model)
     {
 		base.SetValuesToNative(model);
-		Gear_PhaseShifterPedalModel model2 = model as Gear_PhaseShifterPedalModel;
-		if(model2 == null){return;}
-        // Each call also writes into model, making model a copy of model2 afterwards.
-        setControllerOnOffState(model2.isEnabled);
-        SetKnobValuesToNative(eGear_PhaseShifterKnobTypes.Depth, model2.depth);
-        SetKnobValuesToNative(eGear_PhaseShifterKnobTypes.Level, model2.level);
-        SetKnobValuesToNative(eGear_PhaseShifterKnobTypes.Rate, model2.rate);
+		Gear_PhaseShifterPedalModel phaseShifter = model as Gear_PhaseShifterPedalModel;
+		if(phaseShifter == null){return;}
+        // Each call also writes into model, making model a copy of phaseShifter afterwards.
+        setControllerOnOffState(phaseShifter.isEnabled);
+        SetKnobValuesToNative(eGear_PhaseShifterKnobTypes.Depth, phaseShifter.depth);
+        SetKnobValuesToNative(eGear_PhaseShifterKnobTypes.Level, phaseShifter.level);
+        SetKnobValuesToNative(eGear_PhaseShifterKnobTypes.Rate, phaseShifter.rate);
 	}
 
 	public override void SetValuesToUIControllers<T>(T model){
 		base.SetValuesToUIControllers(model);
-		Gear_PhaseShifterPedalModel model2 = model as Gear_PhaseShifterPedalModel;
-		if(model2 == null){return;}
-        setOnOffStateToView(model2.isEnabled);
-        SetKnobValuesToController(eGear_PhaseShifterKnobTypes.Depth, model2.depth);
-        SetKnobValuesToController(eGear_PhaseShifterKnobTypes.Level, model2.level);
-        SetKnobValuesToController(eGear_PhaseShifterKnobTypes.Rate, model2.rate);
+		Gear_PhaseShifterPedalModel phaseShifter = model as Gear_PhaseShifterPedalModel;
+		if(phaseShifter == null){return;}
+        setOnOffStateToView(phaseShifter.isEnabled);
+        SetKnobValuesToController(eGear_PhaseShifterKnobTypes.Depth, phaseShifter.depth);
+        SetKnobValuesToController(eGear_PhaseShifterKnobTypes.Level, phaseShifter.level);
+        SetKnobValuesToController(eGear_PhaseShifterKnobTypes.Rate, phaseShifter.rate);
 	}
 }

@@ -154,21 +154,21 @@ public class Gear_PitchShifterPedal : DPBaseProcessorUI {
     public override void SetValuesToNative<T>(T model)
     {
 		base.SetValuesToNative(model);
-		Gear_PitchShifterPedalModel model2 = model as Gear_PitchShifterPedalModel;
-		if(model2 == null){return;}
-        setControllerOnOffState(model2.isEnabled);
-        SetKnobValuesToNative(eGear_PitchShifterKnobTypes.Mix, model2.mix);
+		Gear_PitchShifterPedalModel pitchShifter = model as Gear_PitchShifterPedalModel;
+		if(pitchShifter == null){return;}
+        setControllerOnOffState(pitchShifter.isEnabled);
+        SetKnobValuesToNative(eGear_PitchShifterKnobTypes.Mix, pitchShifter.mix);
         // Shift goes after mix; each call also copies its value into model.
-        setShiftValueToNative(model2.shift);
+        setShiftValueToNative(pitchShifter.shift);
 
 	}
 
 	public override void SetValuesToUIControllers<T>(T model){
 		base.SetValuesToUIControllers(model);
-		Gear_PitchShifterPedalModel model2 = model as Gear_PitchShifterPedalModel;
-		if(model2 == null){return;}
-        setOnOffStateToView(model2.isEnabled);
-        SetKnobValuesToController(eGear_PitchShifterKnobTypes.Mix, model2.mix);
-        setShiftValueToView(model2.shift);
+		Gear_PitchShifterPedalModel pitchShifter = model as Gear_PitchShifterPedalModel;
+		if(pitchShifter == null){return;}
+        setOnOffStateToView(pitchShifter.isEnabled);
+        SetKnobValuesToController(eGear_PitchShifterKnobTypes.Mix, pitchShifter.mix);
+        setShiftValueToView(pitchShifter.shift);
 	}
 }
