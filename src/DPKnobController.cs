@@ -99,7 +99,7 @@ public class DPKnobController : BaseProcessorController
     
     float AngleBetweenTwoPoints(Vector2 currentHandler, Vector2 mouseOnScreen)
     {       				
-        return Mathf.Atan2(mouseOnScreen.y - currentHandler.y, mouseOnScreen.x - currentHandler.x) * Mathf.Rad2Deg;;
+        return Mathf.Atan2(mouseOnScreen.y - currentHandler.y, mouseOnScreen.x - currentHandler.x) * Mathf.Rad2Deg;
     }   
 
     private void setActiveBGStatus(bool isControllerActive) {

@@ -186,7 +186,7 @@ public class Gear_FullBlastPedal : DPBaseProcessorUI {
             setOnOffStateToView(fullBlast.isEnabled);
             SetKnobValuesToController(eGear_FullBlastKnobTypes.Distortion, fullBlast.distortion);
             SetKnobValuesToController(eGear_FullBlastKnobTypes.Level, fullBlast.level);
-            SetKnobValuesToController(eGear_FullBlastKnobTypes.Tone, fullBlast.tone);;
+            SetKnobValuesToController(eGear_FullBlastKnobTypes.Tone, fullBlast.tone);
         }
     }
 

@@ -124,7 +124,7 @@ public class Gear_SingleLooperPedal : DPBaseProcessorUI
 	{
 		// The base call always gets this pedal's own model field, not currentModel.
 		base.applyPresetValues<Gear_SingleLooperPedalModel> (model);
-		Gear_SingleLooperPedalModel m = currentModel as Gear_SingleLooperPedalModel;;
+		Gear_SingleLooperPedalModel m = currentModel as Gear_SingleLooperPedalModel;
 		if (m != null) 
 		{
 			// UI first, then native; a null or mismatched model changes neither.

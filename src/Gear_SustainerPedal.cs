@@ -111,7 +111,7 @@ public class Gear_SustainerPedal : DPBaseProcessorUI
 	{
 		// The base always receives this pedal's own model field rather than currentModel.
 		base.applyPresetValues<Gear_SustainerPedalModel> (model);
-		Gear_SustainerPedalModel m = currentModel as Gear_SustainerPedalModel;;
+		Gear_SustainerPedalModel m = currentModel as Gear_SustainerPedalModel;
 		if (m != null) 
 		{
 			// The UI is set before native, and nothing is changed when the model is null or of
