@@ -7,11 +7,11 @@ using UnityEngine;
 /// </summary>
 public class Gear_AmpAcousticModel : DPBaseProcessor
 {
-    public float volume { get; set; } = 50f;
-    public float bass { get; set; } = 50f;
-    public float mid { get; set; } = 50f;
-    public float treble { get; set; } = 50f;
-    public float antiFeedback { get; set; } = 50f;
+    public float volume { get; set; } = defaultKnobValue;
+    public float bass { get; set; } = defaultKnobValue;
+    public float mid { get; set; } = defaultKnobValue;
+    public float treble { get; set; } = defaultKnobValue;
+    public float antiFeedback { get; set; } = defaultKnobValue;
  
     private const float defaultKnobValue = 50f;
 

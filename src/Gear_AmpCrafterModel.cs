@@ -7,11 +7,11 @@ using UnityEngine;
 /// </summary>
 public class Gear_AmpCrafterModel : DPBaseProcessor
 {
-    public float preamp { get; set; } = 5f;
-    public float bass { get; set; } = 5f;
-    public float mid { get; set; } = 5f;
-    public float treble { get; set; } = 5f;
-    public float volume { get; set; } = 5f;
+    public float preamp { get; set; } = defaultKnobValue;
+    public float bass { get; set; } = defaultKnobValue;
+    public float mid { get; set; } = defaultKnobValue;
+    public float treble { get; set; } = defaultKnobValue;
+    public float volume { get; set; } = defaultKnobValue;
 
     private const float defaultKnobValue = 5f;
 

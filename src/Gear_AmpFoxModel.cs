@@ -7,11 +7,11 @@ using UnityEngine;
 /// </summary>
 public class Gear_AmpFoxModel : DPBaseProcessor
 {
-    public float gain { get; set; } = 50f;
-    public float bass { get; set; } = 50f;
-    public float treble { get; set; } = 50f;
-    public float toneCut { get; set; } = 50f;
-    public float volume { get; set; } = 50f;
+    public float gain { get; set; } = defaultKnobValue;
+    public float bass { get; set; } = defaultKnobValue;
+    public float treble { get; set; } = defaultKnobValue;
+    public float toneCut { get; set; } = defaultKnobValue;
+    public float volume { get; set; } = defaultKnobValue;
 
     private const float defaultKnobValue = 50f;
 

@@ -8,12 +8,12 @@ using UnityEngine;
 /// </summary>
 public class Gear_AmpJCM800Model : DPBaseProcessor
 {
-    public float bass { get; set; } = 50f;
-    public float middle { get; set; } = 50f;
-    public float treble { get; set; } = 50f;
-    public float master { get; set; } = 50f;
-    public float presence { get; set; } = 50f;
-    public float preamp { get; set; } = 50f;
+    public float bass { get; set; } = defaultKnobValue;
+    public float middle { get; set; } = defaultKnobValue;
+    public float treble { get; set; } = defaultKnobValue;
+    public float master { get; set; } = defaultKnobValue;
+    public float presence { get; set; } = defaultKnobValue;
+    public float preamp { get; set; } = defaultKnobValue;
 
     private const float defaultKnobValue = 50f;
 

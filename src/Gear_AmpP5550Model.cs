@@ -7,13 +7,13 @@ using UnityEngine;
 /// </summary>
 public class Gear_AmpP5550Model : DPBaseProcessor
 {
-    public float preGain { get; set; } = 50f;
-    public float low { get; set; } = 50f;
-    public float mid { get; set; } = 50f;
-    public float high { get; set; } = 50f;
-    public float postGain { get; set; } = 50f;
-    public float resonance { get; set; } = 50f;
-    public float presence { get; set; } = 50f;
+    public float preGain { get; set; } = defaultKnobValue;
+    public float low { get; set; } = defaultKnobValue;
+    public float mid { get; set; } = defaultKnobValue;
+    public float high { get; set; } = defaultKnobValue;
+    public float postGain { get; set; } = defaultKnobValue;
+    public float resonance { get; set; } = defaultKnobValue;
+    public float presence { get; set; } = defaultKnobValue;
 
     private const float defaultKnobValue = 50f;
 

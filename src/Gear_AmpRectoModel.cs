@@ -7,12 +7,12 @@ using UnityEngine;
 /// </summary>
 public class Gear_AmpRectoModel : DPBaseProcessor
 {
-    public float gain { get; set; } = 50f;
-    public float bass { get; set; } = 50f;
-    public float mid { get; set; } = 50f;
-    public float treble { get; set; } = 50f;
-    public float presence { get; set; } = 50f;
-    public float volume { get; set; } = 50f;
+    public float gain { get; set; } = defaultKnobValue;
+    public float bass { get; set; } = defaultKnobValue;
+    public float mid { get; set; } = defaultKnobValue;
+    public float treble { get; set; } = defaultKnobValue;
+    public float presence { get; set; } = defaultKnobValue;
+    public float volume { get; set; } = defaultKnobValue;
 
     private const float defaultKnobValue = 50f;
 
