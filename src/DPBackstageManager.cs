@@ -95,25 +95,25 @@ public class DPBackstageManager : DPMonoBehaviour
             Managers.VGM.StopVirtualGuitarist();
         }
 
-        // Downmix the clip to mono: GetData fills f1 interleaved (frame by frame, one sample per
+        // Downmix the clip to mono: GetData fills interleaved frame by frame (one sample per
         // channel), so each output sample is the mean of one frame. E.g. a stereo clip of 1000
-        // samples gives 2000 floats in f1 and 1000 in f2.
-        float[] f1 = new float[gear.audioSource.clip.samples * gear.audioSource.clip.channels];
-        float[] f2 = new float[gear.audioSource.clip.samples];
+        // samples gives 2000 floats in interleaved and 1000 in mono.
+        float[] interleaved = new float[gear.audioSource.clip.samples * gear.audioSource.clip.channels];
+        float[] mono = new float[gear.audioSource.clip.samples];
 
         int fi = 0;
 
-        gear.audioSource.clip.GetData(f1, 0);
+        gear.audioSource.clip.GetData(interleaved, 0);
 
         for (int i = 0; i < gear.audioSource.clip.samples; i++)
         {
-            f2[i] = 0;
+            mono[i] = 0;
 
             for (int j = 0; j < gear.audioSource.clip.channels; j++)
             {
-                // fi walks f1 in step with i and j, ending at samples * channels, so f1 is read
-                // exactly once in order.
-                f2[i] += f1[fi] / gear.audioSource.clip.channels;
+                // fi walks interleaved in step with i and j, ending at samples * channels, so
+                // interleaved is read exactly once in order.
+                mono[i] += interleaved[fi] / gear.audioSource.clip.channels;
                 fi++;
             }
         }
@@ -121,7 +121,7 @@ public class DPBackstageManager : DPMonoBehaviour
         Managers.AUM.StopClip();
         // The mono buffer goes to the audio manager with its sample count; StopClip first so two
         // previews never overlap there.
-        Managers.AUM.PlayClip(gear.audioSource.clip.samples, f2);
+        Managers.AUM.PlayClip(gear.audioSource.clip.samples, mono);
         gear.audioSource.Play();
 
         setStopPreviewButton(gear);

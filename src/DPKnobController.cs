@@ -20,7 +20,7 @@ public class DPKnobController : BaseProcessorController
     public Transform handle;
     
     private float firstPos;
-    private float t;
+    private float angle;
     private float speed = 1.1f;
 
     public float oldValue;
@@ -49,15 +49,15 @@ public class DPKnobController : BaseProcessorController
         float rotationAngle = calculateRotationToFingerPosition();
 		
         // The speed factor of 1.1 makes the knob turn a little faster than the finger.
-        t = rotationAngle * speed;
+        angle = rotationAngle * speed;
         
         // The handle is clamped and negated because the Z rotation runs opposite to the computed
         // angle.
-        handle._SetLocalEulerAnglesZ(Mathf.Clamp(-t, MinAngle, MaxAngle));
+        handle._SetLocalEulerAnglesZ(Mathf.Clamp(-angle, MinAngle, MaxAngle));
 
-		Debug.Log(string.Format("rotation value: {0}", t));
+		Debug.Log(string.Format("rotation value: {0}", angle));
         
-        handleGesture(t);
+        handleGesture(angle);
 		// Every drag frame also sends the whole chain to the engine.
 		Managers.AUM.SendCurrentChainToEngineOverIpc ();
     }
